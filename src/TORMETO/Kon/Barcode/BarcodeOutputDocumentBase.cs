@@ -1,0 +1,306 @@
+using System;
+using TORMETO.Kon.BusinessEntity;
+using TORMETO.OutputTools;
+using tormeto.barcode;
+using TORMETO.Kon.ClTools;
+using TORMETO.Kon.Client.Format.C1B00;
+using TORMETO.Kon.Client.Format.Output;
+using TORMETO.BaseFramework;
+using TORMETO.Kon.Common;
+
+namespace TORMETO.Kon.Barcode
+{
+    /// <summary>
+    /// バーコードラベル出力ドキュメントベース
+    /// </summary>
+    /// <typeparam name="TEntity"></typeparam>
+    public abstract class BarcodeOutputDocumentBase<TEntity> : OutputDocumentBase<TEntity>
+        where TEntity : class, IKonOutputEntity
+    {
+        protected BarcodeOutputDocumentBase(BESysInfo sysInfo)
+            : base(sysInfo)
+        {
+        }
+
+
+        /// <summary>
+        /// Only the item named by BarcodeKeyName produces a barcode, and only when the record is of
+        /// the entity type.
+        /// </summary>
+        protected override void OnBeginItem(DocumentContext context)
+        {
+            if (context.Item.Name.Equals(this.BarcodeKeyName))
+            {
+                var entity = context.Record as TEntity;
+                if (entity != null)
+                {
+                    OnBeginBarcode(context, context.Item, entity);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Maps the output type from the condition. The JAN output type goes through ToBarcodeType,
+        /// and any type that is not handled throws.
+        /// </summary>
+        protected virtual BarcodeType GetBarcodeType(TEntity entity)
+        {
+            //旧メソッド
+            switch (this.BarcodeCondition.OutputBarcodeType)
+            {
+                case OutputBarcodeType.CODE39:
+                    return BarcodeType.Code39;
+
+                case OutputBarcodeType.ITF:
+                    return BarcodeType.ITF;
+
+                case OutputBarcodeType.JAN:
+                    return ToBarcodeType(this.BarcodeCondition.BarcodeType);
+
+                case OutputBarcodeType.NW7:
+                    return BarcodeType.NW7;
+
+                default:
+                    throw new ArgumentOutOfRangeException();
+            }
+        }
+
+        private BarcodeType ToBarcodeType(KonBarCodeType barcodeType)
+        {
+            switch (barcodeType)
+            {
+                case KonBarCodeType.JAN8 :
+                    return BarcodeType.JAN8;
+                case KonBarCodeType.JAN13 :
+                    return BarcodeType.JAN13;
+                default:
+                    throw new ArgumentOutOfRangeException();
+            }
+        }
+
+        protected override void OnEndItem(DocumentContext context)
+        {
+            if (context.Item.Name.Equals(this.BarcodeKeyName))
+            {
+                OnEndBarcode(context, context.Item);
+            }
+            base.OnEndItem(context);
+        }
+
+
+        private void OnBeginBarcode(DocumentContext context, OutputItem item, TEntity entity)
+        {
+            // 印刷機種の切り替え
+            // 何らかの形で注入されて、注入先で切り替えてあげないと，印刷機種に関わらず同じバーコードになる
+            pcabarcode.KonBarcodeProcess proccess = new pcabarcode.KonBarcodeProcess();
+            proccess.SetContext(context);
+
+            // A height of 0 or less leaves the default bar height unchanged.
+            if (this.HeightMillimeter > 0)
+            {
+                // 高さの指定があった場合は、その数字にする、なかったの数字にしない、、具体的にいうと０が帰ってくるが、その場合は数字を出力しない
+                proccess.SetRelativeBarHeight((float)this.HeightMillimeter);
+            }
+
+            var barcodeType = this.GetBarcodeType(entity);
+
+
+            try
+            {
+                BarcodeSettingHelper barcodeSetting = GetBarcodeSettingHelper();
+
+                iBARCODE iBarcode = null;
+
+                string barcodeText;
+                switch (barcodeType)
+                {
+                    case BarcodeType.JAN8:
+                        // JAN8 drops the first character and needs exactly 7 left, so the target
+                        // code must be 8 characters; otherwise nothing is drawn.
+                        barcodeText = entity.TargetCode.Substring(1);
+                        if(barcodeSetting != null && barcodeText.Length == 7)
+                        {
+                            var barcodeData = GetBarcodeData(barcodeSetting, barcodeText);
+                            iBarcode = proccess.GetBarcode(KonBarcodeType.JAN8, barcodeData, false);
+                        }
+                        break;
+
+                    case BarcodeType.JAN13:
+                        barcodeText = entity.TargetCode;
+                        // JAN13 needs exactly 12 characters. When the length differs, or there is
+                        // no barcode setting, no barcode is drawn.
+                        if(barcodeSetting != null && barcodeText.Length == 12)
+                        {
+                            var barcodeData = GetBarcodeData(barcodeSetting, barcodeText);
+                            iBarcode = proccess.GetBarcode(KonBarcodeType.JAN13, barcodeData, false);
+                        }
+                        break;
+
+                    case BarcodeType.GS1128:
+                        //プログラム上、データを定数化させないと不具合が発生した為、
+                        //ここで処理を行う
+                        var prefix = new[] { "1", "27", "37", "310", "320", "330" ,"400"};
+                        // Each branch matches an application identifier prefix and a total length,
+                        // then wraps the prefix in brackets. For example, "27" plus 14 digits
+                        // gives "[27]" followed by those 14 digits. Codes shorter than 3
+                        // characters throw inside Substring and end up in the general error path.
+                        // For the "400" prefix, the bracketed identifier is still "1".
+                        if ((entity.TargetCode.Substring(0, 3) == prefix[0]||
+                              entity.TargetCode.Substring(0, 3) == prefix[6]) &&
+                            entity.TargetCode.Length == 17)
+                        {
+                            string ean128WithCD = string.Format(@"[{0}]{1}", new[] { prefix[0], entity.TargetCode.Substring(3) });
+                            iBarcode = proccess.GetBarcode(KonBarcodeType.GS1128, ean128WithCD, false);
+                        }
+                        if (entity.TargetCode.Substring(0, 2) == prefix[1] && entity.TargetCode.Length == 16)
+                        {
+                            string ean128WithCD = string.Format(@"[{0}]{1}", new[] { prefix[1], entity.TargetCode.Substring(2) });
+                            iBarcode = proccess.GetBarcode(KonBarcodeType.GS1128, ean128WithCD, false);
+                        }
+                        if (entity.TargetCode.Substring(0, 2) == prefix[2] && entity.TargetCode.Length == 17)
+                        {
+                            string ean128WithCD = string.Format(@"[{0}]{1}", new[] { prefix[2], entity.TargetCode.Substring(2) });
+                            iBarcode = proccess.GetBarcode(KonBarcodeType.GS1128, ean128WithCD, false);
+                        }
+                        if (entity.TargetCode.Substring(0, 3) == prefix[3] && entity.TargetCode.Length == 20)
+                        {
+                            string ean128WithCD = string.Format(@"[{0}]{1}", new[] { prefix[3], entity.TargetCode.Substring(3) });
+                            iBarcode = proccess.GetBarcode(KonBarcodeType.GS1128, ean128WithCD, false);
+                        }
+                        if (entity.TargetCode.Substring(0, 3) == prefix[4] && entity.TargetCode.Length == 15)
+                        {
+                            string ean128WithCD = string.Format(@"[{0}]{1}", new[] { prefix[4], entity.TargetCode.Substring(3) });
+                            iBarcode = proccess.GetBarcode(KonBarcodeType.GS1128, ean128WithCD, false);
+                        }
+                        if (entity.TargetCode.Substring(0, 3) == prefix[5] && entity.TargetCode.Length == 11)
+                        {
+                            string ean128WithCD = string.Format(@"[{0}]{1}", new[] { prefix[5], entity.TargetCode.Substring(3) });
+                            iBarcode = proccess.GetBarcode(KonBarcodeType.GS1128, ean128WithCD, false);
+                        }
+                        break;
+
+                    case BarcodeType.ITF:
+                        var itfWithCD = GetItfWithCD(entity.TargetCode, this.BarcodeCondition.AddCheckDigit);
+                        iBarcode = proccess.GetBarcode(KonBarcodeType.ITF, itfWithCD, this.BarcodeCondition.AddCheckDigit);
+                        break;
+
+                    case BarcodeType.NEC2of5:
+                        iBarcode = proccess.GetBarcode(KonBarcodeType.NEC2_OF_5, entity.TargetCode, false);
+                        break;
+
+                    case BarcodeType.Matrix2of5:
+                        iBarcode = proccess.GetBarcode(KonBarcodeType.MATRIX2_OF_5, entity.TargetCode, false);
+                        break;
+
+                    case BarcodeType.NW7:
+                        // With a check digit, the NW7 code gets a modulus 16 digit appended.
+                        var nw7WithCD = this.BarcodeCondition.AddCheckDigit
+                            ? entity.TargetCode + BarcodeTool.GetModulas16(entity.TargetCode)
+                            : entity.TargetCode;
+                        iBarcode = proccess.GetBarcode(KonBarcodeType.NW7, nw7WithCD, this.BarcodeCondition.AddCheckDigit);
+                        break;
+
+                    case BarcodeType.Code39:
+                        iBarcode = proccess.GetBarcode(KonBarcodeType.CODE39, entity.TargetCode, false);
+                        break;
+
+                    case BarcodeType.Code128:
+                        iBarcode = proccess.GetBarcode(KonBarcodeType.CODE128, entity.TargetCode, false);
+                        if (iBarcode != null)
+                        {
+                            ((CodeXBarcode)iBarcode).CodeType = (int)this.BarcodeCondition.CodeType;
+                        }
+                        break;
+                    case BarcodeType.YubinCustomer:
+                        iBarcode = proccess.GetBarcode(KonBarcodeType.YUBIN, entity.TargetCode, false);
+                        break;
+                    case BarcodeType.QRCode:
+                        iBarcode = proccess.GetBarcode(KonBarcodeType.QR_CODE, entity.TargetCode, false);
+                        break;
+                    case BarcodeType.EAN128:
+                        // Same scheme as GS1128 with the 91, 93 and 94 prefixes; a code that
+                        // matches none of them draws no barcode.
+                        var prefix2 = new[] { "91", "93" ,"94"};
+                        if ((entity.TargetCode.Substring(0, 2) == prefix2[0]) && entity.TargetCode.Length == 18)
+                        {
+                            string ean128WithCD = string.Format(@"[{0}]{1}", new[] { prefix2[0], entity.TargetCode.Substring(2) });
+                            iBarcode = proccess.GetBarcode(KonBarcodeType.GS1128, ean128WithCD, false);
+                        }
+                        if (entity.TargetCode.Substring(0, 2) == prefix2[1] && entity.TargetCode.Length == 11)
+                        {
+                            string ean128WithCD = string.Format(@"[{0}]{1}", new[] { prefix2[1], entity.TargetCode.Substring(2) });
+                            iBarcode = proccess.GetBarcode(KonBarcodeType.GS1128, ean128WithCD, false);
+                        }
+                        if (entity.TargetCode.Substring(0, 2) == prefix2[2] && entity.TargetCode.Length == 22)
+                        {
+                            string ean128WithCD = string.Format(@"[{0}]{1}", new[] { prefix2[2], entity.TargetCode.Substring(2) });
+                            iBarcode = proccess.GetBarcode(KonBarcodeType.GS1128, ean128WithCD, false);
+                        }
+                        break;
+                }
+
+                if(iBarcode != null)
+                {
+                    // 文字サイズが０の場合は印字を行わない
+                    context.Item.Visibled = barcodeSetting.FontSize != 0 && barcodeSetting.DisplayChars != ConstBarcodeDisplayChars.NoDisplay;
+
+                    // 出力直前に文字を追加する必要があるかどうかの判定
+                    // 文字が見えない場合は出力を行わない(場合）
+                    if (barcodeSetting.DisplayChars == ConstBarcodeDisplayChars.BarcodeDisplay && context.Item.Visibled)
+                    {
+                        // With a left position the item text replaces the barcode text; with any
+                        // other position it is appended.
+                        if (barcodeSetting.Position == ConstBarcodePosition.LeftTop || barcodeSetting.Position == ConstBarcodePosition.LeftBottom || barcodeSetting.Position == ConstBarcodePosition.LeftCenter)
+                        {
+                            string barString = barcodeSetting.ItemSetting;
+                            if (!string.IsNullOrEmpty(barString))
+                            {
+                                iBarcode.TextString = barString;
+                                iBarcode.TextInner = false;
+                            }
+                        }
+                        else
+                        {
+                            string barString = barcodeSetting.ItemSetting;
+                            if (!string.IsNullOrEmpty(barString))
+                            {
+                                iBarcode.TextString += barString;
+                                iBarcode.TextInner = false;
+                            }
+                        }
+                    }
+                    proccess.OnOutput((BarcodeItem)context.Item, iBarcode);
+                }
+                    
+                    
+
+            }
+            catch (BarcodeException e)
+            {
+                OnBarcodeException(context, e);
+            }
+            catch 
+            {
+                var e = new BarcodeException("バーコードの作成でエラーが発生しました");
+                OnBarcodeException(context, e);
+            }
+        }
+
+        private void OnEndBarcode(DocumentContext context, OutputItem item)
+        {
+        }
+        /// <summary>
+        /// バーコードの生成に失敗した時の処理
+        /// バーコード項目が画面上でミスレイアウト表示された場合など
+        /// </summary>
+        /// <param name="context"></param>
+        /// <param name="e"></param>
+        protected virtual void OnBarcodeException(DocumentContext context, BarcodeException e)
+        {
+            var e1 = new PrintOutProblemException(
+                 string.Format("{0}(バーコードに表示できない文字、または長すぎる文字が含まれているため、バーコードを出力できません。)：{1}", context.Item.Name, e.Message));
+
+            this.Problems.Add(e1);
+        }
+    }
+}
