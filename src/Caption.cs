@@ -53,29 +53,29 @@ namespace TORMETO.Kon.Client.Format
       string ret = string.Empty;
       switch (type)
       {
-        case FormatType.Nouhinsho:
+        case FormatType.HR100:
           ret = "納品書";
           break;
-        case FormatType.Seikyusho:
+        case FormatType.HR200:
           ret = "請求書";
           break;
-        case FormatType.Mitumori:
+        case FormatType.HR300:
           ret = "見積書";
           break;
-        case FormatType.Okurijou:
+        case FormatType.HR400:
           ret = "送り状";
           break;
-        case FormatType.Juchudenpyou:
+        case FormatType.HR500:
           ret = "受注伝票";
           break;
-        case FormatType.Chumonsho:
+        case FormatType.SR100:
           ret = "注文書";
           break;
-        case FormatType.Shiharaimeisaisho:
+        case FormatType.SR200:
           ret = "支払明細書";
           break;
         // Returns at once, so the barcode label title never takes the free-format suffix.
-        case FormatType.BarcodeLabel:
+        case FormatType.C1B00:
           return "バーコードラベル";
         default:
           return ret;

@@ -507,7 +507,7 @@ namespace TORMETO.Kon.Client.Format {
                 // In line-pitch mode RowCount is a line count, and the pitch gives lines per inch:
                 // 6 for Pitch_6Lpi, otherwise 8. For example, 66 rows at 6 lpi is 11 inches, which
                 // InchToMilli turns into the Y limit in mm.
-                decimal row = m_Controller.RowPitch == (int)PrintPitch.Pitch_6Lpi
+                decimal row = m_Controller.RowPitch == RowHeightPitch.PerSix
                    ? 6 : 8;
                 // The inch value is computed in decimal and then passed through double, so the Y
                 // maximum can carry more decimal places than the one the spin boxes show.

@@ -635,9 +635,9 @@ namespace TORMETO.Kon.Client.Format
         private void CreateConditionSetterFormatText()
         {
             // Fixed text and the slip-number types show no format-string row.
-            if ((m_SelectedItemText.DataTypeValue != DataType.OtherFixText) &&
-                (m_SelectedItemText.DataTypeValue != DataType.DenpyoNoOtaBangou) &&
-                (m_SelectedItemText.DataTypeValue != DataType.DenpyoNo))
+            if ((m_SelectedItemText.DataTypeValue != DataTypeCode.OtherFixText) &&
+                (m_SelectedItemText.DataTypeValue != DataTypeCode.DenpyoNoOtaBangou) &&
+                (m_SelectedItemText.DataTypeValue != DataTypeCode.DenpyoNo))
             {
                 this.ConditionSetterFormatText = new ConditionSetter(UseControlKind.Label);
                 this.ConditionSetterFormatText.LabelHeaderText = "書式";
@@ -814,7 +814,7 @@ namespace TORMETO.Kon.Client.Format
                 default:
                     break;
 
-                case DataType.Number:
+                case DataTypeCode.Number:
                     {
                         this.ConditionSetterFillZero = new ConditionSetter(UseControlKind.ComboBox);
                         this.ConditionSetterFillZero.LabelHeaderText = "前ゼロ印字(&J)";
@@ -825,7 +825,7 @@ namespace TORMETO.Kon.Client.Format
                         this.m_EditTypeConditionSetterList.Add(ConditionSetterFillZero);
                         break;
                     }
-                case DataType.Amount:
+                case DataTypeCode.Amount:
                     {
                         this.ConditionSetterFormatComma = new ConditionSetter(UseControlKind.ComboBox);
                         this.ConditionSetterFormatComma.LabelHeaderText = "３桁編集(&J)";
@@ -836,8 +836,8 @@ namespace TORMETO.Kon.Client.Format
                         this.m_EditTypeConditionSetterList.Add(ConditionSetterFormatComma);
                         break;
                     }
-                case DataType.Price:
-                case DataType.Kingaku:
+                case DataTypeCode.Price:
+                case DataTypeCode.Kingaku:
                     {
                         // 小数点以下の桁数
                         this.ConditionSetterDecimalPoint = new ConditionSetter(UseControlKind.ComboBox);
@@ -880,7 +880,7 @@ namespace TORMETO.Kon.Client.Format
                         this.m_EditTypeConditionSetterList.Add(ConditionSetterPrintZero);
                         break;
                     }
-                case DataType.Kazu:
+                case DataTypeCode.Kazu:
                     {
                         // 小数点以下の桁数
                         this.ConditionSetterDecimalPoint = new ConditionSetter(UseControlKind.ComboBox);
@@ -914,7 +914,7 @@ namespace TORMETO.Kon.Client.Format
                         this.m_EditTypeConditionSetterList.Add(ConditionSetterPrintDecimal);
                         break;
                     }
-                case DataType.Ritsu:
+                case DataTypeCode.Ritsu:
                     {
                         // ３桁編集
                         this.ConditionSetterFormatComma = new ConditionSetter(UseControlKind.ComboBox);
@@ -935,7 +935,7 @@ namespace TORMETO.Kon.Client.Format
                         this.m_EditTypeConditionSetterList.Add(ConditionSetterPrintZero);
                         break;
                     }
-                case DataType.Price3:
+                case DataTypeCode.Price3:
                     {
                         // ￥印字
                         this.ConditionSetterPrintYen = new ConditionSetter(UseControlKind.ComboBox);
@@ -965,7 +965,7 @@ namespace TORMETO.Kon.Client.Format
                         this.m_EditTypeConditionSetterList.Add(ConditionSetterPrintZero);
                         break;
                     }
-                case DataType.Date:
+                case DataTypeCode.Date:
                     {
                         // 印字条件２
                         this.ConditionSetterPrintCondition2 = new ConditionSetter(UseControlKind.ComboBox);
@@ -1031,7 +1031,7 @@ namespace TORMETO.Kon.Client.Format
 
                         break;
                     }
-                case DataType.OtherFixText:
+                case DataTypeCode.OtherFixText:
                     {
                         // タイトルコンテナのみの設定項目
 
@@ -1044,7 +1044,7 @@ namespace TORMETO.Kon.Client.Format
                         this.m_EditTypeConditionSetterList.Insert(0, ConditionSetterFixText);
                         break;
                     }
-                case DataType.DecimalAmount:
+                case DataTypeCode.DecimalAmount:
                     {
                         // 小数点以下の桁数
                         this.ConditionSetterDecimalPoint = new ConditionSetter(UseControlKind.Label);
@@ -1072,7 +1072,7 @@ namespace TORMETO.Kon.Client.Format
                         break;
                     }
 
-                case DataType.OtherZeiritsu:
+                case DataTypeCode.OtherZeiritsu:
                     {
                         // 小数点以下の桁数
                         this.ConditionSetterDecimalPointTax = new ConditionSetter(UseControlKind.ComboBox);
@@ -1810,7 +1810,7 @@ namespace TORMETO.Kon.Client.Format
             if (this.ConditionSetterFormatText != null)
             {
                 // 小数点以下の項目のみ１固定でつける。
-                if (m_SelectedItemText.DataTypeValue == DataType.DecimalAmount)
+                if (m_SelectedItemText.DataTypeValue == DataTypeCode.DecimalAmount)
                 {
                     // This type always has one decimal place while editing; it is corrected on OK
                     // according to the digit count.
@@ -1937,7 +1937,7 @@ namespace TORMETO.Kon.Client.Format
             // 印字条件
             if (this.ConditionSetterPrintCondition1 != null)
             {
-                if (m_ModifiedItemText.DataTypeValue == DataType.OtherZeiritsu)
+                if (m_ModifiedItemText.DataTypeValue == DataTypeCode.OtherZeiritsu)
                 {
                     // Tax-rate items store condition 1 in a different order from the combo; the
                     // conversion methods below map it.
@@ -1968,7 +1968,7 @@ namespace TORMETO.Kon.Client.Format
             }
             if (this.ConditionSetterPrintCondition3 != null)
             {
-                if (m_ModifiedItemText.DataTypeValue == DataType.OtherZeiritsu)
+                if (m_ModifiedItemText.DataTypeValue == DataTypeCode.OtherZeiritsu)
                 {
                     this.ConditionSetterPrintCondition3.Value = this.ConvertToZeirtsuComboIndex3(this.m_ModifiedItemText.PrintCondition3);
                 }
@@ -2332,7 +2332,7 @@ namespace TORMETO.Kon.Client.Format
                 this.m_SelectedItemText.SetFixText(this.ConditionSetterFixText.TextBoxTitleText.TrimEnd("　".ToCharArray()));
             }
 
-            if (m_SelectedItemText.DataTypeValue == DataType.DecimalAmount)
+            if (m_SelectedItemText.DataTypeValue == DataTypeCode.DecimalAmount)
             {
                 // 桁数一固定で小数点以下無しの場合は補正。
                 if (m_SelectedItemText.Digit == 1)
@@ -2577,7 +2577,7 @@ namespace TORMETO.Kon.Client.Format
                 // Columns are 1-based at 10 per inch: column 11 is 1.0 inch from the left edge.
                 double locationXInch = (m_ModifiedItemText.StartPointX - 1) / 10d;
                 double locationYInch;
-                if (m_PageSettings.RowPitch == RowPitch.Inch6)
+                if (m_PageSettings.RowPitch == RowHeightPitch.PerSix)
                 {
                     // Rows are 1-based at 6 or 8 lines per inch: row 7 at 6 lpi is 1.0 inch down.
                     locationYInch = (m_ModifiedItemText.StartPointY - 1) / 6d;

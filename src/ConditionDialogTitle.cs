@@ -30,7 +30,7 @@ namespace TORMETO.Kon.Client.Format
         /// <summary>
         /// 指定された行の種類を設定します。
         /// </summary>
-        private RowKind SelectedRowKind
+        private TitleRowKind SelectedRowKind
         {
             set
             {
@@ -42,7 +42,7 @@ namespace TORMETO.Kon.Client.Format
         /// <summary>
         /// 選択された行の種類です。
         /// </summary>
-        private RowKind m_SelectedRowKind;
+        private TitleRowKind m_SelectedRowKind;
 
         /// <summary>
         /// 設計単位を保持します。
@@ -77,7 +77,7 @@ namespace TORMETO.Kon.Client.Format
         /// <param name="unit">設計単位</param>
         /// <param name="titleRecordList">設定</param>
         /// <param name="currentItem">選択中の項目</param>
-        public ConditionDialogTitle(RowKind rowKind, Unit unit, List<TitleRecordEntity> titleRecordList, FormatItemTextBase currentItem) : this()
+        public ConditionDialogTitle(TitleRowKind rowKind, Unit unit, List<TitleRecordEntity> titleRecordList, FormatItemTextBase currentItem) : this()
         {
             m_DesignUnit = unit;
             // Assigning the row kind builds the setters, so m_DesignUnit must already be set,
@@ -105,7 +105,7 @@ namespace TORMETO.Kon.Client.Format
             // first-setter lookup has nothing to select.
             switch (m_SelectedRowKind)
             {
-                case RowKind.SubTotal:
+                case TitleRowKind.SubTotal:
                     {
                         TitleConditionSetter setter = new TitleConditionSetter();
                         setter.DesignUnit = m_DesignUnit;
@@ -116,7 +116,7 @@ namespace TORMETO.Kon.Client.Format
                         Text = "小計の設定";
                     }
                     break;
-                case RowKind.Blank:
+                case TitleRowKind.Blank:
                     {
                         TitleConditionSetter setter = new TitleConditionSetter();
                         setter.DesignUnit = m_DesignUnit;
@@ -127,7 +127,7 @@ namespace TORMETO.Kon.Client.Format
                         Text = "以下余白の設定";
                     }
                     break;
-                case RowKind.Total:
+                case TitleRowKind.Total:
                     {
                         TitleConditionSetter setter = new TitleConditionSetter();
                         setter.DesignUnit = m_DesignUnit;
@@ -167,7 +167,7 @@ namespace TORMETO.Kon.Client.Format
                         Text = "合計の設定";
                     }
                     break;
-                case RowKind.Zeiritsu:
+                case TitleRowKind.Zeiritsu:
                     {
                         TitleConditionSetter setter = new TitleConditionSetter();
                         setter.DesignUnit = m_DesignUnit;
@@ -293,7 +293,7 @@ namespace TORMETO.Kon.Client.Format
         private bool ValiadateTitle(TitleConditionSetter conditionSetter)
         {
             // #が入力されていないかの判定
-            if (conditionSetter.TitleKind == TitleKind.Tax && conditionSetter.SyohizeiHyojiHoho == SyohizeiHyojiHoho.Notice)
+            if (conditionSetter.TitleKind == TitleKind.Tax && conditionSetter.SyohizeiHyojiHoho == SyohizeiHyojiHoho.Gokei)
             {
                 if (conditionSetter.TitleText.TrimEnd().Contains("#"))
                 {
@@ -340,7 +340,7 @@ namespace TORMETO.Kon.Client.Format
                 m_TitleConditionSetterList[i].SyohizeiHyojiHoho = m_TitleRecordList[i].SyohizeiHyojiHoho;
             }
 
-            if ((m_SelectedRowKind == RowKind.Total) || (m_SelectedRowKind == RowKind.Zeiritsu))
+            if ((m_SelectedRowKind == TitleRowKind.Total) || (m_SelectedRowKind == TitleRowKind.Zeiritsu))
             {
                 // The yen flag is read from the first record only. When saved it is written to
                 // every record, so all records are expected to agree.
@@ -366,7 +366,7 @@ namespace TORMETO.Kon.Client.Format
                 m_TitleRecordList[i].SyohizeiHyojiHoho = m_TitleConditionSetterList[i].SyohizeiHyojiHoho;
             }
 
-            if ((m_SelectedRowKind == RowKind.Total) || (m_SelectedRowKind == RowKind.Zeiritsu))
+            if ((m_SelectedRowKind == TitleRowKind.Total) || (m_SelectedRowKind == TitleRowKind.Zeiritsu))
             {
                 // Every record gets the same yen flag, because the dialog offers a single checkbox
                 // for the whole group.

@@ -445,7 +445,7 @@ namespace TORMETO.Kon.Client.Format
 		{
 			// Informal and Eigyo test the whole detail area; other types test only the first
 			// detail row.
-			if (this.m_ModifiedPageSettings.Type == FormatType.Informal || this.m_ModifiedPageSettings.Type == FormatType.Eigyo)
+			if (this.m_ModifiedPageSettings.Type == FormatType.SR200 || this.m_ModifiedPageSettings.Type == FormatType.HR200)
 			{
 				return this.m_ModifiedPageSettings.DetailStartY <= locationY && locationY < this.m_ModifiedPageSettings.DetailStartY + this.m_ModifiedPageSettings.DetailHeight;
 			}
@@ -1141,7 +1141,7 @@ namespace TORMETO.Kon.Client.Format
 				//表示位置の計算 ※縦の罫線ピクセルサイズを参照している？明細１行の縦の大きさを計算している？
 				int posY = GetPixelsLocationY(this.m_ModifiedPageSettings.DetailStartY);
 				int rectHeight;
-				if (this.ModifiedPaperSettings.Type == FormatType.Informal || this.ModifiedPaperSettings.Type == FormatType.Eigyo)
+				if (this.ModifiedPaperSettings.Type == FormatType.SR200 || this.ModifiedPaperSettings.Type == FormatType.HR200)
 					rectHeight = this.GetPixelsLocationY(this.ModifiedPaperSettings.DetailStartY + this.ModifiedPaperSettings.DetailHeight) - posY;
 				else
 					rectHeight = this.m_ModifiedPageSettings.GetDetailOneRowPixelHeight();
@@ -1324,21 +1324,21 @@ namespace TORMETO.Kon.Client.Format
 			List<FormatItemTextBase> numberTexts = null;
 			switch (m_MainForm.Type)
 			{
-				case FormatType.Invoice:
+				case FormatType.HR100:
 					// Each layout type keeps its slip number, line number and print-type text at a
 					// different item number; other types have nothing to refresh.
 					numberTexts = TextItems.FindAll(item => item.GetItemRevNo() == 58);
 					break;
-				case FormatType.Eigyo:
+				case FormatType.HR200:
 					numberTexts = TextItems.FindAll(item => item.GetItemRevNo() == 26);
 					break;
-				case FormatType.C5B00:
+				case FormatType.HR500:
 					numberTexts = TextItems.FindAll(item => item.GetItemRevNo() == 41);
 					break;
-				case FormatType.C6B00:
+				case FormatType.SR100:
 					numberTexts = TextItems.FindAll(item => item.GetItemRevNo() == 21);
 					break;
-				case FormatType.Informal:
+				case FormatType.SR200:
 					numberTexts = TextItems.FindAll(item => item.GetItemRevNo() == 23);
 					break;
 			}
@@ -1827,7 +1827,7 @@ namespace TORMETO.Kon.Client.Format
 			base.PrintSettingsDialog.FormalPrintItemFlags = PrintSettingItemFlags.HasMargin | PrintSettingItemFlags.HasOutput;
 			// Blank-page and one-page print options are turned off for every type except C1B00 and
 			// Seikyu.
-			if (m_MainForm.Type != FormatType.C1B00 && m_MainForm.Type != FormatType.Seikyu)
+			if (m_MainForm.Type != FormatType.C1B00 && m_MainForm.Type != FormatType.HR200)
 			{
 				base.PrintSettingsDialog.FormalPrintItemFlags |= PrintSettingItemFlags.BlankUsePreOutputDisable | PrintSettingItemFlags.IgnoreBlankPagePrintDisable | PrintSettingItemFlags.PagePrintOneDisable;
 			}
@@ -1854,11 +1854,11 @@ namespace TORMETO.Kon.Client.Format
 			// レイアウト印刷条件名称とする
 			string name = FFTools.CreateSectionName(SelectedPageSettings.LayoutNumber, m_MainForm.Type);
 			// 帳票の特別な出力条件が現行がない場合は、過去の出力条件キーから移行する
-			if (m_MainForm.Type == FormatType.Eigyo || m_MainForm.Type == FormatType.Informal)
+			if (m_MainForm.Type == FormatType.HR200 || m_MainForm.Type == FormatType.SR200)
 			{
 				using (ProfileSettings profile = ProfileSettings.CreateRoamingUserProfile(ClientInfo))
 				{
-					string oldName = m_MainForm.Type == FormatType.Eigyo ? "H5100" : "S5100";
+					string oldName = m_MainForm.Type == FormatType.HR200 ? "H5100" : "S5100";
 					// Eigyo and Informal move older settings saved under H5100 or S5100 to the
 					// layout key once, only when the layout key is still absent.
 					if (!profile.Sections.Names.Contains(name + "_OutputCondition")

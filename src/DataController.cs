@@ -61,28 +61,28 @@ namespace TORMETO.Kon.Client.Format
             {
                 switch (type)
                 {
-                    case FormatType.TyumonsyoForm:
+                    case FormatType.SR100:
                         return FindBERAYH(condition, callerId);
 
-                    case FormatType.JutyusyoForm:
+                    case FormatType.HR500:
                         return FindBERAYJ(condition, callerId);
 
-                    case FormatType.MitsumorisyoForm:
+                    case FormatType.HR300:
                         return FindBERAYM(condition, callerId);
 
-                    case FormatType.NouhinsyoForm:
+                    case FormatType.HR100:
                         return FindBERAYN(condition, callerId);
 
-                    case FormatType.OkurisyoForm:
+                    case FormatType.HR400:
                         return FindBERAYO(condition, callerId);
 
-                    case FormatType.ShiharaisyoForm:
+                    case FormatType.SR200:
                         return FindBERAYP(condition, callerId);
 
-                    case FormatType.SeikyusyoForm:
+                    case FormatType.HR200:
                         return FindBERAYS(condition, callerId);
 
-                    case FormatType.BarCode:
+                    case FormatType.C1B00:
                         return FindBERAYB(condition, callerId);
                     default:
                         // Any type without a case raises an exception instead of returning a
@@ -253,28 +253,28 @@ namespace TORMETO.Kon.Client.Format
             {
                 switch (type)
                 {
-                    case FormatType.NouhinsyoForm:
+                    case FormatType.HR100:
                         return BatchModifyNouhin(callerId, beRayCollection);
 
-                    case FormatType.SeikyusyoForm:
+                    case FormatType.HR200:
                         return BatchModifySeikyu(callerId, beRayCollection);
 
-                    case FormatType.MitsumorisyoForm:
+                    case FormatType.HR300:
                         return BatchModifyMitsumori(callerId, beRayCollection);
 
-                    case FormatType.OkurisyoForm:
+                    case FormatType.HR400:
                         return BatchModifyOkuri(callerId, beRayCollection);
 
-                    case FormatType.JutyusyoForm:
+                    case FormatType.HR500:
                         return BatchModifyJutyu(callerId, beRayCollection);
 
-                    case FormatType.TyumonsyoForm:
+                    case FormatType.SR100:
                         return BatchModifyTyumon(callerId, beRayCollection);
 
-                    case FormatType.ShiharaisyoForm:
+                    case FormatType.SR200:
                         return BatchModifyShiharai(callerId, beRayCollection);
 
-                    case FormatType.BarCode:
+                    case FormatType.C1B00:
                         return BatchModifyBarcode(callerId, beRayCollection);
                     default:
                         // Unknown types raise an exception before any update is attempted.
@@ -442,28 +442,28 @@ namespace TORMETO.Kon.Client.Format
             {
                 switch (type)
                 {
-                    case FormatType.NouhinsyoForm:
+                    case FormatType.HR100:
                         return BatchCreateNouhin(callerId, beRayCollection);
 
-                    case FormatType.SeikyusyoForm:
+                    case FormatType.HR200:
                         return BatchCreateSeikyu(callerId, beRayCollection);
 
-                    case FormatType.MitsumorisyoForm:
+                    case FormatType.HR300:
                         return BatchCreateMitsumori(callerId, beRayCollection);
 
-                    case FormatType.OkurisyoForm:
+                    case FormatType.HR400:
                         return BatchCreateOkuri(callerId, beRayCollection);
 
-                    case FormatType.JutyusyoForm:
+                    case FormatType.HR500:
                         return BatchCreateJutyu(callerId, beRayCollection);
 
-                    case FormatType.TyumonsyoForm:
+                    case FormatType.SR100:
                         return BatchCreateTyumon(callerId, beRayCollection);
 
-                    case FormatType.ShiharaisyoForm:
+                    case FormatType.SR200:
                         return BatchCreateShiharai(callerId, beRayCollection);
 
-                    case FormatType.BarCode:
+                    case FormatType.C1B00:
                         return BatchCreateBarcode(callerId, beRayCollection);
 
                     default:
@@ -631,28 +631,28 @@ namespace TORMETO.Kon.Client.Format
             {
                 switch (type)
                 {
-                    case FormatType.NouhinsyoForm:
+                    case FormatType.HR100:
                         return DeleteNouhin(callerId, layoutNo);
 
-                    case FormatType.SeikyusyoForm:
+                    case FormatType.HR200:
                         return DeleteSeikyu(callerId, layoutNo);
 
-                    case FormatType.MitsumorisyoForm:
+                    case FormatType.HR300:
                         return DeleteMitsumori(callerId, layoutNo);
 
-                    case FormatType.OkurisyoForm:
+                    case FormatType.HR400:
                         return DeleteOkuri(callerId, layoutNo);
 
-                    case FormatType.JutyusyoForm:
+                    case FormatType.HR500:
                         return DeleteJutyu(callerId, layoutNo);
 
-                    case FormatType.TyumonsyoForm:
+                    case FormatType.SR100:
                         return DeleteTyumon(callerId, layoutNo);
 
-                    case FormatType.ShiharaisyoForm:
+                    case FormatType.SR200:
                         return DeleteShiharai(callerId, layoutNo);
 
-                    case FormatType.BarCode:
+                    case FormatType.C1B00:
                         return DeleteBarcode(callerId, layoutNo);
 
                     default:
@@ -820,28 +820,28 @@ namespace TORMETO.Kon.Client.Format
         {
             switch (type)
             {
-                case FormatType.NouhinsyoForm:
+                case FormatType.HR100:
                     return CopyNouhin(callerId, layoutNoFrom, layoutNoTo);
 
-                case FormatType.SeikyusyoForm:
+                case FormatType.HR200:
                     return CopySeikyu(callerId, layoutNoFrom, layoutNoTo);
 
-                case FormatType.MitsumorisyoForm:
+                case FormatType.HR300:
                     return CopyMitsumori(callerId, layoutNoFrom, layoutNoTo);
 
-                case FormatType.OkurisyoForm:
+                case FormatType.HR400:
                     return CopyOkuri(callerId, layoutNoFrom, layoutNoTo);
 
-                case FormatType.JutyusyoForm:
+                case FormatType.HR500:
                     return CopyJutyu(callerId, layoutNoFrom, layoutNoTo);
 
-                case FormatType.TyumonsyoForm:
+                case FormatType.SR100:
                     return CopyTyumon(callerId, layoutNoFrom, layoutNoTo);
 
-                case FormatType.ShiharaisyoForm:
+                case FormatType.SR200:
                     return CopyShiharai(callerId, layoutNoFrom, layoutNoTo);
 
-                case FormatType.BarCode:
+                case FormatType.C1B00:
                     return CopyBarcode(callerId, layoutNoFrom, layoutNoTo);
 
                 default:
@@ -1114,41 +1114,41 @@ namespace TORMETO.Kon.Client.Format
             // Types without a case are left unchanged.
             switch (type)
             {
-                case FormatType.NouhinsyoForm:
+                case FormatType.HR100:
                     ReflectSysInfoNouhin(target, beSysInfo);
                     break;
 
-                case FormatType.SeikyusyoForm:
+                case FormatType.HR200:
                     ReflectSysInfoSeikyu(target, beSysInfo);
                     // Receipt-type widths are recalculated after the system adjustment, from the
                     // heading text of flid 3 rows.
                     ReflectNyukinSyubetsuKeta(target);
                     break;
 
-                case FormatType.MitsumorisyoForm:
+                case FormatType.HR300:
                     ReflectSysInfoMitsumori(target, beSysInfo);
                     break;
 
-                case FormatType.OkurisyoForm:
+                case FormatType.HR400:
                     ReflectSysInfoOkuri(target, beSysInfo);
                     break;
 
-                case FormatType.JutyusyoForm:
+                case FormatType.HR500:
                     ReflectSysInfoJutyu(target, beSysInfo);
                     break;
 
-                case FormatType.TyumonsyoForm:
+                case FormatType.SR100:
                     ReflectSysInfoTyumon(target, beSysInfo);
                     break;
 
-                case FormatType.ShiharaisyoForm:
+                case FormatType.SR200:
                     ReflectSysInfoShiharai(target, beSysInfo);
                     // Payment-type widths are likewise recalculated from the heading text after
                     // the system adjustment.
                     ReflectShiharaiSyubetsuKeta(target);
                     break;
 
-                case FormatType.BarCode:
+                case FormatType.C1B00:
                     ReflectSysInfoBarCode(target, beSysInfo);
                     break;
             }

@@ -354,10 +354,10 @@ namespace TORMETO.Kon.Client.Format {
     /// These values overlap the TitleKind values but do not match them. Total is 2 here and 5
     /// there, so a cast between the two enums does not carry the meaning across.
     /// </summary>
-    public enum RowKind {
+    public enum TitleRowKind {
 
         /// <summary>
-        /// Zero is the default for an unset RowKind, so an unassigned row reads as a subtotal row.
+        /// Zero is the default for an unset TitleRowKind, so an unassigned row reads as a subtotal row.
         /// </summary>
         SubTotal = 0,
 

@@ -8,7 +8,7 @@ namespace TORMETO.Kon.Client.Format
 {
 	/// <summary>
 	/// Holds exactly 60 fixed captions per layout. An array slot is the item number modulo 100, so
-	/// slot 0 corresponds to ItemFixText.FixedStart.
+	/// slot 0 corresponds to ItemFixText.FixText1.
 	/// </summary>
 	public class FixTextData
 	{
@@ -44,7 +44,7 @@ namespace TORMETO.Kon.Client.Format
 		private void InitTextArray() {
 			m_FixTextArray = new string[ FixTextCount ];
 			for( int index = 0; index < FixTextCount; index++ ) {
-				ItemFixText revNo = (ItemFixText)( index + (int)ItemFixText.FixedStart );
+				ItemFixText revNo = (ItemFixText)( index + (int)ItemFixText.FixText1 );
 				m_FixTextArray[ index ] = FreeFormatEnumConverter.GetName( revNo );
 			}
 		}
@@ -82,8 +82,8 @@ namespace TORMETO.Kon.Client.Format
 		/// SetText.
 		/// </summary>
 		public void ClearText( int revNo ) {
-			if( ( revNo < (int)ItemFixText.FixedStart ) || 
-				( revNo > (int)ItemFixText.FixedStart + 99 ) ) {
+			if( ( revNo < (int)ItemFixText.FixText1 ) || 
+				( revNo > (int)ItemFixText.FixText1 + 99 ) ) {
 				return;
 			}
 			ItemFixText item = (ItemFixText)revNo;

@@ -520,7 +520,7 @@ namespace TORMETO.Kon.Client.Format
 
                 // Barcode labels replace the row-based size with the label's own width and height,
                 // which are held in tenths of a millimetre.
-                if (this.Type == FormatType.BarCodeLabel)
+                if (this.Type == FormatType.C1B00)
                 {
                     PageSettingsBarCode pageSettings = this.PageSettings as PageSettingsBarCode;
 
@@ -1251,7 +1251,7 @@ namespace TORMETO.Kon.Client.Format
             m_SelectItemForm.SendToBack();
 
             // For barcode labels the picker is told whether a barcode item already exists.
-            if (this.Type == FormatType.BarCodeLabel)
+            if (this.Type == FormatType.C1B00)
             {
                 m_SelectItemForm.UseBarcode = m_Controller.ItemsCollection.Exists(
                     delegate(FormatItemBase item)
@@ -1416,7 +1416,7 @@ namespace TORMETO.Kon.Client.Format
                 }
                
                 int moveValue = GetMoveValue(copySetting, index + 1);
-                if (copySetting.Direction == CopySetting.CopyDirection.Vertical)
+                if (copySetting.Direction == CopySetting.CopyDirection.ToBottom)
                 {
                     newItem.StartPointY += moveValue;
                     newItem.EndPointY += moveValue;
@@ -1519,7 +1519,7 @@ namespace TORMETO.Kon.Client.Format
                 {
                     case CopySetting.CopyInterval.Column:
                         double measure = 0d;
-                        if (copySetting.Direction == CopySetting.CopyDirection.Vertical)
+                        if (copySetting.Direction == CopySetting.CopyDirection.ToBottom)
                         {
                             if ((int)PageSettings.RowPitch == 0)
                             {
@@ -2066,6 +2066,41 @@ namespace TORMETO.Kon.Client.Format
             return null;
         }
 
+        /// <summary>新規レイアウト用の用紙設定を作成します。帳票ごとの画面で用紙設定クラスを返します。</summary>
+        protected virtual PageSettingsBase CreatePageSettings()
+        {
+            return null;
+        }
+
+        /// <summary>保存された用紙設定行（ray_flid 0）から用紙設定を作成します。</summary>
+        /// <param name="beRay">用紙設定のレイアウト行</param>
+        protected virtual PageSettingsBase CreatePageSettings(BERAY beRay)
+        {
+            return null;
+        }
+
+        /// <summary>用紙設定ダイアログを作成します。独自のダイアログを ShowPageSettingsDialogCore で出す帳票は使いません。</summary>
+        /// <param name="pageSettings">用紙設定</param>
+        /// <param name="items">配置されている項目</param>
+        protected virtual PageSettingDialog CreatePageSettingDialog(PageSettingsBase pageSettings, List<FormatItemBase> items)
+        {
+            return new PageSettingDialog(m_Controller, pageSettings, items);
+        }
+
+        /// <summary>項目選択で選ばれた文字項目を作成します。null を返すと何も配置しません。</summary>
+        /// <param name="revNo">項目の RevNo</param>
+        protected virtual FormatItemTextBase CreateFormatItemText(int revNo)
+        {
+            return null;
+        }
+
+        /// <summary>保存された文字項目行（ray_flid 2）から文字項目を作成します。</summary>
+        /// <param name="beRay">文字項目のレイアウト行</param>
+        internal virtual FormatItemTextBase CreateFormatItemText(BERAY beRay)
+        {
+            return null;
+        }
+
         #region コマンド処理
         /// <summary>Command イベント</summary>
         /// <param name="sender">イベントの発生源</param>
@@ -2378,24 +2413,24 @@ namespace TORMETO.Kon.Client.Format
             {
                 switch (this.Type)
                 {
-                    case FormatType.DeliveryCover:
-                    case FormatType.EstimatePaymentCover:
+                    case FormatType.HR200:
+                    case FormatType.SR200:
                         commandItem.Enabled = (PageSettings != null);
                         commandItem.Visible = true;
 
                         break;
 
-                    case FormatType.Bill:
-                    case FormatType.BindDirections:
-                    case FormatType.BindSlip:
-                    case FormatType.BindEstimate:
-                    case FormatType.BindPayment:
+                    case FormatType.HR300:
+                    case FormatType.HR100:
+                    case FormatType.HR400:
+                    case FormatType.HR500:
+                    case FormatType.SR100:
                         commandItem.Enabled = (PageSettings != null) && PageSettings.DetailEnabled;
                         commandItem.Visible = true;
 
                         break;
 
-                    case FormatType.BarCodeLabel:
+                    case FormatType.C1B00:
                         commandItem.Enabled = false;
                         commandItem.Visible = false;
                         return;
@@ -2417,32 +2452,32 @@ namespace TORMETO.Kon.Client.Format
             {
                 switch (this.Type)
                 {
-                    case FormatType.BindSlip:
+                    case FormatType.HR400:
                         commandItem.Enabled = false;
                         commandItem.Visible = false;
                         commandItem.Checked = false;
                         return;
 
-                    case FormatType.DeliveryCover:
-                    case FormatType.EstimatePaymentCover:
+                    case FormatType.HR200:
+                    case FormatType.SR200:
                         commandItem.Enabled = (PageSettings != null) && PageSettings.DetailEnabled;
                         commandItem.Visible = true;
                         break;
 
-                    case FormatType.BindDirections:
-                    case FormatType.BindEstimate:
-                    case FormatType.BindPayment:
+                    case FormatType.HR100:
+                    case FormatType.HR500:
+                    case FormatType.SR100:
                         commandItem.Enabled = (PageSettings != null);
                         commandItem.Visible = true;
                         break;
 
-                    case FormatType.Bill:
+                    case FormatType.HR300:
                         // For bills, the bottom section is enabled only when OutputTotal is Free.
                         // The other bottom-section cases above also set Visible.
                         commandItem.Enabled = (PageSettings != null) && (PageSettings.OutputTotal == OutputTotalType.Free);
                         break;
 
-                    case FormatType.BarCodeLabel:
+                    case FormatType.C1B00:
                         commandItem.Enabled = false;
                         commandItem.Visible = false;
                         return;
@@ -2478,7 +2513,7 @@ namespace TORMETO.Kon.Client.Format
 
             if (commandItem == this.CommandCreateLine)
             {
-                if (this.Type == FormatType.BarCodeLabel)
+                if (this.Type == FormatType.C1B00)
                 {
                     commandItem.Enabled = false;
                     commandItem.Visible = false;
@@ -2493,7 +2528,7 @@ namespace TORMETO.Kon.Client.Format
 
             if (commandItem == this.CommandCreateShape)
             {
-                if (this.Type == FormatType.BarCodeLabel)
+                if (this.Type == FormatType.C1B00)
                 {
                     commandItem.Enabled = false;
                     commandItem.Visible = false;
@@ -2509,7 +2544,7 @@ namespace TORMETO.Kon.Client.Format
 
             if (commandItem == this.CommandCreateBox)
             {
-                if (this.Type == FormatType.BarCodeLabel)
+                if (this.Type == FormatType.C1B00)
                 {
                     commandItem.Enabled = false;
                     commandItem.Visible = false;
@@ -2525,7 +2560,7 @@ namespace TORMETO.Kon.Client.Format
 
             if (commandItem == this.CommandCreateImage)
             {
-                if (this.Type == FormatType.BarCodeLabel)
+                if (this.Type == FormatType.C1B00)
                 {
                     commandItem.Enabled = false;
                     commandItem.Visible = false;
@@ -2560,7 +2595,7 @@ namespace TORMETO.Kon.Client.Format
 
             if (commandItem == this.CommandCopyItem)
             {
-                if (this.Type == FormatType.BarCodeLabel)
+                if (this.Type == FormatType.C1B00)
                 {
                     commandItem.Enabled = false;
                     commandItem.Visible = false;
@@ -2599,7 +2634,7 @@ namespace TORMETO.Kon.Client.Format
             if (commandItem == this.CommandPageFirst)
             {
                 // Bills and barcode labels hide all page buttons and the multi-page menu.
-                if (this.Type == FormatType.Bill || this.Type == FormatType.BarCodeLabel)
+                if (this.Type == FormatType.HR300 || this.Type == FormatType.C1B00)
                 {
                     commandItem.Enabled = false;
                     commandItem.Visible = false;
@@ -2629,7 +2664,7 @@ namespace TORMETO.Kon.Client.Format
 
             if (commandItem == this.CommandPageSecond)
             {
-                if (this.Type == FormatType.Bill || this.Type == FormatType.BarCodeLabel)
+                if (this.Type == FormatType.HR300 || this.Type == FormatType.C1B00)
                 {
                     commandItem.Enabled = false;
                     commandItem.Visible = false;
@@ -2645,7 +2680,7 @@ namespace TORMETO.Kon.Client.Format
 
             if (commandItem == this.CommandPageThird)
             {
-                if (this.Type == FormatType.Bill || this.Type == FormatType.BarCodeLabel)
+                if (this.Type == FormatType.HR300 || this.Type == FormatType.C1B00)
                 {
                     commandItem.Enabled = false;
                     commandItem.Visible = false;
@@ -2662,7 +2697,7 @@ namespace TORMETO.Kon.Client.Format
 
             if (commandItem == this.CommandPageFourth)
             {
-                if (this.Type == FormatType.Bill || this.Type == FormatType.BarCodeLabel)
+                if (this.Type == FormatType.HR300 || this.Type == FormatType.C1B00)
                 {
                     commandItem.Enabled = false;
                     commandItem.Visible = false;

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using TORMETO.Kon.BusinessEntity;
+using TORMETO.Kon.ClTools;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 

@@ -438,7 +438,7 @@ namespace TORMETO.Kon.Client.Format
                         var dy = Controller.ModifiedPaperSettings.DetailStartY;
                         int rowCount;
                         if (Controller.ModifiedPaperSettings.Type == FormatType.PaperlessInvoice2 ||
-                            Controller.ModifiedPaperSettings.Type == FormatType.Bill)
+                            Controller.ModifiedPaperSettings.Type == FormatType.HR300)
                         {
                             rowCount = Controller.ModifiedPaperSettings.DetailCount;
                         }
@@ -475,7 +475,7 @@ namespace TORMETO.Kon.Client.Format
         {
             // Rows per inch on the character grid: 8 for the Chuki pitch and 6 otherwise. Both
             // StartPoint directions divide or multiply by this value.
-            get { return Controller.RowPitch == Kon.ClTools.RowPitch.Chuki ? 8d : 6d; }
+            get { return Controller.RowPitch == RowHeightPitch.PerEight ? 8d : 6d; }
         }
 
         private int m_DataTypeValue;

@@ -30,11 +30,11 @@ namespace TORMETO.Kon.Client.Format
             this.LayoutVersion = layoutVersion;
         }
 
-        protected static TextFileError ImportAllError = new TextFileError()
+        internal static TextFileError ImportAllError = new TextFileError()
         {
             ErrorMessage = "フォームデータが不正です。\r\nインポート処理を中止しました。",
         };
-        protected static TextFileError ImportFormError = new TextFileError
+        internal static TextFileError ImportFormError = new TextFileError
         {
             ErrorMessage = "指定されたファイルは正しいフォームデータファイルではありません。",
         };
@@ -115,39 +115,39 @@ namespace TORMETO.Kon.Client.Format
 
             switch (this.m_FormatType)
             {
-                case FormatType.Hanbai1:
+                case FormatType.HR100:
                     necessary = eda == 108;
                     neccesaryKeisu = eda == 109;
                     necessaryHosu = eda == 200;
                     break;
-                case FormatType.Hanbai1r:
+                case FormatType.HR200:
                     necessary = eda == 229;
                     neccesaryKeisu = eda == 230;
                     break;
-                case FormatType.Hanbai2:
+                case FormatType.HR300:
                     necessary = eda == 108;
                     neccesaryKeisu = eda == 109;
                     necessaryHosu = eda == 200;
                     break;
-                case FormatType.Hanbai2r:
+                case FormatType.HR400:
                     necessary = eda == 34 || eda == 105;
                     neccesaryKeisu = eda == 35 || eda == 106;
                     break;
-                case FormatType.Hanbai3:
+                case FormatType.HR500:
                     necessary = eda == 107;
                     neccesaryKeisu = eda == 108;
                     necessaryHosu = eda == 200;
                     break;
-                case FormatType.Hanbai4:
+                case FormatType.SR100:
                     necessary = eda == 108;
                     neccesaryKeisu = eda == 109;
                     necessaryHosu = eda == 200;
                     break;
-                case FormatType.Hanbai5:
+                case FormatType.SR200:
                     necessary = eda == 229;
                     neccesaryKeisu = eda == 230;
                     break;
-                case FormatType.Uke4:
+                case FormatType.C1B00:
                     necessary = eda == 10;
                     break;
             }
@@ -175,15 +175,15 @@ namespace TORMETO.Kon.Client.Format
                 return;
             }
 
-            if (this.m_FormatType == FormatType.Uke4 && ray.ray_flid == 2 && ray.ray_eda == 31)
+            if (this.m_FormatType == FormatType.C1B00 && ray.ray_flid == 2 && ray.ray_eda == 31)
             {
                 ray.ray_intg1 = 13; //¥
             }
-            if (this.m_FormatType == FormatType.Hanbai2 && ray.ray_flid == 3 && (ray.ray_eda == 5 || ray.ray_eda == 15 || ray.ray_eda == 25 || ray.ray_eda == 35))
+            if (this.m_FormatType == FormatType.HR300 && ray.ray_flid == 3 && (ray.ray_eda == 5 || ray.ray_eda == 15 || ray.ray_eda == 25 || ray.ray_eda == 35))
             {
                 this.InitializeTitleItem(ray);
             }
-            if (this.m_FormatType == FormatType.Hanbai1 || this.m_FormatType == FormatType.Hanbai3 || this.m_FormatType == FormatType.Hanbai4)
+            if (this.m_FormatType == FormatType.HR100 || this.m_FormatType == FormatType.HR500 || this.m_FormatType == FormatType.SR100)
             {
                 if (ray.ray_flid == 3 && (ray.ray_eda == 4 || ray.ray_eda == 13 || ray.ray_eda == 22 || ray.ray_eda == 31))
                 {
@@ -213,7 +213,7 @@ namespace TORMETO.Kon.Client.Format
         /// </summary>
         private void ConvertTaxInTotalTitle(BERAY ray)
         {
-            if (this.m_FormatType == FormatType.Hanbai2 && ray.ray_flid == 3 && (ray.ray_eda == 4 || ray.ray_eda == 14 || ray.ray_eda == 24 || ray.ray_eda == 34))
+            if (this.m_FormatType == FormatType.HR300 && ray.ray_flid == 3 && (ray.ray_eda == 4 || ray.ray_eda == 14 || ray.ray_eda == 24 || ray.ray_eda == 34))
             {
                 ray.ray_str1 = "税込合計";
                 ray.ray_str2 = "合　　計";
@@ -224,7 +224,7 @@ namespace TORMETO.Kon.Client.Format
         {
             this.ConvertFixItemPrintCondition1(ray);
             this.ConvertPageEdabanItemPrintCondition3(ray);
-            if (this.m_FormatType == FormatType.Hanbai1r || this.m_FormatType == FormatType.Hanbai5)
+            if (this.m_FormatType == FormatType.HR200 || this.m_FormatType == FormatType.SR200)
             {
                 this.ConvertNonyusakiMei(ray);
                 this.ConvertSeikyuShiharaiKingakuItem(ray);
@@ -234,7 +234,7 @@ namespace TORMETO.Kon.Client.Format
 
         private void ConvertFixItemPrintCondition1(BERAY ray)
         {
-            if (this.m_FormatType == FormatType.Hanbai2 || this.m_FormatType == FormatType.Hanbai3 || this.m_FormatType == FormatType.Hanbai1 || this.m_FormatType == FormatType.Hanbai4)
+            if (this.m_FormatType == FormatType.HR300 || this.m_FormatType == FormatType.HR500 || this.m_FormatType == FormatType.HR100 || this.m_FormatType == FormatType.SR100)
             {
                 // Range(300, 60) covers branch numbers 300 to 359.
                 if (ray.ray_flid == 2 && Enumerable.Contains(Enumerable.Range(300, 30 + 30), ray.ray_eda))
@@ -252,14 +252,14 @@ namespace TORMETO.Kon.Client.Format
         {
             int edabanOffset;
 
-            if (this.m_FormatType == FormatType.Hanbai2 || this.m_FormatType == FormatType.Hanbai3 || this.m_FormatType == FormatType.Hanbai1r || this.m_FormatType == FormatType.Hanbai5)
+            if (this.m_FormatType == FormatType.HR300 || this.m_FormatType == FormatType.HR500 || this.m_FormatType == FormatType.HR200 || this.m_FormatType == FormatType.SR200)
             {
                 edabanOffset = 11;
             }
-            else if (this.m_FormatType == FormatType.Hanbai1) {
+            else if (this.m_FormatType == FormatType.HR100) {
                 edabanOffset = 12;
             }
-            else if (this.m_FormatType == FormatType.Hanbai4)
+            else if (this.m_FormatType == FormatType.SR100)
             {
                 edabanOffset = 4;
             }
@@ -301,7 +301,7 @@ namespace TORMETO.Kon.Client.Format
         /// </summary>
         protected void ConvertSeikyuShiharaiKingakuItem(BERAY ray)
         {
-            if (this.m_FormatType != FormatType.Hanbai1r && this.m_FormatType != FormatType.Hanbai5)
+            if (this.m_FormatType != FormatType.HR200 && this.m_FormatType != FormatType.SR200)
             {
                 return;
             }
@@ -323,7 +323,7 @@ namespace TORMETO.Kon.Client.Format
 
         protected void ConvertInvoiceItem(BERAY ray)
         {
-            if (this.m_FormatType != FormatType.Hanbai1 && this.m_FormatType != FormatType.Hanbai2 && this.m_FormatType != FormatType.Hanbai3 && this.m_FormatType != FormatType.Hanbai4)
+            if (this.m_FormatType != FormatType.HR100 && this.m_FormatType != FormatType.HR300 && this.m_FormatType != FormatType.HR500 && this.m_FormatType != FormatType.SR100)
             {
                 return;
             }
@@ -345,12 +345,12 @@ namespace TORMETO.Kon.Client.Format
 
                 // && binds tighter than ||, so each format type is paired only with its own folded
                 // branch number.
-                if (this.m_FormatType == FormatType.Hanbai1 && eda == 71 || this.m_FormatType == FormatType.Hanbai2 && eda == 43 || this.m_FormatType == FormatType.Hanbai3 && eda == 51 || this.m_FormatType == FormatType.Hanbai4 && eda == 46)
+                if (this.m_FormatType == FormatType.HR100 && eda == 71 || this.m_FormatType == FormatType.HR300 && eda == 43 || this.m_FormatType == FormatType.HR500 && eda == 51 || this.m_FormatType == FormatType.SR100 && eda == 46)
                 {
                     ray.ray_intg12 = 2; //登録番号
                 }
 
-                if (this.m_FormatType == FormatType.Hanbai1)
+                if (this.m_FormatType == FormatType.HR100)
                 {
                     // This runs after the registration-number check above, so that check sees the
                     // number before the shift. The shift is applied to the raw ray_eda, which

@@ -38,7 +38,7 @@ namespace TORMETO.Kon.Client.Format
         protected override BERAY ConvertRay(BERAY beRay)
         {
             // Standardの場合は請求金額／支払金額をDXに変換する
-            if (this.LayoutVersion == LayoutVersion.Auto || this.LayoutVersion == LayoutVersion.Standard)
+            if (this.LayoutVersion == LayoutVersion.Undefined || this.LayoutVersion == LayoutVersion.Standard)
             {
                 // Replaces the base conversion rather than extending it. Only the billing and
                 // payment amount items are converted, and only for Auto or Standard. ToRev400,

@@ -52,13 +52,13 @@ namespace TORMETO.Kon.Client.Format
             {
                 switch (base.m_FormatType)
                 {
-                    case FormatType.FrmUribe: return 31;
-                    case FormatType.FrmSiire: return 38;
-                    case FormatType.FrmExpns: return 29;
-                    case FormatType.FrmApped: return 31;
-                    case FormatType.FrmGnrlLdg: return 31;
-                    case FormatType.FrmCarriage: return 31;
-                    case FormatType.FrmSlpEstimate: return 38;
+                    case FormatType.HR100: return 31;
+                    case FormatType.HR200: return 38;
+                    case FormatType.HR300: return 29;
+                    case FormatType.HR400: return 31;
+                    case FormatType.HR500: return 31;
+                    case FormatType.SR100: return 31;
+                    case FormatType.SR200: return 38;
                     // An unlisted form type throws here rather than guessing a column count.
                     default: throw new Exception();
                 }
@@ -74,14 +74,14 @@ namespace TORMETO.Kon.Client.Format
             {
                 switch (m_FormatType)
                 {
-                    case FormatType.FrmUribe: return 36;
-                    case FormatType.FrmSiire: return 88;
-                    case FormatType.FrmExpns: return 40;
+                    case FormatType.HR100: return 36;
+                    case FormatType.HR200: return 88;
+                    case FormatType.HR300: return 40;
                     // FrmApped has no title rows, so validation requires none.
-                    case FormatType.FrmApped: return 0;
-                    case FormatType.FrmGnrlLdg: return 36;
-                    case FormatType.FrmCarriage: return 36;
-                    case FormatType.FrmSlpEstimate: return 88;
+                    case FormatType.HR400: return 0;
+                    case FormatType.HR500: return 36;
+                    case FormatType.SR100: return 36;
+                    case FormatType.SR200: return 88;
                     default: throw new Exception();
                 }
             }
@@ -312,7 +312,7 @@ namespace TORMETO.Kon.Client.Format
             // The number of items depends on the form type. FrmExpns has no intg19–intg20 items,
             // and only FrmSiire and FrmSlpEstimate have intg21–intg27. Fields a type lacks stay 0
             // and are never read from the row.
-            if (m_FormatType != FormatType.FrmExpns)
+            if (m_FormatType != FormatType.HR300)
             {
                 if (!short.TryParse(textItems[index++].Text.TrimEnd(), out intg19))
                 {
@@ -323,7 +323,7 @@ namespace TORMETO.Kon.Client.Format
                     return false;
                 }
 
-                if (m_FormatType == FormatType.FrmSiire || m_FormatType == FormatType.FrmSlpEstimate)
+                if (m_FormatType == FormatType.HR200 || m_FormatType == FormatType.SR200)
                 {
                     if (!short.TryParse(textItems[index++].Text.TrimEnd(), out intg21))
                     {
@@ -516,7 +516,7 @@ namespace TORMETO.Kon.Client.Format
                     // 100–125, 90–98 to 200–208, 105–164 to 300–359 and 165–218 to 400–453. The
                     // last block has the same 54-item size as 0–53, and the pattern repeats up to
                     // 1200–1208. Every range whose branch sets old to null is dropped.
-                    case FormatType.FrmUribe:
+                    case FormatType.HR100:
                         if (Enumerable.Contains(Enumerable.Range(54, 5), old.eda))
                         {
                             old = null;
@@ -618,7 +618,7 @@ namespace TORMETO.Kon.Client.Format
                     // to 220–247, 94–99 to 280–285, 105–164 to 300–359 and 165–191 to 400–426. The
                     // ranges whose branch sets old to null are dropped, and the pattern repeats
                     // every block.
-                    case FormatType.FrmSiire:
+                    case FormatType.HR200:
                         if (Enumerable.Contains(Enumerable.Range(27, 5), old.eda))
                         {
                             old = null;
@@ -780,7 +780,7 @@ namespace TORMETO.Kon.Client.Format
                             old = null;
                         }
                         break;
-                    case FormatType.FrmExpns:
+                    case FormatType.HR300:
                         // Items 0–35 keep their numbers. The later ranges map 41–69 to 100–128,
                         // 75–85 to 200–210, 91–150 to 300–359 and 151–186 to 400–435, and the
                         // pattern repeats.
@@ -888,7 +888,7 @@ namespace TORMETO.Kon.Client.Format
                     // Items 0–25 keep their numbers. 27–48 go to 100–121, 50–55 to 200–205, 58–117
                     // to 300–359 and 118–143 to 400–425. Single values such as 26 and 49, and
                     // pairs such as 56–57, are dropped.
-                    case FormatType.FrmCarriage:
+                    case FormatType.SR100:
                         if (old.eda == 26)
                         {
                             old = null;
@@ -1001,7 +1001,7 @@ namespace TORMETO.Kon.Client.Format
             {
                 switch (m_FormatType)
                 {
-                    case FormatType.FrmUribe:
+                    case FormatType.HR100:
                         // In the 7V2R4 layout one item appears at four eda values spaced +0, +400,
                         // +700 and +1000 (items 100–299 at +0, +400, +700, +1000 as well). Every
                         // rule below therefore lists all four.
@@ -1054,7 +1054,7 @@ namespace TORMETO.Kon.Client.Format
                             }
                         }
                         break;
-                    case FormatType.FrmSiire:
+                    case FormatType.HR200:
                         if (old.eda == 231 || old.eda == 631 || old.eda == 931 || old.eda == 1231)
                         {
                             if (old.intg3 == 4)
@@ -1069,7 +1069,7 @@ namespace TORMETO.Kon.Client.Format
                             old.intg3 = 5;
                         }
                         break;
-                    case FormatType.FrmExpns:
+                    case FormatType.HR300:
                         if (old.eda == 26 || old.eda == 426 || old.eda == 726 || old.eda == 1026)
                         {
                             old.intg1 = 11;
@@ -1112,9 +1112,9 @@ namespace TORMETO.Kon.Client.Format
                         break;
                     // No case exists for FrmGnrlLdg or FrmSlpEstimate, and FrmApped is listed
                     // explicitly with no change. Their records pass through unchanged.
-                    case FormatType.FrmApped:
+                    case FormatType.HR400:
                         break;
-                    case FormatType.FrmCarriage:
+                    case FormatType.SR100:
                         if (old.eda == 18 || old.eda == 418 || old.eda == 718 || old.eda == 1018)
                         {
                             old.intg1 = 11;
@@ -1164,7 +1164,7 @@ namespace TORMETO.Kon.Client.Format
         {
             if (old.flid == 2)
             {
-                if (m_FormatType == FormatType.FrmUribe)
+                if (m_FormatType == FormatType.HR100)
                 {
                     // This applies to FrmUribe only, in each of the four copies. 46 moves to 47
                     // and 47 to 48, while 48–53 move up 5 to 53–58. This leaves 46 and 49–52
@@ -1190,7 +1190,7 @@ namespace TORMETO.Kon.Client.Format
         {
             if (old.flid == 2)
             {
-                if (m_FormatType == FormatType.FrmApped)
+                if (m_FormatType == FormatType.HR400)
                 {
                     // This applies to FrmApped only. 46–105 go to 100–159, 106–150 to 200–244,
                     // 152–196 to 300–344 and 198–242 to 400–444. ToXFlid2 shifts these blocks
@@ -1278,10 +1278,10 @@ namespace TORMETO.Kon.Client.Format
 
             switch (m_FormatType)
             {
-                case FormatType.FrmUribe:
-                case FormatType.FrmApped:
-                case FormatType.FrmGnrlLdg:
-                case FormatType.FrmCarriage:
+                case FormatType.HR100:
+                case FormatType.HR400:
+                case FormatType.HR500:
+                case FormatType.SR100:
                     newRAY.ray_intg13 = old.intg13;
                     newRAY.ray_intg14 = old.intg14;
                     newRAY.ray_intg15 = old.intg15;
@@ -1296,8 +1296,8 @@ namespace TORMETO.Kon.Client.Format
                     // -32768 to 32767 keeps only its low 16 bits.
                     newRAY.ray_intg25 = (short)old.lng2;
                     break;
-                case FormatType.FrmSiire:
-                case FormatType.FrmSlpEstimate:
+                case FormatType.HR200:
+                case FormatType.SR200:
                     newRAY.ray_intg13 = old.intg13;
                     newRAY.ray_intg14 = old.intg14;
                     newRAY.ray_intg15 = old.intg15;
@@ -1312,7 +1312,7 @@ namespace TORMETO.Kon.Client.Format
                     newRAY.ray_intg24 = old.intg24;
                     newRAY.ray_intg25 = old.intg25;
                     break;
-                case FormatType.FrmExpns:
+                case FormatType.HR300:
                     // FrmExpns moves intg13–intg18 into ray_intg21–ray_intg26, with intg13 placed
                     // last in ray_intg26.
                     newRAY.ray_intg21 = old.intg14;
@@ -1337,7 +1337,7 @@ namespace TORMETO.Kon.Client.Format
 
         private void ToXFlid2(ref BERAY newRAY, BERAYOld old)
         {
-            if (m_FormatType == FormatType.FrmUribe)
+            if (m_FormatType == FormatType.HR100)
             {
                 // These four eda values are one item at its four offsets, and the item has no
                 // place in the X layout. A null newRAY makes ConvertFrom9V2ToX return null, so
@@ -1349,7 +1349,7 @@ namespace TORMETO.Kon.Client.Format
                 }
             }
 
-            if (m_FormatType == FormatType.FrmApped)
+            if (m_FormatType == FormatType.HR400)
             {
                 // Together with ConvertFrom8V2To9V2 this is a second shift of the same items, and
                 // else-if again stops a shifted value from matching the next range. For example,
@@ -1404,10 +1404,10 @@ namespace TORMETO.Kon.Client.Format
 
             switch (m_FormatType)
             {
-                case FormatType.FrmUribe:
-                case FormatType.FrmApped:
-                case FormatType.FrmGnrlLdg:
-                case FormatType.FrmCarriage:
+                case FormatType.HR100:
+                case FormatType.HR400:
+                case FormatType.HR500:
+                case FormatType.SR100:
                     newRAY.ray_intg15 = old.intg15;
                     newRAY.ray_intg16 = old.intg16;
                     newRAY.ray_intg17 = old.intg17;
@@ -1417,8 +1417,8 @@ namespace TORMETO.Kon.Client.Format
                     newRAY.ray_intg26 = old.intg19;
                     newRAY.ray_intg27 = old.intg20;
                     break;
-                case FormatType.FrmSiire:
-                case FormatType.FrmSlpEstimate:
+                case FormatType.HR200:
+                case FormatType.SR200:
                     newRAY.ray_intg15 = old.intg15;
                     newRAY.ray_intg16 = old.intg16;
                     newRAY.ray_intg17 = old.intg17;
@@ -1435,7 +1435,7 @@ namespace TORMETO.Kon.Client.Format
                     // lng3 is narrowed to short in the same way as lng2 in ToXFlid0.
                     newRAY.ray_intg28 = (short)old.lng3;
                     break;
-                case FormatType.FrmExpns:
+                case FormatType.HR300:
                     // FrmExpns never reads intg19 or intg20, so its last four values are taken
                     // from intg15–intg18 and placed in ray_intg26, ray_intg27, ray_intg29 and
                     // ray_intg30.
@@ -1456,7 +1456,7 @@ namespace TORMETO.Kon.Client.Format
             // Title records do not exist for FrmApped in the X layout. This matches
             // TitleRecordCount being 0, so validation expects none. The three assignments above
             // are discarded with the object.
-            if (m_FormatType == FormatType.FrmApped)
+            if (m_FormatType == FormatType.HR400)
             {
                 newRAY = null;
                 return;
@@ -1464,19 +1464,19 @@ namespace TORMETO.Kon.Client.Format
 
             switch (m_FormatType)
             {
-                case FormatType.FrmUribe:
-                case FormatType.FrmGnrlLdg:
-                case FormatType.FrmCarriage:
+                case FormatType.HR100:
+                case FormatType.HR500:
+                case FormatType.SR100:
                     newRAY.ray_str0 = StringTool.GetStartSubString(old.str, 36);
                     break;
-                case FormatType.FrmSiire:
-                case FormatType.FrmSlpEstimate:
+                case FormatType.HR200:
+                case FormatType.SR200:
                     // For these types the value read as intg1 is stored one field later, in
                     // ray_intg2.
                     newRAY.ray_intg2 = old.intg1;
                     newRAY.ray_str0 = StringTool.GetStartSubString(old.str, 36);
                     break;
-                case FormatType.FrmExpns:
+                case FormatType.HR300:
                     newRAY.ray_intg1 = old.intg1;
                     newRAY.ray_intg2 = old.intg2;
                     newRAY.ray_intg3 = old.intg3;
@@ -1505,12 +1505,12 @@ namespace TORMETO.Kon.Client.Format
 
             switch (m_FormatType)
             {
-                case FormatType.FrmUribe:
-                case FormatType.FrmApped:
-                case FormatType.FrmGnrlLdg:
-                case FormatType.FrmCarriage:
-                case FormatType.FrmSiire:
-                case FormatType.FrmSlpEstimate:
+                case FormatType.HR100:
+                case FormatType.HR400:
+                case FormatType.HR500:
+                case FormatType.SR100:
+                case FormatType.HR200:
+                case FormatType.SR200:
                     newRAY.ray_intg8 = old.intg8;
                     newRAY.ray_intg9 = old.intg9;
                     newRAY.ray_intg10 = old.intg10;
@@ -1519,7 +1519,7 @@ namespace TORMETO.Kon.Client.Format
                     newRAY.ray_intg13 = old.intg13;
                     newRAY.ray_intg14 = old.intg14;
                     break;
-                case FormatType.FrmExpns:
+                case FormatType.HR300:
                     // FrmExpns moves intg8–intg10 into ray_intg12–ray_intg14. The other types keep
                     // intg8–intg14 at the same positions.
                     newRAY.ray_intg12 = old.intg8;

@@ -46,21 +46,21 @@ namespace TORMETO.Kon.Client.Format
             {
                 switch (m_FormatType)
                 {
-                    case FormatType.SeikyushoY:
+                    case FormatType.HR100:
                         return 36;
-                    case FormatType.SeikyushoX:
+                    case FormatType.HR200:
                         return 88;
-                    case FormatType.UriageMeisai:
+                    case FormatType.HR300:
                         return 40;
-                    case FormatType.UriageDenpyo:
+                    case FormatType.HR400:
                         return 0;
-                    case FormatType.UriageFormat:
+                    case FormatType.HR500:
                         return 36;
-                    case FormatType.YenFormat:
+                    case FormatType.SR100:
                         return 36;
-                    case FormatType.SS21_C02X:
+                    case FormatType.SR200:
                         return 88;
-                    case FormatType.SS21_C02Y:
+                    case FormatType.C1B00:
                         return 0;
                     default:
                         return 0;
@@ -284,7 +284,7 @@ namespace TORMETO.Kon.Client.Format
         protected virtual BERAY ConvertRay(BERAY beRay)
         {
             // X移行対応
-            if (this.LayoutVersion == LayoutVersion.Auto
+            if (this.LayoutVersion == LayoutVersion.Undefined
                 || this.LayoutVersion == LayoutVersion.Standard
                 || this.LayoutVersion == LayoutVersion.Rev2)
             {
@@ -295,7 +295,7 @@ namespace TORMETO.Kon.Client.Format
             }
 
             // DX移行対応
-            if (this.LayoutVersion == LayoutVersion.Auto
+            if (this.LayoutVersion == LayoutVersion.Undefined
                 || this.LayoutVersion == LayoutVersion.Standard
                 || this.LayoutVersion == LayoutVersion.Rev2
                 || this.LayoutVersion == LayoutVersion.Rev3)

@@ -1182,7 +1182,7 @@ namespace TORMETO.Kon.Client.Format
                     case FormatType.SR200:
                         ret = ShowTextConditionDialogShiharai(item as FormatItemTextShiharai);
                         break;
-                    case FormatType.C1B00_BarCode:
+                    case FormatType.C1B00:
                         ret = ShowTextConditionDialogBarcode(item as FormatItemTextBarCode);
                         break;
                 }

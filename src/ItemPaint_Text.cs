@@ -37,7 +37,7 @@ namespace TORMETO.Kon.Client.Format
                 // Module types not listed in the switch draw nothing.
                 switch ( ItemTools.GetModuleType( item ) )
                 {
-                    case FormatType.Okuri:
+                    case FormatType.HR400:
                         // On shipping labels, note and comment items are drawn like plain repeated
                         // text, once per row.
                         if ( ItemTools.IsKiji( item ) )
@@ -49,10 +49,10 @@ namespace TORMETO.Kon.Client.Format
                             PaintItemOkuriBarcode( item, g );
                         }
                         break;
-                    case FormatType.Hanpu:
+                    case FormatType.C1B00:
                         PaintItemOkuriBarcode( item, g );
                         break;
-                    case FormatType.Nohin:
+                    case FormatType.HR100:
                         if ( ItemTools.IsZeiUchiwake( item ) )
                         {
                             PaintItemKijiComment( item, g );
@@ -62,7 +62,7 @@ namespace TORMETO.Kon.Client.Format
                             PaintItemNouhin( item, g );
                         }
                         break;
-                    case FormatType.Jyuchu:
+                    case FormatType.HR500:
                         if ( ItemTools.IsZeiUchiwake( item ) )
                         {
                             PaintItemKijiComment( item, g );
@@ -72,7 +72,7 @@ namespace TORMETO.Kon.Client.Format
                             PaintItemJutyu( item, g );
                         }
                         break;
-                    case FormatType.Tyumon:
+                    case FormatType.SR100:
                         if ( ItemTools.IsZeiUchiwake( item ) )
                         {
                             PaintItemKijiComment( item, g );
@@ -82,7 +82,7 @@ namespace TORMETO.Kon.Client.Format
                             PaintItemTyumon( item, g );
                         }
                         break;
-                    case FormatType.Mitsumori:
+                    case FormatType.HR300:
                         // In quotes, comment items are also drawn as stacked rows, as well as tax
                         // breakdown items.
                         if ( ItemTools.IsComment( item ) || ItemTools.IsZeiUchiwake( item ) )
@@ -94,7 +94,7 @@ namespace TORMETO.Kon.Client.Format
                             PaintItemMitsumori( item, g );
                         }
                         break;
-                    case FormatType.Shiharai:
+                    case FormatType.SR200:
                         if ( ItemTools.IsZeiUchiwake( item ) )
                         {
                             PaintItemKijiComment( item, g );
@@ -104,7 +104,7 @@ namespace TORMETO.Kon.Client.Format
                             PaintItemShiharai( item, g );
                         }
                         break;
-                    case FormatType.Seikyu:
+                    case FormatType.HR200:
                         if ( ItemTools.IsZeiUchiwake( item ) )
                         {
                             PaintItemKijiComment( item, g );
@@ -794,7 +794,7 @@ namespace TORMETO.Kon.Client.Format
                 {
                     // NoPaint leaves the caller's defaults, so no frame is drawn and the hatch
                     // stays DashedVertical.
-                    case HatchStyleRayoutItem.NoPaint:
+                    case HatchStyleRayoutItem.None:
                         return;
                     case HatchStyleRayoutItem.Horizontal:
                         hatchStyle = HatchStyle.Horizontal;

@@ -181,28 +181,28 @@ namespace TORMETO.Kon.Client.Format
                 // null.
                 switch (ItemTools.GetModuleType(textItem))
                 {
-                    case FormatType.Nouhin:
+                    case FormatType.HR100:
                         Nouhin.InitParameterNouhin(textItem as FormatItemTextNouhin);
                         break;
-                    case FormatType.Seikyu:
+                    case FormatType.HR200:
                         Seikyu.InitParameterSeikyu(textItem as FormatItemTextSeikyu);
                         break;
-                    case FormatType.Mitsumori:
+                    case FormatType.HR300:
                         Mitsumori.InitParameterMitsumori(textItem as FormatItemTextMitsumori);
                         break;
-                    case FormatType.Okuri:
+                    case FormatType.HR400:
                         Okuri.InitParameterOkuri(textItem as FormatItemTextOkuri);
                         break;
-                    case FormatType.Jutyu:
+                    case FormatType.HR500:
                         Jutyu.InitParameterJutyu(textItem as FormatItemTextJutyu);
                         break;
-                    case FormatType.Tyumon:
+                    case FormatType.SR100:
                         Tyumon.InitParameterTyumon(textItem as FormatItemTextTyumon);
                         break;
-                    case FormatType.Shiharai:
+                    case FormatType.SR200:
                         Shiharai.InitParameterShiharai(textItem as FormatItemTextShiharai);
                         break;
-                    case FormatType.BarCode:
+                    case FormatType.C1B00:
                         BarCode.InitParameterBarCode(textItem as FormatItemTextBarCode);
                         break;
                 }
@@ -261,7 +261,7 @@ namespace TORMETO.Kon.Client.Format
                         // The small font size is used only when both conditions hold: millimetre
                         // design units and a row pitch of PerEight. Every other unit or pitch
                         // combination gets 4.
-                        if (item.Controller.DesignUnit == MilliOrKonamai.Milli
+                        if (item.Controller.DesignUnit == Unit.Milli
                         && item.Controller.RowPitch == RowHeightPitch.PerEight)
                         {
                             item.FontSize = 1;

@@ -3,7 +3,6 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using TORMETO.OutputTools;
 using TORMETO.Kon.Client.Format.HR100;
-using TORMETO.Kon.Client.Format.CommonFormat;
 
 namespace TORMETO.Kon.Client.Format
 {

@@ -8,7 +8,6 @@ using TORMETO.Kon.BusinessEntity.Defines;
 using TORMETO.Kon.BusinessEntity.Format;
 using TORMETO.Kon.Client.Format.HR200;
 using TORMETO.Kon.Client.Format.HR300;
-using TORMETO.Kon.Client.Format.HR700;
 using TORMETO.Kon.Format;
 using TORMETO.Kon.UIParts;
 using TORMETO.Kon.UIParts.Defines;

@@ -483,7 +483,7 @@ namespace TORMETO.Kon.Client.Format
                 /// </summary>
                 internal static bool GetPrintTitleEnable(TORMETO.Kon.Client.Format.HR300.FormatItemTextMitsumori item, HR300.TitleRecordKind recordKind)
                 {
-                    Client.BusinessEntity.TitleRecordEntity entity = GetTitleRecord(item, recordKind);
+                    TitleRecordEntity entity = GetTitleRecord(item, recordKind);
                     if (entity == null)
                         return false;
                     switch (recordKind)
@@ -511,14 +511,14 @@ namespace TORMETO.Kon.Client.Format
                 /// </summary>
                 internal static bool GetPrintYenEnable(TORMETO.Kon.Client.Format.HR300.FormatItemTextMitsumori item, HR300.TitleRecordKind recordKind)
                 {
-                    Client.BusinessEntity.TitleRecordEntity entity = GetTitleRecord(item, recordKind);
+                    TitleRecordEntity entity = GetTitleRecord(item, recordKind);
                     if (entity == null)
                         return false;
                     else
                         return entity.PrintYen;
                 }
 
-                internal static Client.BusinessEntity.TitleRecordEntity GetTitleRecord(TORMETO.Kon.Client.Format.HR300.FormatItemTextMitsumori item, HR300.TitleRecordKind recordKind)
+                internal static TitleRecordEntity GetTitleRecord(TORMETO.Kon.Client.Format.HR300.FormatItemTextMitsumori item, HR300.TitleRecordKind recordKind)
                 {
                     int eda = GetTitleEda(item.Order, recordKind);
                     return item.Controller.TitleRecordData.GetTitleRecord(eda);
@@ -622,7 +622,7 @@ namespace TORMETO.Kon.Client.Format
 
                 internal static bool GetPrintTitleEnable(TORMETO.Kon.Client.Format.FormatItemTextBase item)
                 {
-                    Client.BusinessEntity.TitleRecordEntity entity = GetTitleRecord(item);
+                    TitleRecordEntity entity = GetTitleRecord(item);
                     if (entity == null)
                         return false;
                     return entity.Print;
@@ -633,14 +633,14 @@ namespace TORMETO.Kon.Client.Format
                 /// </summary>
                 internal static bool GetPrintYenEnable(TORMETO.Kon.Client.Format.FormatItemTextBase item)
                 {
-                    Client.BusinessEntity.TitleRecordEntity entity = GetTitleRecord(item);
+                    TitleRecordEntity entity = GetTitleRecord(item);
                     if (entity == null)
                         return false;
                     else
                         return entity.PrintYen;
                 }
 
-                internal static Client.BusinessEntity.TitleRecordEntity GetTitleRecord(TORMETO.Kon.Client.Format.FormatItemTextBase item)
+                internal static TitleRecordEntity GetTitleRecord(TORMETO.Kon.Client.Format.FormatItemTextBase item)
                 {
                     int eda = GetTitleEda(item.Order);
                     return item.Controller.TitleRecordData.GetTitleRecord(eda);
@@ -654,7 +654,7 @@ namespace TORMETO.Kon.Client.Format
 
                 // Internal Methods (1) 
 
-                internal static Client.BusinessEntity.TitleRecordEntity
+                internal static TitleRecordEntity
                     GetTitleRecord(TORMETO.Kon.Client.Format.SR200.FormatItemTextShiharai item)
                 {
                     // Each Order owns a block of 22 numbers, and the item revision, read as
@@ -694,7 +694,7 @@ namespace TORMETO.Kon.Client.Format
 
             internal class Seikyu
             {
-                internal static Client.BusinessEntity.TitleRecordEntity
+                internal static TitleRecordEntity
                     GetTitleRecord(TORMETO.Kon.Client.Format.HR200.FormatItemTextSeikyu item)
                 {
                     // Same layout as Shiharai: blocks of 22 per Order with offsets 7 to 12. For

@@ -1,9 +1,7 @@
 using TORMETO.Kon.Client.Format;
 using TORMETO.Kon.Client.Format.C1B00;
-using TORMETO.Kon.Client.Format.C8600;
 using TORMETO.Kon.Client.Format.HR100;
 using TORMETO.Kon.Client.Format.HR200;
-using TORMETO.Kon.Client.Format.S0100;
 using TORMETO.Kon.Client.Format.SR200;
 using System;
 using System.Drawing;

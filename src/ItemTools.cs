@@ -97,7 +97,7 @@ namespace TORMETO.Kon.Client.Format
 
             switch (type)
             {
-                case FormatType.NOUHIN :
+                case FormatType.HR100 :
                     switch (revNo)
                     {
                         case 9: case 16: case 17: case 18: case 20: case 21: case 24: case 25: case 27: case 28:
@@ -108,7 +108,7 @@ namespace TORMETO.Kon.Client.Format
                             return true;
                     }
                     break;
-                case FormatType.SEIKYU :
+                case FormatType.HR200 :
                     switch (revNo)
                     {
                         case 9: case 13: case 14: case 15: case 16: case 18: case 19: case 26: case 204: case 208:
@@ -116,7 +116,7 @@ namespace TORMETO.Kon.Client.Format
                             return true;
                     }
                     break;
-                case FormatType.MITSUMORI :
+                case FormatType.HR300 :
                     switch (revNo)
                     {
                         case 9: case 14: case 15: case 16: case 18: case 19: case 22: case 23: case 25: case 27:
@@ -125,7 +125,7 @@ namespace TORMETO.Kon.Client.Format
                             return true;
                     }
                     break;
-                case FormatType.OKURI :
+                case FormatType.HR400 :
                     switch (revNo)
                     {
                         case 4: case 5: case 6: case 8: case 9: case 10: case 11: case 12: case 16: case 17:
@@ -134,7 +134,7 @@ namespace TORMETO.Kon.Client.Format
                             return true;
                     }
                     break;
-                case FormatType.JUTYU :
+                case FormatType.HR500 :
                     switch (revNo)
                     {
                         case 14: case 15: case 16: case 18: case 19: case 22: case 23: case 25: case 27: case 28:
@@ -143,7 +143,7 @@ namespace TORMETO.Kon.Client.Format
                             return true;
                     }
                     break;
-                case FormatType.TYUMON :
+                case FormatType.SR100 :
                     switch (revNo)
                     {
                         case 6: case 7: case 8: case 10: case 11: case 14: case 15: case 17: case 19: case 20:
@@ -152,7 +152,7 @@ namespace TORMETO.Kon.Client.Format
                             return true;
                     }
                     break;
-                case FormatType.SHIHARAI :
+                case FormatType.SR200 :
                     switch (revNo)
                     {
                         case 9: case 13: case 14: case 15: case 18: case 19: case 23: case 204: case 208: case 225:
@@ -308,21 +308,21 @@ namespace TORMETO.Kon.Client.Format
         {
             switch (ItemTools.GetModuleType(item))
             {
-                case FormatType.NOUHIN:
+                case FormatType.HR100:
                     return ItemName.GetItemNameNouhin(item as FormatItemTextNouhin);
-                case FormatType.SEIKYU:
+                case FormatType.HR200:
                     return ItemName.GetItemNameSeikyu(item as FormatItemTextSeikyu);
-                case FormatType.MITSUMORI:
+                case FormatType.HR300:
                     return ItemName.GetItemNameMitsumori(item as FormatItemTextMitsumori);
-                case FormatType.OKURI:
+                case FormatType.HR400:
                     return ItemName.GetItemNameOkuri(item as FormatItemTextOkuri);
-                case FormatType.JUTYU:
+                case FormatType.HR500:
                     return ItemName.GetItemNameJutyu(item as FormatItemTextJutyu);
-                case FormatType.TYUMON:
+                case FormatType.SR100:
                     return ItemName.GetItemNameTyumon(item as FormatItemTextTyumon);
-                case FormatType.SHIHARAI:
+                case FormatType.SR200:
                     return ItemName.GetItemNameShiharai(item as FormatItemTextShiharai);
-                case FormatType.COMMON_BARC:
+                case FormatType.C1B00:
                     return ItemName.GetItemNameBarCode(item.GetItemRevNo(), item.BaseSetting);
                 default: return string.Empty;
             }
@@ -340,21 +340,21 @@ namespace TORMETO.Kon.Client.Format
         {
             switch (formatType)
             {
-                case FormatType.NOUHIN:
+                case FormatType.HR100:
                     return ItemName.GetItemNameNouhin(rev, baseSettings);
-                case FormatType.SEIKYU:
+                case FormatType.HR200:
                     return ItemName.GetItemNameSeikyu(rev, baseSettings);
-                case FormatType.MITSUMORI:
+                case FormatType.HR300:
                     return ItemName.GetItemNameMitsumori(rev, baseSettings);
-                case FormatType.OKURI:
+                case FormatType.HR400:
                     return ItemName.GetItemNameOkuri(rev, baseSettings);
-                case FormatType.JUTYU:
+                case FormatType.HR500:
                     return ItemName.GetItemNameJutyu(rev, baseSettings);
-                case FormatType.TYUMON:
+                case FormatType.SR100:
                     return ItemName.GetItemNameTyumon(rev, baseSettings);
-                case FormatType.SHIHARAI:
+                case FormatType.SR200:
                     return ItemName.GetItemNameShiharai(rev, baseSettings);
-                case FormatType.COMMON_BARC:
+                case FormatType.C1B00:
                     return ItemName.GetItemNameBarCode(rev, baseSettings);
                 default: return string.Empty;
             }
@@ -371,21 +371,21 @@ namespace TORMETO.Kon.Client.Format
         {
             switch (ItemTools.GetModuleType(item))
             {
-                case FormatType.NOUHIN:
+                case FormatType.HR100:
                     return MaxDigit.MaxDigitNouhin(item as FormatItemTextNouhin);
-                case FormatType.SEIKYU:
+                case FormatType.HR200:
                     return MaxDigit.MaxDigitSeikyu(item as FormatItemTextSeikyu);
-                case FormatType.MITSUMORI:
+                case FormatType.HR300:
                     return MaxDigit.MaxDigitMitsumori(item as FormatItemTextMitsumori);
-                case FormatType.OKURI:
+                case FormatType.HR400:
                     return MaxDigit.MaxDigitOkuri(item as FormatItemTextOkuri);
-                case FormatType.JUTYU:
+                case FormatType.HR500:
                     return MaxDigit.MaxDigitJutyu(item as FormatItemTextJutyu);
-                case FormatType.TYUMON:
+                case FormatType.SR100:
                     return MaxDigit.MaxDigitTyumon(item as FormatItemTextTyumon);
-                case FormatType.SHIHARAI:
+                case FormatType.SR200:
                     return MaxDigit.MaxDigitShiharai(item as FormatItemTextShiharai);
-                case FormatType.COMMON_BARC:
+                case FormatType.C1B00:
                     return MaxDigit.MaxDigitBarCode(item as FormatItemTextBarCode);
                 default: return 0;
             }
@@ -492,28 +492,28 @@ namespace TORMETO.Kon.Client.Format
                 }
                 switch (ItemTools.GetModuleType(textItem))
                 {
-                    case FormatType.NOUHIN:
+                    case FormatType.HR100:
                         ret = FormatString.GetFormatStringNouhin(ret, textItem as FormatItemTextNouhin, formatComma);
                         break;
-                    case FormatType.SEIKYU:
+                    case FormatType.HR200:
                         ret = FormatString.GetFormatStringSeikyu(ret, textItem as FormatItemTextSeikyu, formatComma);
                         break;
-                    case FormatType.MITSUMORI:
+                    case FormatType.HR300:
                         ret = FormatString.GetFormatStringMitsumori(ret, textItem as FormatItemTextMitsumori, formatComma);
                         break;
-                    case FormatType.OKURI:
+                    case FormatType.HR400:
                         ret = FormatString.GetFormatStringOkuri(ret, textItem as FormatItemTextOkuri, formatComma);
                         break;
-                    case FormatType.JUTYU:
+                    case FormatType.HR500:
                         ret = FormatString.GetFormatStringJutyu(ret, textItem as FormatItemTextJutyu, formatComma);
                         break;
-                    case FormatType.TYUMON:
+                    case FormatType.SR100:
                         ret = FormatString.GetFormatStringTyumon(ret, textItem as FormatItemTextTyumon, formatComma);
                         break;
-                    case FormatType.SHIHARAI:
+                    case FormatType.SR200:
                         ret = FormatString.GetFormatStringShiharai(ret, textItem as FormatItemTextShiharai, formatComma);
                         break;
-                    case FormatType.COMMON_BARC: //バーコードも共通の処理
+                    case FormatType.C1B00: //バーコードも共通の処理
                         ret = FormatString.GetFormatStringBarCode(ret, textItem as FormatItemTextBarCode, formatComma);
                         break;
                     // An unknown category clears the result. A yen mark is still applied
@@ -540,7 +540,7 @@ namespace TORMETO.Kon.Client.Format
             KoyomiMode ret;
             // SysInfo follows the system-wide year display setting; every other style is decided
             // by the item itself.
-            if (style == KoyomiStyle.SysInfo)
+            if (style == KoyomiStyle.KihonJoho)
             {
                 ret = sysInfoKoyomi;
             }
@@ -561,21 +561,21 @@ namespace TORMETO.Kon.Client.Format
         {
             switch (ItemTools.GetModuleType(textItem))
             {
-                case FormatType.NOUHIN:
+                case FormatType.HR100:
                     return DrawText.GetDrawTextNouhin(textItem as FormatItemTextNouhin);
-                case FormatType.SEIKYU:
+                case FormatType.HR200:
                     return DrawText.GetDrawTextSeikyu(textItem as FormatItemTextSeikyu);
-                case FormatType.MITSUMORI:
+                case FormatType.HR300:
                     return DrawText.GetDrawTextMitsumori(textItem as FormatItemTextMitsumori);
-                case FormatType.OKURI:
+                case FormatType.HR400:
                     return DrawText.GetDrawTextOkuri(textItem as FormatItemTextOkuri);
-                case FormatType.JUTYU:
+                case FormatType.HR500:
                     return DrawText.GetDrawTextJutyu(textItem as FormatItemTextJutyu);
-                case FormatType.TYUMON:
+                case FormatType.SR100:
                     return DrawText.GetDrawTextTyumon(textItem as FormatItemTextTyumon);
-                case FormatType.SHIHARAI:
+                case FormatType.SR200:
                     return DrawText.GetDrawTextShiharai(textItem as FormatItemTextShiharai);
-                case FormatType.COMMON_BARC: //バーコードも共通の処理
+                case FormatType.C1B00: //バーコードも共通の処理
                     return DrawText.GetDrawTextBarcode(textItem as FormatItemTextBarCode);
                 default: return string.Empty;
             }
@@ -591,21 +591,21 @@ namespace TORMETO.Kon.Client.Format
         {
             switch (ItemTools.GetModuleType(item))
             {
-                case FormatType.NOUHIN:
+                case FormatType.HR100:
                     return BaseString.GetBaseStringNouhin(item as FormatItemTextNouhin);
-                case FormatType.SEIKYU:
+                case FormatType.HR200:
                     return BaseString.GetBaseStringSeikyu(item as FormatItemTextSeikyu);
-                case FormatType.MITSUMORI:
+                case FormatType.HR300:
                     return BaseString.GetBaseStringMitsumori(item as FormatItemTextMitsumori);
-                case FormatType.OKURI:
+                case FormatType.HR400:
                     return BaseString.GetBaseStringOkuri(item as FormatItemTextOkuri);
-                case FormatType.JUTYU:
+                case FormatType.HR500:
                     return BaseString.GetBaseStringJutyu(item as FormatItemTextJutyu);
-                case FormatType.TYUMON:
+                case FormatType.SR100:
                     return BaseString.GetBaseStringTyumon(item as FormatItemTextTyumon);
-                case FormatType.SHIHARAI:
+                case FormatType.SR200:
                     return BaseString.GetBaseStringShiharai(item as FormatItemTextShiharai);
-                case FormatType.COMMON_BARC: //バーコードも共通の処理
+                case FormatType.C1B00: //バーコードも共通の処理
                     return BaseString.GetBaseStringBarCode(item as FormatItemTextBarCode);
                 default: return string.Empty;
             }
@@ -1114,7 +1114,7 @@ namespace TORMETO.Kon.Client.Format
             bool zeroMark = item.PrintZero;
             bool isTax = item.DataTypeValue == (short)DataType.Tax;
             //小数部表示しない場合
-            if (decimalCount == DecimalPoint.NoDecimal)
+            if (decimalCount == DecimalPoint.None)
             {
                 return target;
             }

@@ -100,7 +100,7 @@ namespace TORMETO.Kon.Client.Format
                 if (m_SelectedPageSettings == null)
                 {
                     // With no settings, ClHR01 is used as the fallback type.
-                    return FormatType.ClHR01;
+                    return FormatType.HR100;
                 }
 
                 return m_SelectedPageSettings.Type;
@@ -356,7 +356,7 @@ namespace TORMETO.Kon.Client.Format
             LabeledNumericUpDownDetailCount.Value = pageSettings.DetailCount;
 
             // １明細の行数
-            if (Type != FormatType.ClHR02 && Type != FormatType.ClSR02)
+            if (Type != FormatType.HR200 && Type != FormatType.SR200)
             {
                 LabeledNumericUpDownDetailRowCount.Value = pageSettings.DetailRowCount;
             }
@@ -950,10 +950,10 @@ namespace TORMETO.Kon.Client.Format
 
             switch (m_SelectedPageSettings.Type)
             {
-                case FormatType.ClHR02:
+                case FormatType.HR200:
                     (this.m_ModifiedPageSettings as PageSettingsSeikyu).DetailRowCountInSaleData = detailRowCountInData;
                     break;
-                case FormatType.ClSR02:
+                case FormatType.SR200:
                     (this.m_ModifiedPageSettings as PageSettingsShiharai).DetailRowCountInStockData = detailRowCountInData;
                     break;
 
@@ -1161,7 +1161,7 @@ namespace TORMETO.Kon.Client.Format
                 int detailCount = m_ModifiedPageSettings.DetailCount;
 
                 int detailRowCount;
-                if (Type == FormatType.ClHR02 || Type == FormatType.ClSR02)
+                if (Type == FormatType.HR200 || Type == FormatType.SR200)
                     detailRowCount = 1;
                 else
                     detailRowCount = m_ModifiedPageSettings.DetailRowCount;

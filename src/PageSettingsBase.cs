@@ -97,13 +97,13 @@ namespace TORMETO.Kon.Client.Format
             // Only the Tenth code is recognised; any other stored value, including zero, reads
             // back as Milli. The result is then cast to PaperKindSetting, so the paper kind holds
             // a Unit value rather than a paper size.
-            m_PaperKind = (PaperKindSetting)(beRay.ray_intg1 == Unit.Tenth.GetHashCode() ? Unit.Tenth : Unit.Milli);
-            m_DesignUnit = (Unit)(beRay.ray_intg2 == Unit.Tenth.GetHashCode() ? Unit.Tenth : Unit.Milli);
-            m_RevisionUnit = (Unit)(beRay.ray_intg3 == Unit.Tenth.GetHashCode() ? Unit.Tenth : Unit.Milli);
+            m_PaperKind = (PaperKindSetting)(beRay.ray_intg1 == Unit.Inch.GetHashCode() ? Unit.Inch : Unit.Milli);
+            m_DesignUnit = (Unit)(beRay.ray_intg2 == Unit.Inch.GetHashCode() ? Unit.Inch : Unit.Milli);
+            m_RevisionUnit = (Unit)(beRay.ray_intg3 == Unit.Inch.GetHashCode() ? Unit.Inch : Unit.Milli);
             m_RowCount = beRay.ray_intg5;
             // Only the exact Six code gives a six-per-inch pitch; every other stored value falls
             // back to eight.
-            m_RowPitch = (RowHeightPitch)(beRay.ray_intg8 == RowHeightPitch.RowHeightPitch_Six.GetHashCode() ? RowHeightPitch.RowHeightPitch_Six : RowHeightPitch.RowHeightPitch_Eight);
+            m_RowPitch = (RowHeightPitch)(beRay.ray_intg8 == RowHeightPitch.PerSix.GetHashCode() ? RowHeightPitch.PerSix : RowHeightPitch.PerEight);
 
             m_PrintAdjustX = beRay.ray_intg11;
             m_PrintAdjustY = beRay.ray_intg12;
@@ -143,11 +143,11 @@ namespace TORMETO.Kon.Client.Format
                 ray_flid = (short)0,
                 ray_rayno = (short)this.LayoutNumber,
                 ray_eda = (short)0,
-                ray_intg1 = (short)(this.PaperKind.GetHashCode() == Unit.Tenth.GetHashCode() ? Unit.Tenth.GetHashCode() : Unit.Milli.GetHashCode()),
-                ray_intg2 = (short)(this.DesignUnit == Unit.Tenth ? Unit.Tenth.GetHashCode() : Unit.Milli.GetHashCode()),
-                ray_intg3 = (short)(this.RevisionUnit == Unit.Tenth ? Unit.Tenth.GetHashCode() : Unit.Milli.GetHashCode()),
+                ray_intg1 = (short)(this.PaperKind.GetHashCode() == Unit.Inch.GetHashCode() ? Unit.Inch.GetHashCode() : Unit.Milli.GetHashCode()),
+                ray_intg2 = (short)(this.DesignUnit == Unit.Inch ? Unit.Inch.GetHashCode() : Unit.Milli.GetHashCode()),
+                ray_intg3 = (short)(this.RevisionUnit == Unit.Inch ? Unit.Inch.GetHashCode() : Unit.Milli.GetHashCode()),
                 ray_intg5 = (short)this.RowCount,
-                ray_intg8 = (short)((this.RowPitch == RowHeightPitch.RowHeightPitch_Six || this.DesignUnit == Unit.Milli) ? RowHeightPitch.RowHeightPitch_Six.GetHashCode() : RowHeightPitch.RowHeightPitch_Eight.GetHashCode()),
+                ray_intg8 = (short)((this.RowPitch == RowHeightPitch.PerSix || this.DesignUnit == Unit.Milli) ? RowHeightPitch.PerSix.GetHashCode() : RowHeightPitch.PerEight.GetHashCode()),
                 ray_intg11 = (short)this.PrintAdjustX,
                 ray_intg12 = (short)this.PrintAdjustY,
                 ray_intg21 = (short)this.BackImageStartX,
@@ -642,7 +642,7 @@ namespace TORMETO.Kon.Client.Format
             // For a pitch-based layout, one row is DetailRowCount divided by the lines per inch,
             // in inches. With pitch 6 and DetailRowCount 3, a row is 0.5 inch, which is 720 twips
             // before the vertical pixel conversion.
-            double pitchBase = this.RowPitch == RowHeightPitch.RowHeightPitch_Six ? 6 : 8;
+            double pitchBase = this.RowPitch == RowHeightPitch.PerSix ? 6 : 8;
             return (int)UnitConverter.Instance.TwipsToPixelsY(
                 UnitConverter.Instance.InchToTwips(this.DetailRowCount / pitchBase));
         }

@@ -106,7 +106,7 @@ namespace TORMETO.Kon.Client.Format
 		/// value rather than moduleType. Bumon itself gets no records because the switch skips it.
 		/// </summary>
 		public TitleRecordData( FormatType moduleType, int layoutNo ) {
-			if( m_ModuleKind == FormatType.Bumon ) {
+			if( m_ModuleKind == FormatType.HR400 ) {
 				return;
 			}
 			m_ModuleKind = moduleType;
@@ -123,7 +123,7 @@ namespace TORMETO.Kon.Client.Format
 		/// later lookups find nothing and saving writes no rows.
 		/// </summary>
 		public TitleRecordData( FormatType moduleType, List <BERAY> beRayCollection ) {
-			if( ( m_ModuleKind == FormatType.Bumon ) ||
+			if( ( m_ModuleKind == FormatType.HR400 ) ||
 				( beRayCollection == null ) ||
 				( beRayCollection.Count <= 0 ) ) {
 				return;
@@ -137,42 +137,42 @@ namespace TORMETO.Kon.Client.Format
 		#region initialize Method
 		private void InitDataCollection() {
 			switch( m_ModuleKind ) {
-			case FormatType.Keiryo:
-			case FormatType.KijukuNohin:
-			case FormatType.JuchuNohin:
+			case FormatType.SR100:
+			case FormatType.HR100:
+			case FormatType.HR500:
 				InitData();
 				break;
-			case FormatType.SireChouhyo:
+			case FormatType.SR200:
 				InitDataShiharai();
 				break;
-			case FormatType.Uriage:
+			case FormatType.HR200:
 				InitDataSeikyu();
 				break;
-			case FormatType.Mitsumori:
+			case FormatType.HR300:
 				InitDataMitsumori();
 				break;
-			case FormatType.Bumon:
+			case FormatType.HR400:
 			default:
 				break;
 			}
 		}
 		private void InitDataCollection( List <BERAY> beRayCollection ) {
 			switch( m_ModuleKind ) {
-			case FormatType.Keiryo:
-			case FormatType.KijukuNohin:
-			case FormatType.JuchuNohin:
+			case FormatType.SR100:
+			case FormatType.HR100:
+			case FormatType.HR500:
 				InitData( beRayCollection );
 				break;
-			case FormatType.SireChouhyo:
+			case FormatType.SR200:
 				InitDataShiharai( beRayCollection );
 				break;
-			case FormatType.Uriage:
+			case FormatType.HR200:
 				InitDataSeikyu( beRayCollection );
 				break;
-			case FormatType.Mitsumori:
+			case FormatType.HR300:
 				InitDataMitsumori( beRayCollection );
 				break;
-			case FormatType.Bumon:
+			case FormatType.HR400:
 			default:
 				break;
 			}
@@ -393,7 +393,7 @@ namespace TORMETO.Kon.Client.Format
                 int rem = index % TitleEdaMitsumiri.Count;
                 bool print = rem != TitleEdaMitsumiri.ZeiritsuSyohinzei;
                 bool printYen = true;
-                SyohizeiHyojiHoho hyofiHoho = rem == TitleEdaMitsumiri.SyohizeiKei ? SyohizeiHyojiHoho.AnbunHyoji : SyohizeiHyojiHoho.GousaHyoji;
+                SyohizeiHyojiHoho hyofiHoho = rem == TitleEdaMitsumiri.SyohizeiKei ? SyohizeiHyojiHoho.Kahu : SyohizeiHyojiHoho.Gokei;
                 TitleRecordEntity data = new TitleRecordEntity(index, text, text2, text3, (int)ItemBase.AUTO, print, printYen, hyofiHoho);
 				m_DataCollection.Add( data );
 			}
@@ -428,18 +428,18 @@ namespace TORMETO.Kon.Client.Format
 		public List <BERAY> GetEntityCollection() {
 			List <BERAY> entityCollection;
 			switch( m_ModuleKind ) {
-			case FormatType.Keiryo:
-			case FormatType.KijukuNohin:
-			case FormatType.JuchuNohin:
+			case FormatType.SR100:
+			case FormatType.HR100:
+			case FormatType.HR500:
 				entityCollection = GetEntityJuchuNohinChumon();
 				break;
-			case FormatType.SireChouhyo:
+			case FormatType.SR200:
 				entityCollection = GetEntityShiharai();
 				break;
-			case FormatType.Uriage:
+			case FormatType.HR200:
 				entityCollection = GetEntitySeikyu();
 				break;
-			case FormatType.Mitsumori:
+			case FormatType.HR300:
 				entityCollection = GetEntityMitsumori();
 				break;
 			default:
@@ -536,7 +536,7 @@ namespace TORMETO.Kon.Client.Format
 		{
             switch (type)
             {
-                case FormatType.KijukuNohin:
+                case FormatType.HR100:
                     if (textItem.GetItemRevNo() == ItemText.KijukuNohinSakiKeisyou)
                     {
                         // Order 1 gives branch numbers 0-3 and Order 2 gives 9-12. The postfix
@@ -548,7 +548,7 @@ namespace TORMETO.Kon.Client.Format
                         SetTitleText(eda, this.GetInitialText(eda));
                     }
                     break;
-                case FormatType.JuchuNohin:
+                case FormatType.HR500:
                     if (textItem.GetItemRevNo() == ItemText.JuchuNohinSakiKeisyou)
                     {
                         int eda = (textItem.Order - 1) * TitleEda.Count;
@@ -558,7 +558,7 @@ namespace TORMETO.Kon.Client.Format
                         SetTitleText(eda, this.GetInitialText(eda));
                     }
                     break;
-                case FormatType.Keiryo:
+                case FormatType.SR100:
                     if (textItem.GetItemRevNo() == ItemText.KeiryoSakiKeisyou)
                     {
                         int eda = (textItem.Order - 1) * TitleEda.Count;
@@ -568,7 +568,7 @@ namespace TORMETO.Kon.Client.Format
                         SetTitleText(eda, this.GetInitialText(eda));
                     }
                     break;
-                case FormatType.Uriage:
+                case FormatType.HR200:
 					int revNo = textItem.GetItemRevNo();
 					if( revNo == ItemText.SeikyushoNyukinTegata ){
 						// The default captions come from the payment-side lookup. Its slot numbers
@@ -592,7 +592,7 @@ namespace TORMETO.Kon.Client.Format
 						this.InitializeDataCustom1( eda, this.GetInitialTextShiharai( eda ) );
 					}
 					break;
-                case FormatType.SireChouhyo:
+                case FormatType.SR200:
 					revNo = textItem.GetItemRevNo();
 					if( revNo == ItemText.SireChoShiharaiTegata ){
 						int eda = ( textItem.Order - 1 ) * TitleEdaShiharai.Count + TitleEdaShiharai.DenpyoTitle1;
@@ -611,7 +611,7 @@ namespace TORMETO.Kon.Client.Format
 						this.InitializeDataCustom1( eda, this.GetInitialTextShiharai( eda ) );
 					}
                     break;
-                case FormatType.Mitsumori:
+                case FormatType.HR300:
 				default:
 					break;
             }
@@ -637,15 +637,15 @@ namespace TORMETO.Kon.Client.Format
 		internal void InitializeText( FormatType type ) {
 			this.m_DataCollection.Clear();
 			switch( type ) {
-			case FormatType.JuchuNohin:
-			case FormatType.Uriage:
-			case FormatType.Mitsumori:
-			case FormatType.KijukuNohin:
-			case FormatType.Keiryo:
-			case FormatType.SireChouhyo:
+			case FormatType.HR500:
+			case FormatType.HR200:
+			case FormatType.HR300:
+			case FormatType.HR100:
+			case FormatType.SR100:
+			case FormatType.SR200:
 				this.InitDataCollection();
 				break;
-			case FormatType.Bumon:
+			case FormatType.HR400:
 			default:
 				break;
 			}

@@ -73,7 +73,7 @@ namespace TORMETO.Kon.Client.Format.C1B00
                 switch (BarCodeType)
                 {
                     case KonBarCodeType.JAN:
-                        if (TargetCode == BarCodeTargetCode.Number8Digit)
+                        if (TargetCode == BarCodeTargetCode.SyohinCode)
                         {
                             // True only when ProductCodeDigit is 7 or 12; any other digit count
                             // reports no check digit whatever was set.

@@ -19,7 +19,7 @@ namespace TORMETO.Kon.Client.Format.C1B00
         /// <summary>帳票種別</summary>
         internal override FormatType Type
         {
-            get { return FormatType.BarCode; }
+            get { return FormatType.C1B00; }
         }
 
         /// <summary>
@@ -112,14 +112,14 @@ namespace TORMETO.Kon.Client.Format.C1B00
         protected override void InitToolStripButton()
         {
             ToolStripButton b1 = CreateToolStripButton(
-                "項目", SelectItemType.Top, Resources.Acc_自動仕訳);
+                "項目", SelectItemType.Top, Properties.Resources.Acc_自動仕訳);
             // Insert positions 2 and 3 place the two buttons next to each other, ahead of whatever
             // the toolbar already holds from index 2 on. The toolbar must already have at least
             // two items, or Insert throws.
             ToolStripMain.Items.Insert(2, b1);
 
             ToolStripButton b2 = CreateToolStripButton(
-                "固定印字", SelectItemType.FixText, Resources.Edit_文字列);
+                "固定印字", SelectItemType.FixText, Properties.Resources.Edit_文字列);
             ToolStripMain.Items.Insert(3, b2);
 
             // メニューから [コピー] を削除

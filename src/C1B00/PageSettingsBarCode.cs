@@ -20,7 +20,7 @@ namespace TORMETO.Kon.Client.Format.C1B00
         /// </summary>
         internal PageSettingsBarCode()
         {
-            m_Type = FormatType.BarCode;
+            m_Type = FormatType.C1B00;
             LabelHeight = 300;
             LabelWidth = 500;
         }
@@ -32,7 +32,7 @@ namespace TORMETO.Kon.Client.Format.C1B00
         internal PageSettingsBarCode(BERAY beRay)
             : base(beRay)
         {
-            m_Type =  FormatType.BarCode;
+            m_Type =  FormatType.C1B00;
         }
 
         #endregion

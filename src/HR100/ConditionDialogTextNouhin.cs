@@ -282,7 +282,7 @@ namespace TORMETO.Kon.Client.Format.HR100
                         // 印字範囲高さ
                         printRangeHeight = UnitConverter.Instance.InchToTwips(m_PageSettings.RowCount / m_ModifiedItemText.RowPitchValue);
                         // 書き出し位置
-                        startY = (int)((m_PageSettings.RowPitch == RowPitchKind.Row6 ?
+                        startY = (int)((m_PageSettings.RowPitch == RowHeightPitch.PerSix ?
                                                     (m_ModifiedItemText.StartPointY - 1) / 6d:
                                                     (m_ModifiedItemText.StartPointY - 1) / 8d) * UnitConverter.Instance.PixelsPerInchY);
 						}
@@ -342,20 +342,20 @@ namespace TORMETO.Kon.Client.Format.HR100
 
         private void buttonTax_Click(object sender, EventArgs e)
         {
-            ShowTitleDialog(RowKind.Zeiritsu);
+            ShowTitleDialog(TitleRowKind.Zeiritsu);
         }
 
         /// <summary>
         /// 表題ごとの条件設定ダイアログを表示します。
         /// </summary>
         /// <param name="rowKind"></param>
-        private void ShowTitleDialog(RowKind rowKind)
+        private void ShowTitleDialog(TitleRowKind rowKind)
         {
 
             List<TitleRecordEntity> titleInfoList = new List<TitleRecordEntity>();
 
             // Only the tax-rate kind is handled. Any other kind returns without showing a dialog.
-            if (rowKind == RowKind.Zeiritsu)
+            if (rowKind == TitleRowKind.Zeiritsu)
             {
                 int eda = ItemTools.TitleRecord.NohinJuchuChumon.GetTitleEda(SelectedItem.Order);
 
@@ -409,7 +409,7 @@ namespace TORMETO.Kon.Client.Format.HR100
                     // The print flag read from the single edited record is copied to the tax-line
                     // records of orders 1 to 4. This keeps them equal whichever order the dialog
                     // was opened from.
-                    if (rowKind == RowKind.Zeiritsu)
+                    if (rowKind == TitleRowKind.Zeiritsu)
                     {
                         // 編集状態を読み取る 
                         bool print = titleInfoList[0].Print;

@@ -25,7 +25,7 @@ namespace TORMETO.Kon.Client.Format.HR100
         /// <value><see cref="TORMETO.Kon.Client.Format.Output.DesignLayoutFactoryBase.ModuleType"/> のオーバーライド。</value>
         protected override TORMETO.Kon.ClTools.FormatType ModuleType
         {
-            get { return TORMETO.Kon.ClTools.FormatType.Nouhin; }
+            get { return TORMETO.Kon.ClTools.FormatType.HR100; }
         }
 
         /// <summary>
@@ -71,8 +71,8 @@ namespace TORMETO.Kon.Client.Format.HR100
 
             // The tax-rate total note is enabled when the layout item's ray_intg1 is 0. The same
             // rule is used for the test print.
-            bool zeiritsuTotalEnabled = BERAYCollection.Find(ray => ray.ray_flid == (int)FWLayoutNouhin.Layout.ZeiKomi
-                && ray.ray_eda == (int)FWLayoutNouhin.ZeiKomi.ZeiritsuTotal).ray_intg1 == 0 ? true : false;
+            bool zeiritsuTotalEnabled = BERAYCollection.Find(ray => ray.ray_flid == 3
+                && ray.ray_eda == 4).ray_intg1 == 0 ? true : false;
 
             bool zeiUchiwakeEnabled = FormatItemTextNouhin.IsOutputZeiUchiwake(BERAYCollection);
 
@@ -161,7 +161,7 @@ namespace TORMETO.Kon.Client.Format.HR100
         {
             BERAY headRay = BERAYCollection.FirstOrDefault(delegate(BERAY beRay)
             {
-                return beRay.ray_flid == (int)HR100LayoutFWk100.ViewId.HeadJyutyu;
+                return beRay.ray_flid == 0;
             });
 
 
@@ -177,8 +177,8 @@ namespace TORMETO.Kon.Client.Format.HR100
 
             if (BERAYCollection.FirstOrDefault(delegate(BERAY beRay)
             {
-                return beRay.ray_flid == (int)FWLayoutNouhin.Layout.ZeiKomi
-                    && beRay.ray_eda == (int)FWLayoutNouhin.ZeiKomi.ZeiritsuTotal;
+                return beRay.ray_flid == 3
+                    && beRay.ray_eda == 4;
             }).ray_intg1 == 0)
             {
                 // 外税注記追加。

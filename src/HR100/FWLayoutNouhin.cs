@@ -34,7 +34,7 @@ namespace TORMETO.Kon.Client.Format.HR100
         {
             get
             {
-                return FormatType.Order;
+                return FormatType.HR100;
             }
         }
 
@@ -371,9 +371,9 @@ namespace TORMETO.Kon.Client.Format.HR100
                 // adjust of 10, so the width becomes 100, the digits become 10, and Left moves 10
                 // to the left. DisplayDigits must not be zero here.
                 float adjust = float.Parse(retItem.Width) / retItem.DisplayDigits;
-                retItem.Width = (adjust + float.Parse(retItem.Width)).ToSafeFloat().ToString();
+                retItem.Width = OutputUtilityEx.ToSafeFloat(adjust + float.Parse(retItem.Width)).ToString();
                 retItem.DisplayDigits += 1;
-                retItem.Left = (float.Parse(retItem.Left) - adjust).ToSafeFloat().ToString();
+                retItem.Left = OutputUtilityEx.ToSafeFloat(float.Parse(retItem.Left) - adjust).ToString();
             }
             return retItem;
         }
@@ -454,7 +454,7 @@ namespace TORMETO.Kon.Client.Format.HR100
             retItem.Name = rowType + "Caption";
 
             // 見出しテキスト設定、アイテム種別→ラベルに
-            retItem.Type = OutputItemType.Label;
+            retItem.Type = OutputItemType.FixText;
             retItem.DataType = OutputTools.DataType.String;
             retItem.FixText = captionText;
 
@@ -797,23 +797,23 @@ namespace TORMETO.Kon.Client.Format.HR100
 
             // ヘッダ
             if (0 <= eda && eda <= 8)
-                return DataType.Date;
+                return DataType.DateTime;
             // A single id is String between two Date and Numeric ranges. Keep these ranges in step
             // with the ids in GetPrintItemName.
             if (eda == 9)
                 return DataType.String;
             if (10 <= eda && eda <= 14)
-                return DataType.Numeric;
+                return DataType.Int;
             if (15 <= eda && eda <= 58)
                 return DataType.String;
             if (eda == 59)
-                return DataType.Numeric;
+                return DataType.Int;
             if (60 <= eda && eda <= 70)
                 return DataType.String;
             if (eda == 71)
-                return DataType.Numeric;
+                return DataType.Int;
             if (72 <= eda && eda <= 74)
-                return DataType.Date;
+                return DataType.DateTime;
             if (75 <= eda && eda <= 91)
                 return DataType.String;
 
@@ -821,43 +821,43 @@ namespace TORMETO.Kon.Client.Format.HR100
             if (100 <= eda && eda <= 107)
                 return DataType.String;
             if (108 <= eda && eda <= 110)
-                return DataType.Numeric;
+                return DataType.Int;
             if (eda == 111)
                 return DataType.String;
             if (112 <= eda && eda <= 118)
-                return DataType.Currency;
+                return DataType.Money;
             if (119 <= eda && eda <= 121)
                 return DataType.String;
             if (122 <= eda && eda <= 123)
-                return DataType.Currency;
+                return DataType.Money;
             if (124 <= eda && eda <= 125)
                 return DataType.String;
             if (126 <= eda && eda <= 131)
-                return DataType.Currency;
+                return DataType.Money;
             if (132 <= eda && eda <= 133)
                 return DataType.String;
             if (134 <= eda && eda <= 136)
-                return DataType.Currency;
+                return DataType.Money;
             if (eda == 137)
-                return DataType.Numeric;
+                return DataType.Int;
             if (138 <= eda && eda <= 140)
                 return DataType.String;
             if (eda == 141)
-                return DataType.Numeric;
+                return DataType.Int;
             if (142 <= eda && eda <= 144)
                 return DataType.String;
             if (eda == 145)
-                return DataType.Date;
+                return DataType.DateTime;
             if (eda == 146)
                 return DataType.String;
             if (eda == 147)
-                return DataType.Numeric;
+                return DataType.Int;
 
             // 合計
             if (eda == 217)
-                return DataType.Numeric;
+                return DataType.Int;
             if (200 <= eda && eda <= 219)
-                return DataType.Currency;
+                return DataType.Money;
 
             // The ranges above cover every valid id, so this is reached only for ids outside the
             // known ranges.
@@ -913,14 +913,14 @@ namespace TORMETO.Kon.Client.Format.HR100
                 case 137:
                 case 141:
                 case 147:
-                    return TormetoStringAlignment.Far;
+                    return TormetoStringAlignment.Right;
             }
 
             // 合計
             if (200 <= eda && eda <= 219)
-                return TormetoStringAlignment.Far;
+                return TormetoStringAlignment.Right;
 
-            return TormetoStringAlignment.Near;
+            return TormetoStringAlignment.Left;
         }
 
         /// <summary>
@@ -1022,15 +1022,15 @@ namespace TORMETO.Kon.Client.Format.HR100
                 // and ZeiUchiwake. All three use the default height, and only Default is marked as
                 // default.
                 types.Add(new OutputTools.RowType(
-                    "Default", height, RowKind.HorizontalResizable) { Default = true });
+                    "Default", height, TORMETO.OutputTools.RowKind.Normal) { Default = true });
 
                 // 税額
                 types.Add(new OutputTools.RowType(
-                    "Zeiritsu", height, RowKind.HorizontalResizable) { Default = false });
+                    "Zeiritsu", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
 
                 // 税別内訳
                 types.Add(new OutputTools.RowType(
-                    "ZeiUchiwake", height, RowKind.HorizontalResizable) { Default = false });
+                    "ZeiUchiwake", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
 
                 return types;
             }

@@ -298,7 +298,7 @@ namespace TORMETO.Kon.Client.Format.HR100
         public static bool IsOutputZeiUchiwake(List<BERAY> rayList)
         {
             // 主データレコードを絞る
-            List<BERAY> dataRayList = rayList.FindAll(delegate(BERAY ray) { return ray.ray_flid == (int)FormatType.Kh110; });
+            List<BERAY> dataRayList = rayList.FindAll(delegate(BERAY ray) { return ray.ray_flid == 2; });
 
             // 明細
             BERAY ray1 = dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == (int)NouhinItemDetail.TaxMeisai; });

@@ -23,7 +23,7 @@ namespace TORMETO.Kon.Client.Format.HR100
         /// </summary>
         internal override FormatType Type
         {
-            get { return FormatType.Hr100; }
+            get { return FormatType.HR100; }
         }
 
         #endregion
@@ -78,13 +78,13 @@ namespace TORMETO.Kon.Client.Format.HR100
 		protected override void InitToolStripButton()
 		{
 			ToolStripButton ts1 = CreateToolStripButton(
-				"ヘッダー", SelectItemType.Top, Resources.Design_ヘッダー);
+				"ヘッダー", SelectItemType.Top, Properties.Resources.Design_ヘッダー);
 			ToolStripButton ts2 = CreateToolStripButton(
-				"明細", SelectItemType.Middle, Resources.Design_明細);
+				"明細", SelectItemType.Middle, Properties.Resources.Design_明細);
 			ToolStripButton ts3 = CreateToolStripButton(
-				"合計", SelectItemType.Bottom, Resources.Design_合計);
+				"合計", SelectItemType.Bottom, Properties.Resources.Design_合計);
 			ToolStripButton ts4 = CreateToolStripButton(
-				"固定印字", SelectItemType.FixText, Resources.Edit_文字列);
+				"固定印字", SelectItemType.FixText, Properties.Resources.Edit_文字列);
 
 			// Each Insert shifts later items right, so inserting at 2, 3, 4 and 5 in this order
 			// keeps the four buttons adjacent and in creation order. The strip must already hold

@@ -5,7 +5,6 @@ using TORMETO.Kon.BusinessEntity;
 using TORMETO.Kon.UIParts;
 using TORMETO.Kon.ClTools;
 using TORMETO.Kon.Client.Format.Output;
-using TORMETO.Kon.Client.Format.HR050.BusinessLogic;
 
 namespace TORMETO.Kon.Client.Format.HR100
 {

@@ -44,7 +44,7 @@ namespace TORMETO.Kon.Client.Format.HR100
             // only for product rows that are not discounts.
             PageTotal.Add("Hakosu", head.Hakosu);
 
-            if (head.MasterKubun == MasterType.Product && head.Ku != Ku.Discount)
+            if (head.MasterKubun == MasterType.Souko && head.Ku != Ku.Discount)
             {
                 PageTotal.Add("Suryo", head.Suryo);
                 PageTotal.Add("TaniKubun1Suryo", head.BaraSuryo);
@@ -89,7 +89,7 @@ namespace TORMETO.Kon.Client.Format.HR100
             // This uses the same rules as AddPageTotal, so slip and page totals agree.
             SlipTotal.Add("Hakosu", head.Hakosu);
 
-            if (head.MasterKubun == MasterType.Product && head.Ku != Ku.Discount)
+            if (head.MasterKubun == MasterType.Souko && head.Ku != Ku.Discount)
             {
                 SlipTotal.Add("Suryo", head.Suryo);
                 SlipTotal.Add("TaniKubun1Suryo", head.BaraSuryo);
@@ -628,7 +628,7 @@ namespace TORMETO.Kon.Client.Format.HR100
                 CancelIfEmpty(context);
             }
 
-            if (context.Item.OutputClass == OutputClass.LowerLeft)
+            if (context.Item.OutputClass == OutputClass.Header)
             {
                 // Name items are cancelled in the normal pass. They are collected and drawn by
                 // DrawTwoStepHeader and DrawAutoLayoutItem in OnEndPage, after the page is known.
@@ -1484,7 +1484,7 @@ namespace TORMETO.Kon.Client.Format.HR100
                 {
                     if (itemName == "GrossMargin")
                     {
-                        if (body.MasterKubun == MasterType.Text || body.MasterKubun == MasterType.Discount)
+                        if (body.MasterKubun == MasterType.Comment || body.MasterKubun == MasterType.Discount)
                         {
                             context.Item.Cancel = true;
                             return;
@@ -1532,7 +1532,7 @@ namespace TORMETO.Kon.Client.Format.HR100
                 }
                 else if (itemName == "Zeiritsu")
                 {
-                    if (body.MasterKubun == MasterType.Text)
+                    if (body.MasterKubun == MasterType.Comment)
                     {
                         context.Item.Cancel = true;
                         return;
@@ -1545,7 +1545,7 @@ namespace TORMETO.Kon.Client.Format.HR100
                 // lot and text items below.
                 if (itemName == "CostZeiritsu")
                 {
-                    if (body.MasterKubun == MasterType.Text)
+                    if (body.MasterKubun == MasterType.Comment)
                     {
                         context.Item.Cancel = true;
                         return;
@@ -1734,7 +1734,7 @@ namespace TORMETO.Kon.Client.Format.HR100
                     }
                     break;
 
-                case MasterType.Text:
+                case MasterType.Comment:
                     if (itemName == "WarehouseCode" ||
                         itemName == "WarehouseName" ||
                         itemName == "UnitPrice" ||
@@ -1996,7 +1996,7 @@ namespace TORMETO.Kon.Client.Format.HR100
                 // 商品
                 PrintEntityBody body = context.Record as PrintEntityBody;
 
-                if (body != null && body.MasterKubun == MasterType.Product && body.Ku != Ku.Discount)
+                if (body != null && body.MasterKubun == MasterType.Souko && body.Ku != Ku.Discount)
                 {
                     SetDigitCacheSuryo(GetSuryoKeta(body.TaniKubun, body.SuryoKeta));
                     SetDigitCacheTaniKubun1Suryo(body.SuryoKeta);

@@ -36,7 +36,7 @@ namespace TORMETO.Kon.Client.Format.HR100
             sykd.CopyTo( this );
             // Only Shohin_Misyuka lines with a nonzero quantity get the overridden unit; a zero
             // quantity keeps the copied unit.
-            if( this.MasterKubun == MasterType.Shohin_Misyuka && this.Suryo != 0.0M )
+            if( this.MasterKubun == MasterType.MasterKubunRess && this.Suryo != 0.0M )
             {
                 // 単位が％の場合は打ち出し様式で入力ができないのでここでセットしなおす
                 this.Tani = "％ﾚｽ";
@@ -112,7 +112,7 @@ namespace TORMETO.Kon.Client.Format.HR100
             get
             {
                 // 小数桁数が指定されていない時は0桁を返す
-                return ((Digit)this.SuryoKeta == Digit.Kakunin) ? 0 : (int)this.SuryoKeta;
+                return ((Digit)this.SuryoKeta == Digit.Default) ? 0 : (int)this.SuryoKeta;
             }
         }
         /// <summary>
@@ -132,7 +132,7 @@ namespace TORMETO.Kon.Client.Format.HR100
             get
             {
                 // 小数桁数が指定されていない時は0桁を返す
-                return ((Digit)this.TankaKeta == Digit.Kakunin) ? 0 : (int)this.TankaKeta;
+                return ((Digit)this.TankaKeta == Digit.Default) ? 0 : (int)this.TankaKeta;
             }
         }
         /// <summary>

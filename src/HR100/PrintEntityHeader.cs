@@ -44,7 +44,7 @@ namespace TORMETO.Kon.Client.Format.HR100
                 }
                 switch (base.InputSYKH.SyohizeiTsuchi)
                 {
-                    case CalcTaxKon.Nasi:
+                    case CalcTaxKon.None:
                         return OutputMoneyType.Free;
                     case CalcTaxKon.Soto:
                         // For exclusive tax, only a slip with no slip category whose billing
@@ -1191,7 +1191,7 @@ namespace TORMETO.Kon.Client.Format.HR100
                 // Only product-master rows that are not P-data add their box count. Memo and
                 // miscellaneous rows are left out.
                 return base.InputSYKDList.Sum(sykd =>
-                    sykd.Ku != Ku.Pデータ && sykd.MasterKubun == MasterType.商品マスタ ? sykd.Hakosu : Decimal.Zero);
+                    sykd.Ku != Ku.Discount && sykd.MasterKubun == MasterType.Souko ? sykd.Hakosu : Decimal.Zero);
             }
         }
 
@@ -1205,7 +1205,7 @@ namespace TORMETO.Kon.Client.Format.HR100
                 // Uses the same row filter as BoxesTotal, so these totals stay comparable. No unit
                 // conversion is done here.
                 return base.InputSYKDList.Sum(sykd =>
-                    sykd.Ku != Ku.Pデータ && sykd.MasterKubun == MasterType.商品マスタ ? sykd.Suryo : Decimal.Zero);
+                    sykd.Ku != Ku.Discount && sykd.MasterKubun == MasterType.Souko ? sykd.Suryo : Decimal.Zero);
             }
         }
 
@@ -1220,8 +1220,8 @@ namespace TORMETO.Kon.Client.Format.HR100
                 // and Irisu 12 counts 36, while a bulk line with Suryo 3 counts 3. P-data rows and
                 // rows not from the product master count as zero.
                 return base.InputSYKDList.Sum(sykd =>
-                    sykd.Ku != Ku.Pデータ && sykd.MasterKubun == MasterType.商品マスタ ?
-                    sykd.TaniKubun != PkbnType.バラ ? sykd.Suryo * sykd.Irisu : sykd.Suryo : Decimal.Zero);
+                    sykd.Ku != Ku.Discount && sykd.MasterKubun == MasterType.Souko ?
+                    sykd.TaniKubun != PkbnType.Hyojun ? sykd.Suryo * sykd.Irisu : sykd.Suryo : Decimal.Zero);
             }
         }
 
@@ -1404,7 +1404,7 @@ namespace TORMETO.Kon.Client.Format.HR100
             decimal kingaku = default(decimal);
 
             // メモ行・雑行の標準金額は金額丸め不要
-            if (sykd.MasterKubun == MasterType.メモ || sykd.MasterKubun == MasterType.雑行)
+            if (sykd.MasterKubun == MasterType.Comment || sykd.MasterKubun == MasterType.Zatsu)
             {
                 // Returned as entered, with no multiplication by quantity and no rounding.
                 return sykd.HyojunKakaku2;
@@ -1413,7 +1413,7 @@ namespace TORMETO.Kon.Client.Format.HR100
             // Quantity times standard price, rounded by the header's amount-fraction setting. If
             // the calculation reports failure, the line contributes zero to StandardMoneyTotal
             // instead of throwing.
-            if (!CalcInput.CalcKingaku(sykd.Suryo, sykd.HyojunKakaku2, base.InputSYKH.KingakuHasu, ref kingaku))
+            if (!CalcInput.CalcKingaku(sykd.Suryo, sykd.HyojunKakaku2, base.InputSYKH.KingakuHasu, out kingaku))
             {
                 return Decimal.Zero;
             }

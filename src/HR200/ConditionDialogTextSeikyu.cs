@@ -136,7 +136,7 @@ namespace TORMETO.Kon.Client.Format.HR200
             {
                 // Basic format allows a width from 1 to 5 entered as one character; extended
                 // allows 5 to 11 entered as up to two.
-                if (this.PageFormatType == UserFormatType.Basic)
+                if (this.PageFormatType == Output.PageFormat.Page)
                 {
                     // 基本
                     return 5;
@@ -153,7 +153,7 @@ namespace TORMETO.Kon.Client.Format.HR200
         {
             get
             {
-                if (this.PageFormatType == UserFormatType.Basic)
+                if (this.PageFormatType == Output.PageFormat.Page)
                 {
                     // 基本
                     return 1;
@@ -170,7 +170,7 @@ namespace TORMETO.Kon.Client.Format.HR200
         {
             get
             {
-                if (this.PageFormatType == UserFormatType.Basic)
+                if (this.PageFormatType == Output.PageFormat.Page)
                 {
                     // 基本
                     return 1;
@@ -528,7 +528,7 @@ namespace TORMETO.Kon.Client.Format.HR200
                     this.ConditionSetterPrintCondition1.ComboItems = new string[] { "しない", "( )編集", "[ ]編集", "< >編集" };
                     this.ConditionSetterPrintCondition1.ComboBoxSelectedIndexChanged += new EventHandler(this.ConditionSetterPrintCondition1_ComboBoxSelectedIndexChanged);
                     this.m_PrintConditionSetterList.Add(this.ConditionSetterPrintCondition1);
-                    if (this.PageSettings.PageStyle == PageStyle.Standard)
+                    if (this.PageSettings.PageStyle == Style.Hinmei)
                     {
                         // 共通ページ項目
                         this.ConditionSetterPrintCondition1.LabelHeaderText = "金額印字時の編集(&O)";
@@ -568,7 +568,7 @@ namespace TORMETO.Kon.Client.Format.HR200
                     this.ConditionSetterPrintCondition1.ComboItems = new string[] { "しない", "( )編集", "[ ]編集", "< >編集" };
                     this.ConditionSetterPrintCondition1.ComboBoxSelectedIndexChanged += new EventHandler(this.ConditionSetterPrintCondition1_ComboBoxSelectedIndexChanged);
                     this.m_PrintConditionSetterList.Add(this.ConditionSetterPrintCondition1);
-                    if (this.PageSettings.PageStyle == PageStyle.Standard)
+                    if (this.PageSettings.PageStyle == Style.Hinmei)
                     {
                         // 共通ページ項目
                         this.ConditionSetterPrintCondition1.LabelHeaderText = "金額印字時の編集(&U)";
@@ -1092,7 +1092,7 @@ namespace TORMETO.Kon.Client.Format.HR200
             }
             else
             {
-                this.ModifiedItem.SyohizeiHyojiHoho = SyohizeiHyojiHoho.ZeiritsuBetsu;
+                this.ModifiedItem.SyohizeiHyojiHoho = SyohizeiHyojiHoho.Kahu;
             }
         }
 
@@ -1434,7 +1434,7 @@ namespace TORMETO.Kon.Client.Format.HR200
             if (this.ModifiedItem.IsDenpyoSyohizei || !this.ModifiedItem.TotalizeConditionCollection[0])
             {
                 this.RadioButtonGokei.Checked = this.ModifiedItem.SyohizeiHyojiHoho == SyohizeiHyojiHoho.Gokei;
-                this.RadioButtonZeiritsu.Checked = this.ModifiedItem.SyohizeiHyojiHoho == SyohizeiHyojiHoho.ZeiritsuBetsu;
+                this.RadioButtonZeiritsu.Checked = this.ModifiedItem.SyohizeiHyojiHoho == SyohizeiHyojiHoho.Kahu;
                 this.RadioButtonZeiritsu.Enabled = true;
             }
             else
@@ -1821,7 +1821,7 @@ namespace TORMETO.Kon.Client.Format.HR200
                     v_Lineitems = UnitConverter.Instance.InchToTwips(m_PageSettings.RowCount / m_ModifiedItemText.RowPitchValue);
                     // Pixel Y of the start row: rows are 1/6 inch at RowPitch3 and 1/8 inch
                     // otherwise, counted from row 1; e.g. row 7 at 1/6 inch is 1 inch down.
-                    ClientY = (int)((m_PageSettings.RowPitch == RowPitch.RowPitch3) ?
+                    ClientY = (int)((m_PageSettings.RowPitch == RowHeightPitch.PerSix) ?
                          ((m_ModifiedItemText.StartPointY - 1) / 6.0 * UnitConverter.Instance.PixelsPerInchY) : 
                          ((m_ModifiedItemText.StartPointY - 1) / 8.0 * UnitConverter.Instance.PixelsPerInchY));
                 }

@@ -47,7 +47,7 @@ namespace TORMETO.Kon.Client.Format.HR200
         /// </summary>
         protected override FormatType ModuleType
         {
-            get { return FormatType.Seikyu; }
+            get { return FormatType.HR200; }
         }
 
         // 明細項目の往復ボタンを表示するために保持しておく条件
@@ -306,7 +306,7 @@ namespace TORMETO.Kon.Client.Format.HR200
                             // Delivery-point name rows are produced only for delivery-point
                             // entries in Chubun mode, one copy per name column present in the
                             // layout.
-                            if (outputEntity.IsNonyusaki && m_Condition.MeisaiBunrui == MeisaiBunruiType.Chubun)
+                            if (outputEntity.IsNonyusaki && m_Condition.MeisaiBunrui == MeisaiBunruiType.Shiharaisaki)
                             {
                                 if (rowTypesExists("DeliveryName_1"))
                                 {
@@ -341,7 +341,7 @@ namespace TORMETO.Kon.Client.Format.HR200
                             if (yoshikiType == YoshikiType.Juchuu || yoshikiType == YoshikiType.JuchuuInatsuCop)
                                 break;
 
-                            if (outputEntity.DenpyoSyubetsu == BEH5100.DenpyoSyubetsuType.Uriage)
+                            if (outputEntity.DenpyoSyubetsu == BEH5100.DenpyoSyubetsuType.URIAGEDENPYO)
                             {
                                 if (rowTypesExists("Receipt"))
                                 {
@@ -469,7 +469,7 @@ namespace TORMETO.Kon.Client.Format.HR200
                                 // For sales returns the sale-date field is filled with
                                 // TegataKijitsu. A column uses Hizuke instead when its layout item
                                 // has ray_intg5 == 0.
-                                outputEntity.Uriagebi = outputEntity.TegataKijitsu;
+                                outputEntity.Uriagebi = (IntDate)outputEntity.TegataKijitsu;
                                 outputEntity.Chokusosaki = outputEntity.ChokusosakiMei1.Trim() + " " + outputEntity.ChokusosakiMei2.Trim();
 
                                 // 入金情報1-1
@@ -737,7 +737,7 @@ namespace TORMETO.Kon.Client.Format.HR200
                             if (yoshikiType == YoshikiType.Juchuu || yoshikiType == YoshikiType.JuchuuInatsuCop)
                                 break;
 
-                            if (outputEntity.DenpyoSyubetsu == BEH5100.DenpyoSyubetsuType.Uriage)
+                            if (outputEntity.DenpyoSyubetsu == BEH5100.DenpyoSyubetsuType.URIAGEDENPYO)
                             {
                                 Action<BEH5100.DataKubunType> addAction = dataKubun =>
                                 {
@@ -1199,7 +1199,7 @@ namespace TORMETO.Kon.Client.Format.HR200
             if (target.DataKubun != BEH5100.DataKubunType.Denpyo)
                 return false;
 
-            if (target.DenpyoSyubetsu == BEH5100.DenpyoSyubetsuType.Uriage || target.DenpyoSyubetsu == BEH5100.DenpyoSyubetsuType.Undefined)
+            if (target.DenpyoSyubetsu == BEH5100.DenpyoSyubetsuType.URIAGEDENPYO || target.DenpyoSyubetsu == BEH5100.DenpyoSyubetsuType.Undefined)
                 return false;
 
             return true;
@@ -1287,7 +1287,7 @@ namespace TORMETO.Kon.Client.Format.HR200
             // In Chubun mode, a change of delivery point also forces the date to print, even when
             // the date is unchanged. m_KeyCode is trimmed before the comparison, but the row's
             // NonyusakiCode is not.
-            if (beCondition.MeisaiBunrui == MeisaiBunruiType.Chubun)
+            if (beCondition.MeisaiBunrui == MeisaiBunruiType.Shiharaisaki)
             {
                 if (m_KeyCode.Trim() != meisai.NonyusakiCode || keyDate != date)
                 {
@@ -1498,7 +1498,7 @@ namespace TORMETO.Kon.Client.Format.HR200
         /// </summary>
         private void AddUriageGokeiRow(List<H5100OutputEntityFF> outputList, List<H5100OutputEntityFF> outputTotalKeiList)
         {
-            if (outputTotalKeiList[0].IsNonyusaki && m_Condition.MeisaiBunrui == MeisaiBunruiType.Chubun && m_Condition.SeikyuYoshikiType != YoshikiType.Juchuu && m_Condition.SeikyuYoshikiType != YoshikiType.JuchuuInatsuCop && m_Condition.IsKaiPage)
+            if (outputTotalKeiList[0].IsNonyusaki && m_Condition.MeisaiBunrui == MeisaiBunruiType.Shiharaisaki && m_Condition.SeikyuYoshikiType != YoshikiType.Juchuu && m_Condition.SeikyuYoshikiType != YoshikiType.JuchuuInatsuCop && m_Condition.IsKaiPage)
             {
                 int addIndex = outputList.FindLastIndex(be => be.SeikyusakiCode == be.NonyusakiCode);
                 for (int i = 0; i < outputTotalKeiList.Count; i++)

@@ -21,7 +21,7 @@ namespace TORMETO.Kon.Client.Format.HR200
 
         protected override TORMETO.Kon.ClTools.FormatType ModuleType
         {
-            get { return TORMETO.Kon.ClTools.FormatType.HR200Print; }
+            get { return TORMETO.Kon.ClTools.FormatType.HR200; }
         }
 
         // ヘッダアイテムの範囲
@@ -559,10 +559,10 @@ namespace TORMETO.Kon.Client.Format.HR200
 
             // 見出しアイテムを作成
             var result = parentItem.Clone() as OutputItem;
-            result.Alignment = TormetoStringAlignment.Near;
+            result.Alignment = TormetoStringAlignment.Left;
             result.Name = rowType;
             result.Type = OutputItemType.FixText;
-            result.DataType = DataType.TormetoString;
+            result.DataType = DataType.String;
             result.FixText = caption;
             // The horizontal position comes from the caption's own setting in ray_intg2, converted
             // by DesignUnit and shifted by the same X correction as other items. The parent's left
@@ -1307,220 +1307,220 @@ namespace TORMETO.Kon.Client.Format.HR200
             switch (eda)
             {
                 case 0:
-                    return DataType.TormetoDate;
+                    return DataType.DateTime;
                 case 1:
-                    return DataType.TormetoDate;
+                    return DataType.DateTime;
                 case 2:
-                    return DataType.TormetoDate;
+                    return DataType.DateTime;
                 case 3:
-                    return DataType.TormetoDate;
+                    return DataType.DateTime;
                 case 4:
-                    return DataType.TormetoDate;
+                    return DataType.DateTime;
                 case 5:
-                    return DataType.TormetoDate;
+                    return DataType.DateTime;
                 case 6:
-                    return DataType.TormetoDate;
+                    return DataType.DateTime;
                 case 7:
-                    return DataType.TormetoDate;
+                    return DataType.DateTime;
                 case 8:
-                    return DataType.TormetoDate;
+                    return DataType.DateTime;
                 case 9:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 10:
-                    return DataType.TormetoSingle;
+                    return DataType.Int;
                 case 11:
-                    return DataType.TormetoSingle;
+                    return DataType.Int;
                 case 12:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 13:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 14:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 15:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 16:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 17:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 18:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 19:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 20:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 21:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 22:
-                    return DataType.TormetoSingle;
+                    return DataType.Int;
                 case 23:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 24:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 25:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 26:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 27:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 28:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 29:
-                    return DataType.TormetoDate;
+                    return DataType.DateTime;
                 case 30:
-                    return DataType.TormetoDate;
+                    return DataType.DateTime;
                 case 31:
-                    return DataType.TormetoDate;
+                    return DataType.DateTime;
                 case 32:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 33:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 34:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 35:
-                    return DataType.TormetoString;
+                    return DataType.String;
 
                 case 100:
-                    return DataType.TormetoMoney;
+                    return DataType.Money;
                 case 101:
-                    return DataType.TormetoMoney;
+                    return DataType.Money;
                 case 102:
-                    return DataType.TormetoMoney;
+                    return DataType.Money;
                 case 103:
-                    return DataType.TormetoMoney;
+                    return DataType.Money;
                 case 104:
-                    return DataType.TormetoMoney;
+                    return DataType.Money;
                 case 105:
-                    return DataType.TormetoMoney;
+                    return DataType.Money;
                 case 106:
-                    return DataType.TormetoMoney;
+                    return DataType.Money;
                 case 107:
-                    return DataType.TormetoMoney;
+                    return DataType.Money;
                 case 108:
-                    return DataType.TormetoMoney;
+                    return DataType.Money;
                 case 109:
-                    return DataType.TormetoSingle;
+                    return DataType.Int;
                 case 200:
-                    return DataType.TormetoDate;
+                    return DataType.DateTime;
                 case 201:
-                    return DataType.TormetoDate;
+                    return DataType.DateTime;
                 case 202:
-                    return DataType.TormetoDate;
+                    return DataType.DateTime;
                 case 203:
-                    return DataType.TormetoSingle;
+                    return DataType.Int;
                 case 204:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 205:
-                    return DataType.TormetoDate;
+                    return DataType.DateTime;
                 case 206:
-                    return DataType.TormetoSingle;
+                    return DataType.Int;
                 case 207:
-                    return DataType.TormetoMoney;
+                    return DataType.Money;
                 case 208:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 220:
-                    return DataType.TormetoDate;
+                    return DataType.DateTime;
                 case 221:
-                    return DataType.TormetoDate;
+                    return DataType.DateTime;
                 case 222:
-                    return DataType.TormetoDate;
+                    return DataType.DateTime;
                 case 223:
-                    return DataType.TormetoSingle;
+                    return DataType.Int;
                 case 224:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 225:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 226:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 227:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 228:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 229:
-                    return DataType.TormetoSingle;
+                    return DataType.Int;
                 case 230:
-                    return DataType.TormetoSingle;
+                    return DataType.Int;
                 case 231:
-                    return DataType.TormetoSingle;
+                    return DataType.Int;
                 case 232:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 233:
-                    return DataType.TormetoMoney;
+                    return DataType.Money;
                 case 234:
-                    return DataType.TormetoMoney;
+                    return DataType.Money;
                 case 235:
-                    return DataType.TormetoMoney;
+                    return DataType.Money;
                 case 236:
-                    return DataType.TormetoMoney;
+                    return DataType.Money;
                 case 237:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 238:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 239:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 240:
-                    return DataType.TormetoMoney;
+                    return DataType.Money;
                 case 241:
-                    return DataType.TormetoMoney;
+                    return DataType.Money;
                 case 242:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 243:
-                    return DataType.TormetoMoney;
+                    return DataType.Money;
                 case 244:
-                    return DataType.TormetoMoney;
+                    return DataType.Money;
                 case 245:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 246:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 247:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 248:
-                    return DataType.TormetoMoney;
+                    return DataType.Money;
                 case 249:
-                    return DataType.TormetoMoney;
+                    return DataType.Money;
                 case 250:
-                    return DataType.TormetoMoney;
+                    return DataType.Money;
                 case 251:
-                    return DataType.TormetoMoney;
+                    return DataType.Money;
                 case 252:
-                    return DataType.TormetoMoney;
+                    return DataType.Money;
                 case 253:
-                    return DataType.TormetoMoney;
+                    return DataType.Money;
                 case 254:
-                    return DataType.TormetoSingle;
+                    return DataType.Int;
                 case 255:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 256:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 257:
-                    return DataType.TormetoSingle;
+                    return DataType.Int;
                 case 258:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 259:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 260:
-                    return DataType.TormetoSingle;
+                    return DataType.Int;
                 case 261:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 262:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 263:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 264:
-                    return DataType.TormetoDate;
+                    return DataType.DateTime;
                 case 280:
-                    return DataType.TormetoString;
+                    return DataType.String;
                 case 281:
-                    return DataType.TormetoMoney;
+                    return DataType.Money;
                 case 282:
-                    return DataType.TormetoMoney;
+                    return DataType.Money;
                 case 283:
-                    return DataType.TormetoMoney;
+                    return DataType.Money;
                 case 284:
-                    return DataType.TormetoMoney;
+                    return DataType.Money;
                 case 285:
-                    return DataType.TormetoMoney;
+                    return DataType.Money;
                 case 286:
-                    return DataType.TormetoString;
+                    return DataType.String;
             }
 
             // The same rule as the other lookups applies: unlisted numbers throw.
@@ -1588,10 +1588,10 @@ namespace TORMETO.Kon.Client.Format.HR200
                 case 283:
                 case 284:
                 case 285:
-                    return TormetoStringAlignment.Far;
+                    return TormetoStringAlignment.Right;
 
                 default:
-                    return TormetoStringAlignment.Near;
+                    return TormetoStringAlignment.Left;
             }
         }
 
@@ -1641,146 +1641,146 @@ namespace TORMETO.Kon.Client.Format.HR200
                     // The detail row is as tall as one data set. For example, a DefaultRowHeight
                     // of 4 with ray_intg20 set to 2 gives 4 * 3 = 12. It is still declared for the
                     // Total style when no Default items exist.
-                    rowTypes.Add(new RowType("Default", height * RowCountOfDetailInSalesData, RowKind.Details) { Default = true });
+                    rowTypes.Add(new RowType("Default", height * RowCountOfDetailInSalesData, TORMETO.OutputTools.RowKind.Normal) { Default = true });
                 }
                 else if (this.PaperStyle == PaperStyle.Total)
                 {
-                    rowTypes.Add(new RowType("Default", height * RowCountOfDetailInSalesData, RowKind.Details) { Default = true });
+                    rowTypes.Add(new RowType("Default", height * RowCountOfDetailInSalesData, TORMETO.OutputTools.RowKind.Normal) { Default = true });
                 }
 
                 // 領収書機能
                 if (this.BodyItems.Any(item => item.RowType == "Receipt"))
                 {
-                    rowTypes.Add(new RowType("Receipt", height, RowKind.Details) { Default = false });
+                    rowTypes.Add(new RowType("Receipt", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 }
 
                 if (this.BodyItems.Any(item => item.RowType == "ReceiptSummary_1"))
                 {
-                    rowTypes.Add(new RowType("ReceiptSummary_1", height, RowKind.Details) { Default = false });
+                    rowTypes.Add(new RowType("ReceiptSummary_1", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 }
 
                 if (this.BodyItems.Any(item => item.RowType == "ReceiptSummary_2"))
                 {
-                    rowTypes.Add(new RowType("ReceiptSummary_2", height, RowKind.Details) { Default = false });
+                    rowTypes.Add(new RowType("ReceiptSummary_2", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 }
 
                 if (this.BodyItems.Any(item => item.RowType == "ReceiptSummary_3"))
                 {
-                    rowTypes.Add(new RowType("ReceiptSummary_3", height, RowKind.Details) { Default = false });
+                    rowTypes.Add(new RowType("ReceiptSummary_3", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 }
 
                 if (this.BodyItems.Any(item => item.RowType == "ReceiptSummary_4"))
                 {
-                    rowTypes.Add(new RowType("ReceiptSummary_4", height, RowKind.Details) { Default = false });
+                    rowTypes.Add(new RowType("ReceiptSummary_4", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 }
 
                 // 合計
-                rowTypes.Add(new RowType("DeliveryTotal_1", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("DeliveryTotal_1Line", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("DeliveryTotal_2", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("DeliveryTotal_2Line", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("DeliveryTotal_3", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("DeliveryTotal_3Line", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("DeliveryTotal_4", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("DeliveryTotal_4Line", height, RowKind.Details) { Default = false });
+                rowTypes.Add(new RowType("DeliveryTotal_1", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("DeliveryTotal_1Line", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("DeliveryTotal_2", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("DeliveryTotal_2Line", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("DeliveryTotal_3", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("DeliveryTotal_3Line", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("DeliveryTotal_4", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("DeliveryTotal_4Line", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
 
                 if (this.BodyItems.Any(item => item.RowType == "DeliveryName_1"))
                 {
-                    rowTypes.Add(new RowType("DeliveryName_1", height, RowKind.Details) { Default = false });
+                    rowTypes.Add(new RowType("DeliveryName_1", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 }
 
                 if (this.BodyItems.Any(item => item.RowType == "DeliveryName_2"))
                 {
-                    rowTypes.Add(new RowType("DeliveryName_2", height, RowKind.Details) { Default = false });
+                    rowTypes.Add(new RowType("DeliveryName_2", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 }
 
                 if (this.BodyItems.Any(item => item.RowType == "DeliveryName_3"))
                 {
-                    rowTypes.Add(new RowType("DeliveryName_3", height, RowKind.Details) { Default = false });
+                    rowTypes.Add(new RowType("DeliveryName_3", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 }
 
                 if (this.BodyItems.Any(item => item.RowType == "DeliveryName_4"))
                 {
-                    rowTypes.Add(new RowType("DeliveryName_4", height, RowKind.Details) { Default = false });
+                    rowTypes.Add(new RowType("DeliveryName_4", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 }
 
                 if (this.BodyItems.Any(item => item.RowType == "DirectName"))
                 {
-                    rowTypes.Add(new RowType("DirectName", height, RowKind.Details) { Default = false });
+                    rowTypes.Add(new RowType("DirectName", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 }
 
                 // 売上行
-                rowTypes.Add(new RowType("SalesSummary", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("SalesSummaryLine", height, RowKind.Details) { Default = false });
+                rowTypes.Add(new RowType("SalesSummary", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("SalesSummaryLine", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
 
                 // 売上行消費税行
-                rowTypes.Add(new RowType("SlipTax", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("SlipTaxLine", height, RowKind.Details) { Default = false });
+                rowTypes.Add(new RowType("SlipTax", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("SlipTaxLine", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
 
                 // 合計部
-                rowTypes.Add(new RowType("Total1_1", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("Total1_1Line", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("Total_21", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("Total_21Line", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("Total1_3", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("Total1_3Line", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("Total1_4", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("Total1_4Line", height, RowKind.Details) { Default = false });
+                rowTypes.Add(new RowType("Total1_1", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("Total1_1Line", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("Total_21", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("Total_21Line", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("Total1_3", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("Total1_3Line", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("Total1_4", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("Total1_4Line", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
 
-                rowTypes.Add(new RowType("Total2_1", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("Total2_1Line", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("Total2_2", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("Total2_2Line", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("Total2_3", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("Total2_3Line", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("Total2_4", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("Total2_4Line", height, RowKind.Details) { Default = false });
+                rowTypes.Add(new RowType("Total2_1", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("Total2_1Line", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("Total2_2", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("Total2_2Line", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("Total2_3", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("Total2_3Line", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("Total2_4", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("Total2_4Line", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
 
-                rowTypes.Add(new RowType("Total3_1", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("Total3_1Line", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("Total3_2", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("Total3_2Line", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("Total3_3", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("Total3_3Line", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("Total3_4", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("Total3_4Line", height, RowKind.Details) { Default = false });
+                rowTypes.Add(new RowType("Total3_1", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("Total3_1Line", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("Total3_2", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("Total3_2Line", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("Total3_3", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("Total3_3Line", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("Total3_4", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("Total3_4Line", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
 
-                rowTypes.Add(new RowType("Total4_1", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("Total4_1Line", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("Total4_2", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("Total4_2Line", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("Total4_3", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("Total4_3Line", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("Total4_4", height, RowKind.Details) { Default = false });
-                rowTypes.Add(new RowType("Total4_4Line", height, RowKind.Details) { Default = false });
+                rowTypes.Add(new RowType("Total4_1", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("Total4_1Line", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("Total4_2", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("Total4_2Line", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("Total4_3", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("Total4_3Line", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("Total4_4", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                rowTypes.Add(new RowType("Total4_4Line", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
 
                 // 消費税内訳
                 if (this.BodyItems.Any(item => item.RowType == "ZeiUchiwake_1"))
                 {
-                    rowTypes.Add(new RowType("ZeiUchiwake_1", height, RowKind.Details) { Default = false });
-                    rowTypes.Add(new RowType("ZeiUchiwake_1Line", height, RowKind.Details) { Default = false });
+                    rowTypes.Add(new RowType("ZeiUchiwake_1", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                    rowTypes.Add(new RowType("ZeiUchiwake_1Line", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 }
 
                 if (this.BodyItems.Any(item => item.RowType == "ZeiUchiwake_2"))
                 {
-                    rowTypes.Add(new RowType("ZeiUchiwake_2", height, RowKind.Details) { Default = false });
-                    rowTypes.Add(new RowType("ZeiUchiwake_2Line", height, RowKind.Details) { Default = false });
+                    rowTypes.Add(new RowType("ZeiUchiwake_2", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                    rowTypes.Add(new RowType("ZeiUchiwake_2Line", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 }
 
                 if (this.BodyItems.Any(item => item.RowType == "ZeiUchiwake_3"))
                 {
-                    rowTypes.Add(new RowType("ZeiUchiwake_3", height, RowKind.Details) { Default = false });
-                    rowTypes.Add(new RowType("ZeiUchiwake_3Line", height, RowKind.Details) { Default = false });
+                    rowTypes.Add(new RowType("ZeiUchiwake_3", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                    rowTypes.Add(new RowType("ZeiUchiwake_3Line", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 }
 
                 if (this.BodyItems.Any(item => item.RowType == "ZeiUchiwake_4"))
                 {
-                    rowTypes.Add(new RowType("ZeiUchiwake_4", height, RowKind.Details) { Default = false });
-                    rowTypes.Add(new RowType("ZeiUchiwake_4Line", height, RowKind.Details) { Default = false });
+                    rowTypes.Add(new RowType("ZeiUchiwake_4", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                    rowTypes.Add(new RowType("ZeiUchiwake_4Line", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 }
 
                 // 鏡
-                rowTypes.Add(new RowType("Kagami", 1, RowKind.Details) { Default = false });
+                rowTypes.Add(new RowType("Kagami", 1, TORMETO.OutputTools.RowKind.Normal) { Default = false });
 
                 return rowTypes;
             }

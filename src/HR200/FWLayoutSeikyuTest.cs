@@ -676,8 +676,8 @@ namespace TORMETO.Kon.Client.Format.HR200
 
                 float rowHeight = DefaultRowHeight;
 
-                list.Add(new RowType("Default", rowHeight, RowKind.Horizontal) { Default = true });
-                list.Add(new RowType("DefaultLine", rowHeight, RowKind.Horizontal) { Default = false });
+                list.Add(new RowType("Default", rowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = true });
+                list.Add(new RowType("DefaultLine", rowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 return list;
             }
         }

@@ -60,7 +60,7 @@ namespace TORMETO.Kon.Client.Format.HR200
                 if (IsZeiritsuBetsuGyo())
                 {
                     //税率別表示する項目で作成する場合デフォルト値を変更する
-                    this.SyohizeiHyojiHoho = SyohizeiHyojiHoho.税率別合計;
+                    this.SyohizeiHyojiHoho = SyohizeiHyojiHoho.Kahu;
                 }
                 if (IsUriageGokei())
                 {

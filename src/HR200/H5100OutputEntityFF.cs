@@ -23,7 +23,7 @@ namespace TORMETO.Kon.Client.Format.HR200
 
             // For Tmp master lines with a nonzero quantity, both unit fields are replaced with a
             // fixed unit text. A zero quantity keeps the copied units.
-            if (target.MasterKubun == MasterType.Tmp && target.Suryo != 0)
+            if (target.MasterKubun == MasterType.MasterKubunRess && target.Suryo != 0)
             {
                 this.Tani = "％ﾚｽ";
                 this.TaniKubun1Tani = "％ﾚｽ";

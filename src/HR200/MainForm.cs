@@ -24,7 +24,7 @@ namespace TORMETO.Kon.Client.Format.HR200
         {
             get
             {
-                return FormatType.Seikyu;
+                return FormatType.HR200;
             }
         }
 		#endregion

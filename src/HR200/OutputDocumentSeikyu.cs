@@ -212,7 +212,7 @@ namespace TORMETO.Kon.Client.Format.HR200 {
             // rows.
             if (current != null && previous != null) {
                 //改納入ページにチェック ON かつ 定型書式２でない、定型書式５でない、納入先改ページ ON かつ 改ページの場合
-                if (current.IsNonyusaki &&  condition[0].MeisaiBunrui == MeisaiBunruiType.Assignment && condition[0].SeikyuYoshikiType != YoshikiType.Type2 && condition[0].SeikyuYoshikiType != YoshikiType.Type5 && condition[0].IsKaiPage) {
+                if (current.IsNonyusaki &&  condition[0].MeisaiBunrui == MeisaiBunruiType.Shiharaisaki && condition[0].SeikyuYoshikiType != YoshikiType.Juchuu && condition[0].SeikyuYoshikiType != YoshikiType.JuchuuInatsuCop && condition[0].IsKaiPage) {
 
                     // このレコードは新規納入先のレコードの場合、あるいは、請求先は同じが納入先変わる場合
                     if (current.NonyusakiCode != previous.NonyusakiCode && current.SeikyusakiCode == previous.SeikyusakiCode || current.SeikyusakiCode != previous.SeikyusakiCode) {
@@ -246,7 +246,7 @@ namespace TORMETO.Kon.Client.Format.HR200 {
             } else if (current != null && previous == null) {
                 //最初のデータの場合、初期化
                 //改納入ページにチェック ON かつ 定型書式２でない、定型書式５でない、納入先改ページ ON かつ 改ページの場合
-                if (current.IsNonyusaki && condition[0].MeisaiBunrui == MeisaiBunruiType.Assignment && condition[0].SeikyuYoshikiType != YoshikiType.Type2 && condition[0].SeikyuYoshikiType != YoshikiType.Type5 && condition[0].IsKaiPage == true) {
+                if (current.IsNonyusaki && condition[0].MeisaiBunrui == MeisaiBunruiType.Shiharaisaki && condition[0].SeikyuYoshikiType != YoshikiType.Juchuu && condition[0].SeikyuYoshikiType != YoshikiType.JuchuuInatsuCop && condition[0].IsKaiPage == true) {
                     // The first record of the document follows the same delivery-address rule as a
                     // customer change.
                     if (current.NonyusakiCode == current.SeikyusakiCode) {
@@ -338,7 +338,7 @@ namespace TORMETO.Kon.Client.Format.HR200 {
                 }
 
                 //納入先毎に明細を印刷するにチェックがされている、伝票形式が定型２および５以外、納入先改ページチェックがされている場合
-                if (current.IsNonyusaki == true && condition[0].MeisaiBunrui == MeisaiBunruiType.Assignment && condition[0].SeikyuYoshikiType != YoshikiType.Type2 && condition[0].SeikyuYoshikiType != YoshikiType.Type5 && condition[0].IsKaiPage == true) {
+                if (current.IsNonyusaki == true && condition[0].MeisaiBunrui == MeisaiBunruiType.Shiharaisaki && condition[0].SeikyuYoshikiType != YoshikiType.Juchuu && condition[0].SeikyuYoshikiType != YoshikiType.JuchuuInatsuCop && condition[0].IsKaiPage == true) {
 
                     // 次のレコードの納入先情報と異なる場合、請求先のコードは同じ場合、改ページ、
                     if (current.NonyusakiCode != next.NonyusakiCode && current.SeikyusakiCode == next.SeikyusakiCode) {
@@ -732,7 +732,7 @@ namespace TORMETO.Kon.Client.Format.HR200 {
             H5100OutputEntityFF record = context.Record as H5100OutputEntityFF;
             var condition = context.Header as List<BEH5100Condition>;
             // Fixed formats 2 and 5 never get inserted separator rows.
-            if (condition[0].SeikyuYoshikiType == YoshikiType.Type2 || condition[0].SeikyuYoshikiType == YoshikiType.Type5) {
+            if (condition[0].SeikyuYoshikiType == YoshikiType.Juchuu || condition[0].SeikyuYoshikiType == YoshikiType.JuchuuInatsuCop) {
                 //定型書式２、定型書式５は罫線印刷不可
                 return;
             }
@@ -788,7 +788,7 @@ namespace TORMETO.Kon.Client.Format.HR200 {
 
             // Header and footer items are filled from the current record and the matching entry in
             // SeikyusakiList.
-            if (context.Item.OutputClass == OutputClass.帳票) {
+            if (context.Item.OutputClass == OutputClass.Header) {
                 //ヘッダ、フッダは帳票要素になる
                 H5100OutputEntityFF header = context.Record as H5100OutputEntityFF;
                 H5100OutputEntityFF next = context.PeekNextRecord() as H5100OutputEntityFF;
@@ -1263,7 +1263,7 @@ namespace TORMETO.Kon.Client.Format.HR200 {
 
 
                 //明細部
-            } else if (context.Item.OutputClass == OutputClass.出力行) {
+            } else if (context.Item.OutputClass == OutputClass.Detail) {
                 // 納品行
                 H5100OutputEntityFF entity = context.Record as H5100OutputEntityFF;
 
@@ -1534,9 +1534,9 @@ namespace TORMETO.Kon.Client.Format.HR200 {
                     case "BillFixedDate":
                         // A due date of 0 means none, so the item is cancelled. Only bills and
                         // electronic receivables have a due date.
-                        if (entity.NyukinSyubetu == PaymentType.TEGATA && entity.TegataKijitsu != 0) {
+                        if (entity.NyukinSyubetu == PaymentType.Tegata && entity.TegataKijitsu != 0) {
                             context.Item.Value = (IntDate)entity.TegataKijitsu;
-                        } else if (entity.NyukinSyubetu == PaymentType.DENSAI && entity.ShiharaiKijitsu != 0) {
+                        } else if (entity.NyukinSyubetu == PaymentType.Densai && entity.ShiharaiKijitsu != 0) {
                             context.Item.Value = (IntDate)entity.ShiharaiKijitsu;
                         } else {
                             context.Item.Cancel = true;
@@ -1545,9 +1545,9 @@ namespace TORMETO.Kon.Client.Format.HR200 {
 
                     // 手形番号
                     case "BillNumber":
-                        if (entity.NyukinSyubetu == PaymentType.TEGATA) {
+                        if (entity.NyukinSyubetu == PaymentType.Tegata) {
                             SetValue(context, entity.TegataNo);
-                        } else if (entity.NyukinSyubetu == PaymentType.DENSAI) {
+                        } else if (entity.NyukinSyubetu == PaymentType.Densai) {
                             SetValue(context, entity.KirokuNo);
                         } else {
                             context.Item.Cancel = true;
@@ -1601,7 +1601,7 @@ namespace TORMETO.Kon.Client.Format.HR200 {
                             // Rows of these master kinds have no price or item values; the item is
                             // left empty for them.
                             if (entity.MasterKubun == MasterType.MEISAI || entity.MasterKubun == MasterType.CZ ||
-                                entity.MasterKubun == MasterType.TINO || entity.MasterKubun == MasterType.HIGH_LIGHT) {
+                                entity.MasterKubun == MasterType.Comment || entity.MasterKubun == MasterType.HIGH_LIGHT) {
                                 context.Item.Cancel = true;
                                 return;
                             }
@@ -1708,7 +1708,7 @@ namespace TORMETO.Kon.Client.Format.HR200 {
                         } else {
                             // Only the inside-tax kind is marked with "*"; outside tax and
                             // zero-rated rows leave the column empty.
-                            if (entity.ZeikomiKubun == TaxType.UCHIZEI) {
+                            if (entity.ZeikomiKubun == TaxType.Komi) {
                                 context.Item.Value = "*";
                             } else {
                                 context.Item.Cancel = true;
@@ -1778,7 +1778,7 @@ namespace TORMETO.Kon.Client.Format.HR200 {
 
                     // 単位区分
                     case "TaniKubun":
-                        if (entity.MasterKubun == MasterType.IPPAN) {
+                        if (entity.MasterKubun == MasterType.Souko) {
                             SetValue(context, KomokuEdit.GetTaniKubunMei(entity.TaniKubun, this.SysInfo));
                         } else {
                             context.Item.Cancel = true;
@@ -1787,7 +1787,7 @@ namespace TORMETO.Kon.Client.Format.HR200 {
 
                     // 単位コメント
                     case "TaniComment":
-                        if (entity.MasterKubun == MasterType.IPPAN) {
+                        if (entity.MasterKubun == MasterType.Souko) {
                             SetValue(context, entity.TaniComment);
                         } else {
                             context.Item.Cancel = true;
@@ -1890,7 +1890,7 @@ namespace TORMETO.Kon.Client.Format.HR200 {
                             context.Item.Cancel = true;
                         } else {
                             context.Item.Value = entity.ZeiRitsu;
-                            OutputTool.DrawZeiritsu(context, beRay, entity.ZeiSyubetsu == TaxKind.GENGAKU, this.SysInfo.KeigenZeiritsuMark);
+                            OutputTool.DrawZeiritsu(context, beRay, entity.ZeiSyubetsu == TaxKind.Keigen, this.SysInfo.KeigenZeiritsuMark);
                         }
                         break;
 

@@ -137,7 +137,7 @@ namespace TORMETO.Kon.Client.Format.HR200
                                                                                  item.RevNo == revNo + 700 ||
                                                                                  item.RevNo == revNo + 1000))
                     {
-                        (item as FormatItemTextSeikyu).SyohizeiHyojiHoho = TORMETO.Kon.BusinessEntity.SyohizeiHyojiHoho.Shohizei;
+                        (item as FormatItemTextSeikyu).SyohizeiHyojiHoho = TORMETO.Kon.BusinessEntity.SyohizeiHyojiHoho.Gokei;
                     }
                 }
 

@@ -60,13 +60,13 @@ namespace TORMETO.Kon.Client.Format.HR200
         {
             // The format type is fixed to Seikyu by both constructors, so a loaded record always
             // reports this type.
-            m_Type = FormatType.Seikyu;
+            m_Type = FormatType.HR200;
         }
 
         public PageSettingsSeikyu(BERAY beRay)
             : base(beRay)
         {
-            m_Type = FormatType.Seikyu;
+            m_Type = FormatType.HR200;
         }
         #endregion
 

@@ -62,7 +62,7 @@ namespace TORMETO.Kon.Client.Format.HR200
         {
             // The list holds every detail enum value. Classes and styles then narrow it by
             // exclusion or by a fixed list.
-            AllDetailItems = Enum.GetValues(typeof(SeikyuItemDetail))
+            AllDetailItems = System.Enum.GetValues(typeof(SeikyuItemDetail))
                 .Cast<SeikyuItemDetail>()
                 .ToArray();
         }

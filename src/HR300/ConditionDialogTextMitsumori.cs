@@ -307,22 +307,22 @@ namespace TORMETO.Kon.Client.Format.HR300
 
         private void buttonTotal_Click(object sender, EventArgs e)
         {
-            this.ShowTitleDialog(RowKind.Total);
+            this.ShowTitleDialog(TitleRowKind.Total);
         }
 
         private void buttonTax_Click(object sender, EventArgs e)
         {
-            this.ShowTitleDialog(RowKind.Zeiritsu);
+            this.ShowTitleDialog(TitleRowKind.Zeiritsu);
         }
 
         private void buttonSubTotal_Click(object sender, EventArgs e)
         {
-            this.ShowTitleDialog(RowKind.SubTotal);
+            this.ShowTitleDialog(TitleRowKind.SubTotal);
         }
 
         private void buttonBlank_Click(object sender, EventArgs e)
         {
-            this.ShowTitleDialog(RowKind.Blank);
+            this.ShowTitleDialog(TitleRowKind.Blank);
         }
 
         private int GetTitleEda(int order, TitleRecordKind kind)
@@ -334,19 +334,19 @@ namespace TORMETO.Kon.Client.Format.HR300
         /// 見出し座標編集ダイアログを表示します。
         /// </summary>
         /// <param name="rowKind">編集を開始する行区分</param>
-        private void ShowTitleDialog(RowKind rowKind)
+        private void ShowTitleDialog(TitleRowKind rowKind)
         {
             List<TitleRecordEntity> titleList = new List<TitleRecordEntity>();
 
             switch (rowKind)
             {
-                case RowKind.Blank:
+                case TitleRowKind.Blank:
                     titleList.Add(this.m_TitleController.GetTitleRecord(this.GetTitleEda(this.SelectedItem.Order, TitleRecordKind.Yohaku)));
                     break;
-                case RowKind.SubTotal:
+                case TitleRowKind.SubTotal:
                     titleList.Add(this.m_TitleController.GetTitleRecord(this.GetTitleEda(this.SelectedItem.Order, TitleRecordKind.SubTotal)));
                     break;
-                case RowKind.Total:
+                case TitleRowKind.Total:
                     // The three records must be added in this order, because the OK handler reads
                     // the flags back by index 0, 1 and 2.
                     TitleRecordEntity zeinukiTotal = this.m_TitleController.GetTitleRecord(this.GetTitleEda(this.SelectedItem.Order, TitleRecordKind.ZeinukiTotal));
@@ -357,7 +357,7 @@ namespace TORMETO.Kon.Client.Format.HR300
                     titleList.Add(shouhizeiTotal);
                     titleList.Add(total);
                     break;
-                case RowKind.Zeiritsu:
+                case TitleRowKind.Zeiritsu:
                     TitleRecordEntity zeiritsu = this.m_TitleController.GetTitleRecord(this.GetTitleEda(this.SelectedItem.Order, TitleRecordKind.Zeiritsu));
                     titleList.Add(zeiritsu);
                     break;
@@ -399,7 +399,7 @@ namespace TORMETO.Kon.Client.Format.HR300
                 {
                     item = new FormatItemTextMitsumori(this.m_SelectedItemText.Controller, rev);
                     item.FontSize = 4;
-                    item.CharInterval = 0.0;
+                    item.CharInterval = 0;
                     item.FontName = "ＭＳ 明朝";
                 }
             }
@@ -416,14 +416,14 @@ namespace TORMETO.Kon.Client.Format.HR300
                     // Other title fields stay per order.
                     switch (rowKind)
                     {
-                        case RowKind.Blank:
+                        case TitleRowKind.Blank:
                             bool blankPrint = titleList[0].Print;
                             this.m_TitleController.GetTitleRecord(this.GetTitleEda(1, TitleRecordKind.Yohaku)).Print = blankPrint;
                             this.m_TitleController.GetTitleRecord(this.GetTitleEda(2, TitleRecordKind.Yohaku)).Print = blankPrint;
                             this.m_TitleController.GetTitleRecord(this.GetTitleEda(3, TitleRecordKind.Yohaku)).Print = blankPrint;
                             this.m_TitleController.GetTitleRecord(this.GetTitleEda(4, TitleRecordKind.Yohaku)).Print = blankPrint;
                             break;
-                        case RowKind.SubTotal:
+                        case TitleRowKind.SubTotal:
                             bool subtotalPrint = titleList[0].Print;
                             this.m_TitleController.GetTitleRecord(this.GetTitleEda(1, TitleRecordKind.SubTotal)).Print = subtotalPrint;
                             this.m_TitleController.GetTitleRecord(this.GetTitleEda(2, TitleRecordKind.SubTotal)).Print = subtotalPrint;
@@ -434,7 +434,7 @@ namespace TORMETO.Kon.Client.Format.HR300
                         // titleList. Index 0 is the tax-excluded total, 1 is the tax total and 2
                         // is the grand total. Reordering the Add calls above would cross these
                         // flags.
-                        case RowKind.Total:
+                        case TitleRowKind.Total:
                             bool zeiukiTotalPrint = titleList[0].Print;
                             this.m_TitleController.GetTitleRecord(this.GetTitleEda(1, TitleRecordKind.ZeinukiTotal)).Print = zeiukiTotalPrint;
                             this.m_TitleController.GetTitleRecord(this.GetTitleEda(2, TitleRecordKind.ZeinukiTotal)).Print = zeiukiTotalPrint;
@@ -453,7 +453,7 @@ namespace TORMETO.Kon.Client.Format.HR300
                             this.m_TitleController.GetTitleRecord(this.GetTitleEda(3, TitleRecordKind.Total)).Print = totalPrint;
                             this.m_TitleController.GetTitleRecord(this.GetTitleEda(4, TitleRecordKind.Total)).Print = totalPrint;
                             break;
-                        case RowKind.Zeiritsu:
+                        case TitleRowKind.Zeiritsu:
                             bool zeiritsuPrint = titleList[0].Print;
                             this.m_TitleController.GetTitleRecord(this.GetTitleEda(1, TitleRecordKind.Zeiritsu)).Print = zeiritsuPrint;
                             this.m_TitleController.GetTitleRecord(this.GetTitleEda(2, TitleRecordKind.Zeiritsu)).Print = zeiritsuPrint;
@@ -1567,7 +1567,7 @@ namespace TORMETO.Kon.Client.Format.HR300
                         // (7 - 1) / 6 * 96 = 96 px.
                         height = UnitConverter.Instance.InchToTwips(this.m_PageSettings.RowCount / this.m_ModifiedItemText.RowPitchValue);
                         // StartPointY is 1-based, hence the minus 1. Row 1 starts at 0.
-                        startY = (int)(((this.m_PageSettings.RowPitch == RowPitchType.Six ?
+                        startY = (int)(((this.m_PageSettings.RowPitch == RowHeightPitch.PerSix ?
                             (this.m_ModifiedItemText.StartPointY - 1.0) / 6.0 :
                             (this.m_ModifiedItemText.StartPointY - 1.0) / 8.0) * UnitConverter.Instance.PixelsPerInchY));
                     }

@@ -30,7 +30,7 @@ namespace TORMETO.Kon.Client.Format.HR300
 
         protected override FormatType ModuleType
         {
-            get { return FormatType.ShinkiTourokuMitsumori; }
+            get { return FormatType.HR300; }
         }
 
         #region [項目範囲]
@@ -470,7 +470,7 @@ namespace TORMETO.Kon.Client.Format.HR300
             
             string captionText = GetCaptionText(rowType, captionRay);
 
-            OutputItemType itemType = OutputItemType.Const;
+            OutputItemType itemType = OutputItemType.FixText;
             short locationX = captionRay.LocationX;
             int length = StringTool.GetStringLength(captionText);
             if (length == 0)
@@ -655,10 +655,10 @@ namespace TORMETO.Kon.Client.Format.HR300
                 newItem.Format = builder.ToString();
                 // 幅を修正
                 float oneDigit = float.Parse(newItem.Width) / newItem.DisplayDigits;
-                newItem.Width = (float.Parse(newItem.Width) + oneDigit).ToSafeFloat().ToString();
+                newItem.Width = OutputUtilityEx.ToSafeFloat(float.Parse(newItem.Width) + oneDigit).ToString();
                 newItem.DisplayDigits++;
                 // 左位置を修正
-                newItem.Left = (float.Parse(newItem.Left) - oneDigit).ToSafeFloat().ToString();
+                newItem.Left = OutputUtilityEx.ToSafeFloat(float.Parse(newItem.Left) - oneDigit).ToString();
             }
             return newItem;
         }
@@ -1220,23 +1220,23 @@ namespace TORMETO.Kon.Client.Format.HR300
             switch (eda)
             {
                 case 0:
-                    return DataType.Date;
+                    return DataType.DateTime;
                 case 1:
-                    return DataType.Date;
+                    return DataType.DateTime;
                 case 2:
-                    return DataType.Date;
+                    return DataType.DateTime;
                 case 3:
-                    return DataType.Date;
+                    return DataType.DateTime;
                 case 4:
-                    return DataType.Date;
+                    return DataType.DateTime;
                 case 5:
-                    return DataType.Date;
+                    return DataType.DateTime;
                 case 6:
-                    return DataType.Date;
+                    return DataType.DateTime;
                 case 7:
-                    return DataType.Date;
+                    return DataType.DateTime;
                 case 8:
-                    return DataType.Date;
+                    return DataType.DateTime;
                 case 9:
                     return DataType.String;
                 case 10:
@@ -1288,7 +1288,7 @@ namespace TORMETO.Kon.Client.Format.HR300
                 case 33:
                     return DataType.String;
                 case 34:
-                    return DataType.Decimal;
+                    return DataType.Money;
                 case 35:
                     return DataType.String;
                 case 36:
@@ -1332,23 +1332,23 @@ namespace TORMETO.Kon.Client.Format.HR300
                 case 111:
                     return DataType.String;
                 case 112:
-                    return DataType.Decimal;
+                    return DataType.Money;
                 case 113:
-                    return DataType.Decimal;
+                    return DataType.Money;
                 case 114:
-                    return DataType.Decimal;
+                    return DataType.Money;
                 case 115:
-                    return DataType.Decimal;
+                    return DataType.Money;
                 case 116:
-                    return DataType.Decimal;
+                    return DataType.Money;
                 case 117:
-                    return DataType.Decimal;
+                    return DataType.Money;
                 case 118:
-                    return DataType.Decimal;
+                    return DataType.Money;
                 case 119:
-                    return DataType.Decimal;
+                    return DataType.Money;
                 case 120:
-                    return DataType.Decimal;
+                    return DataType.Money;
                 case 121:
                     return DataType.Int;
                 case 122:
@@ -1358,25 +1358,25 @@ namespace TORMETO.Kon.Client.Format.HR300
                 case 124:
                     return DataType.String;
                 case 125:
-                    return DataType.Decimal;
+                    return DataType.Money;
                 case 126:
-                    return DataType.Decimal;
+                    return DataType.Money;
                 case 127:
                     return DataType.String;
                 case 128:
                     return DataType.String;
                 case 129:
-                    return DataType.Decimal;
+                    return DataType.Money;
                 case 130:
-                    return DataType.Decimal;
+                    return DataType.Money;
                 case 131:
-                    return DataType.Decimal;
+                    return DataType.Money;
                 case 132:
-                    return DataType.Decimal;
+                    return DataType.Money;
                 case 133:
-                    return DataType.Decimal;
+                    return DataType.Money;
                 case 134:
-                    return DataType.Decimal;
+                    return DataType.Money;
                 case 135:
                     return DataType.String;
                 case 136:
@@ -1404,35 +1404,35 @@ namespace TORMETO.Kon.Client.Format.HR300
                 case 201:
                     return DataType.Int;
                 case 202:
-                    return DataType.Decimal;
+                    return DataType.Money;
                 case 203:
-                    return DataType.Decimal;
+                    return DataType.Money;
                 case 204:
-                    return DataType.Decimal;
+                    return DataType.Money;
                 case 205:
-                    return DataType.Decimal;
+                    return DataType.Money;
                 case 206:
-                    return DataType.Decimal;
+                    return DataType.Money;
                 case 207:
-                    return DataType.Decimal;
+                    return DataType.Money;
                 case 208:
-                    return DataType.Decimal;
+                    return DataType.Money;
                 case 209:
-                    return DataType.Decimal;
+                    return DataType.Money;
                 case 210:
                     return DataType.Int;
                 case 211:
-                    return DataType.Decimal;
+                    return DataType.Money;
                 case 212:
-                    return DataType.Decimal;
+                    return DataType.Money;
                 case 213:
-                    return DataType.Decimal;
+                    return DataType.Money;
                 case 214:
-                    return DataType.Decimal;
+                    return DataType.Money;
                 case 215:
-                    return DataType.Decimal;
+                    return DataType.Money;
                 case 216:
-                    return DataType.Decimal;
+                    return DataType.Money;
                 case 217:
                     return DataType.Int;
                 default:
@@ -1594,17 +1594,17 @@ namespace TORMETO.Kon.Client.Format.HR300
                     m_RowType = new List<RowType>();
                     float height = this.DefaultRowHeight;
                     // RowTypes
-                    m_RowType.Add(new RowType("Default", height, RowKind.Header) { Default = true });
-                    m_RowType.Add(new RowType("FollowingBlank", height, RowKind.Header) { Default = false });
-                    m_RowType.Add(new RowType("Blank", height, RowKind.Header) { Default = false });
-                    m_RowType.Add(new RowType("SubTotal", height, RowKind.Header) { Default = false });
-                    m_RowType.Add(new RowType("TotalWithoutTax", height, RowKind.Header) { Default = false });
-                    m_RowType.Add(new RowType("TaxTotal", height, RowKind.Header) { Default = false });
-                    m_RowType.Add(new RowType("TaxInTotal1", height, RowKind.Header) { Default = false });
-                    m_RowType.Add(new RowType("TaxInTotal2", height, RowKind.Header) { Default = false });
-                    m_RowType.Add(new RowType("TaxInTotal3", height, RowKind.Header) { Default = false});
-                    m_RowType.Add(new RowType("Zeiritsu", height, RowKind.Header) { Default = false });
-                    m_RowType.Add(new RowType("ZeiUchiwake", height, RowKind.Header) { Default = false});
+                    m_RowType.Add(new RowType("Default", height, TORMETO.OutputTools.RowKind.Normal) { Default = true });
+                    m_RowType.Add(new RowType("FollowingBlank", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                    m_RowType.Add(new RowType("Blank", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                    m_RowType.Add(new RowType("SubTotal", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                    m_RowType.Add(new RowType("TotalWithoutTax", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                    m_RowType.Add(new RowType("TaxTotal", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                    m_RowType.Add(new RowType("TaxInTotal1", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                    m_RowType.Add(new RowType("TaxInTotal2", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                    m_RowType.Add(new RowType("TaxInTotal3", height, TORMETO.OutputTools.RowKind.Normal) { Default = false});
+                    m_RowType.Add(new RowType("Zeiritsu", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                    m_RowType.Add(new RowType("ZeiUchiwake", height, TORMETO.OutputTools.RowKind.Normal) { Default = false});
                 }
                 return m_RowType;
             }

@@ -294,7 +294,7 @@ namespace TORMETO.Kon.Client.Format.HR300
             BERAY allRay = BERAYCollection.FirstOrDefault(ray => ray.ray_flid == 0);
             // A value of 0 in the overall setting selects the Standard total layout. Any other
             // value selects Synchronize.
-            OutputMethodTotal designType = allRay.ray_intg26 == 0 ? OutputMethodTotal.Standard : OutputMethodTotal.Synchronize;
+            OutputMethodTotal designType = allRay.ray_intg26 == 0 ? OutputMethodTotal.Free : OutputMethodTotal.Synchronize;
 
             //合計明細設定の取得
             var totalRecords = BERAYCollection.Where(ray => ray.ray_flid == 3);
@@ -309,7 +309,7 @@ namespace TORMETO.Kon.Client.Format.HR300
             bool zeiUchiwakeEnabled = FormatItemTextMitsumori.IsOutputZeiUchiwake(BERAYCollection);
             // The per-rate total setting is honoured only in the Standard layout. In Synchronize
             // it starts off and is turned on only by the display-method rule in CalcTotalPage.
-            bool zeiritsuTotalEnabled = designType == OutputMethodTotal.Standard ? totalRecords.First(ray => ray.ray_eda == 5).ray_intg1 == 0 : false;
+            bool zeiritsuTotalEnabled = designType == OutputMethodTotal.Free ? totalRecords.First(ray => ray.ray_eda == 5).ray_intg1 == 0 : false;
             // The display method is read from the consumption-tax row's settings, branch 3.
             SyohizeiHyojiHoho hyoujiHoho = (SyohizeiHyojiHoho)totalRecords.First(ray => ray.ray_eda == 3).ray_intg4;
 
@@ -322,7 +322,7 @@ namespace TORMETO.Kon.Client.Format.HR300
 				// When the price is tax-on-top, the tax breakdown rows are left out of the page
 				// count.
 				bool isExcludeMoneyTotalMargin = false;
-                if(mit.InputMITH.SyohizeiTsuchi == CalcTaxKon.OnTop)
+                if(mit.InputMITH.SyohizeiTsuchi == CalcTaxKon.CalcTaxForm)
 				{
 					isExcludeMoneyTotalMargin = true;
 				}
@@ -405,7 +405,7 @@ namespace TORMETO.Kon.Client.Format.HR300
 
 			});
 
-			if (designType == OutputMethodTotal.Standard)
+			if (designType == OutputMethodTotal.Free)
             {
 				//合計明細の算出
                 if (zeiritsuTotalEnabled)
@@ -454,7 +454,7 @@ namespace TORMETO.Kon.Client.Format.HR300
 					zeikomiEnabled = true;
 				}
                 //19100174 S 税額表示方法　税率別を使用し、かつ消費税計をチェックしている場合は、税率別にまとめる
-                if (syouhizeiKeiEnabled && hyoujiHoho == SyohizeiHyojiHoho.Zeiritsubetsu)
+                if (syouhizeiKeiEnabled && hyoujiHoho == SyohizeiHyojiHoho.Kahu)
                 {
                     zeiritsuTotalEnabled = true;
                     syouhizeiKeiEnabled = false;
@@ -561,7 +561,7 @@ namespace TORMETO.Kon.Client.Format.HR300
                 {
                     // The consumption-tax row is shown as one sum only with the consumption-amount
                     // display method. Any other method shows the per-rate sample instead.
-                    if (taxTotalCaptionWrapper.HyojiHoho == SyohizeiHyojiHoho.Syohizeigaku)
+                    if (taxTotalCaptionWrapper.HyojiHoho == SyohizeiHyojiHoho.Gokei)
                     {
                         //合計明細が無い場合で消費税計あり
                         totalRecords.Add(new TestPrintEntityTaxTotal());

@@ -24,7 +24,7 @@ namespace TORMETO.Kon.Client.Format.HR300
         /// </summary>
         internal override FormatType Type
         {
-            get { return FormatType.Mitumori; }
+            get { return FormatType.HR300; }
         }
 
         public MainForm()

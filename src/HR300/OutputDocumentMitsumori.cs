@@ -483,7 +483,7 @@ namespace TORMETO.Kon.Client.Format.HR300
 
             bool isOutputZeiUchiwake = FormatItemTextMitsumori.IsOutputZeiUchiwake(this.BERAYCollection);
             // When tax is calculated as Hon, no tax breakdown is printed in the detail area.
-            if (((BEInputMIT)this.CurrentHeader).InputMITH.SyohizeiTsuchi == CalcTaxKon.Hon)
+            if (((BEInputMIT)this.CurrentHeader).InputMITH.SyohizeiTsuchi == CalcTaxKon.Denpyou)
             {
                 isOutputZeiUchiwake = false;
             }
@@ -581,7 +581,7 @@ namespace TORMETO.Kon.Client.Format.HR300
                     }
                     SyohizeiHyojiHoho syohizeiHyoujiHouhou = (SyohizeiHyojiHoho)rayList.Find(delegate(BERAY ray) { return ray.ray_eda == 3; }).ray_intg4;
                     // ReplaceBlank swaps the single tax total row for one row per tax rate.
-                    if (syouhizeiEnabled && syohizeiHyoujiHouhou == SyohizeiHyojiHoho.ReplaceBlank)
+                    if (syouhizeiEnabled && syohizeiHyoujiHouhou == SyohizeiHyojiHoho.Kahu)
                     {
                         zeiritsuBetsuGokeiEnabled = true;
                         syouhizeiEnabled = false;
@@ -959,7 +959,7 @@ namespace TORMETO.Kon.Client.Format.HR300
 
                 // Only Kihon lines widen the digit caches, which matches the totals that count
                 // quantities only for Kihon lines.
-                if (record != null && record.MasterKubun == MasterType.Kihon)
+                if (record != null && record.MasterKubun == MasterType.Souko)
                 {
                     SetDigitCacheSuryo(GetSuryoKeta(record.TaniKubun, record.SuryoKeta));
                     SetDigitCacheTaniKubun1Suryo(record.SuryoKeta);
@@ -982,7 +982,7 @@ namespace TORMETO.Kon.Client.Format.HR300
             // Quantities are added only for Kihon lines. Syozappi collects Tyosei amounts net of
             // inside tax, so profit rates can leave them out.
             this.PageTotal.Add(TotalKeyDef.Hakosu, body.Hakosu);
-            if (body.MasterKubun == MasterType.Kihon)
+            if (body.MasterKubun == MasterType.Souko)
             {
                 this.PageTotal.Add(TotalKeyDef.Suryo, body.Suryo);
                 this.PageTotal.Add(TotalKeyDef.TaniKubun1Suryo, body.BaraSuryo);
@@ -1021,7 +1021,7 @@ namespace TORMETO.Kon.Client.Format.HR300
                 return;
             }
             this.SlipTotal.Add(TotalKeyDef.Hakosu, body.Hakosu);
-            if (body.MasterKubun == MasterType.Kihon)
+            if (body.MasterKubun == MasterType.Souko)
             {
                 this.SlipTotal.Add(TotalKeyDef.Suryo, body.Suryo);
                 this.SlipTotal.Add(TotalKeyDef.TaniKubun1Suryo, body.BaraSuryo);
@@ -1058,7 +1058,7 @@ namespace TORMETO.Kon.Client.Format.HR300
                 return;
             }
             this.m_CurrentSubTotal.Add("Boxes", body.Hakosu);
-            if (body.MasterKubun == MasterType.Kihon)
+            if (body.MasterKubun == MasterType.Souko)
             {
                 this.m_CurrentSubTotal.Add("Amount", body.Suryo);
                 this.m_CurrentSubTotal.Add("TaniKubun1Amount", body.BaraSuryo);
@@ -1469,7 +1469,7 @@ namespace TORMETO.Kon.Client.Format.HR300
                 {
                     // No breakdown text is built when tax is calculated as Hon. The item is still
                     // cancelled, so nothing prints.
-                    if (((BEInputMIT)CurrentHeader).InputMITH.SyohizeiTsuchi != CalcTaxKon.Hon)
+                    if (((BEInputMIT)CurrentHeader).InputMITH.SyohizeiTsuchi != CalcTaxKon.Denpyou)
                     {
                         AutoLayoutItem zeiUchiwakeItem = new AutoLayoutItem(context, ray.ray_intg26 > 6);
                         zeiUchiwakeItem.Text = CreateZeiUchiwakeString(CurrentHeader.ZeiUchiwakeMITZList);
@@ -1688,7 +1688,7 @@ namespace TORMETO.Kon.Client.Format.HR300
                         }
                         // Subtotal quantities use the digit cache built since the last subtotal or
                         // page break.
-                        DrawAmount(context, suryo, m_SuryoKetaSubTotalCache, MasterType.Kihon);
+                        DrawAmount(context, suryo, m_SuryoKetaSubTotalCache, MasterType.Souko);
                     }
                     else if (itemName.StartsWith("TaniKubun1Amount_"))
                     {
@@ -1698,7 +1698,7 @@ namespace TORMETO.Kon.Client.Format.HR300
                             context.Item.Cancel = true;
                             return;
                         }
-                        DrawAmount(context, baraSuryo, m_TaniKubun1SuryoKetaSubTotalCache, MasterType.Kihon);
+                        DrawAmount(context, baraSuryo, m_TaniKubun1SuryoKetaSubTotalCache, MasterType.Souko);
                     }
                     else if (itemName == "ProfitRate")
                     {
@@ -1818,7 +1818,7 @@ namespace TORMETO.Kon.Client.Format.HR300
                     context.Item.Cancel = true;
                     return;
                 }
-                DrawAmount(context, suryo, m_SuryoKetaTotalCache, MasterType.Kihon);
+                DrawAmount(context, suryo, m_SuryoKetaTotalCache, MasterType.Souko);
             }
             else if (itemName.StartsWith("TaniKubun1Amount_"))
             {
@@ -1828,7 +1828,7 @@ namespace TORMETO.Kon.Client.Format.HR300
                     context.Item.Cancel = true;
                     return;
                 }
-                DrawAmount(context, baraSuryo, m_TaniKubun1SuryoKetaTotalCache, MasterType.Kihon);
+                DrawAmount(context, baraSuryo, m_TaniKubun1SuryoKetaTotalCache, MasterType.Souko);
             }
             else if (itemName == "ProfitRate")
             {

@@ -97,7 +97,7 @@ namespace TORMETO.Kon.Client.Format.HR300
              switch (pageSettings.OutputTotal)
              {
                  // 明細連動 
-                 case OutputTotalType.LinkDetail:
+                 case OutputTotalType.Free:
                      MultiRadioButtonTotalRow.SelectedIndex = 0;
                      break;
                  // バック連動 

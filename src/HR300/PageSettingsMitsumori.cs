@@ -59,7 +59,7 @@ namespace TORMETO.Kon.Client.Format.HR300
             : base()
         {
             // Both constructors mark the format type as Estimate.
-            m_Type = FormatType.Estimate;
+            m_Type = FormatType.HR300;
         }
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace TORMETO.Kon.Client.Format.HR300
         /// <param name="beRay">印字項目のデータを格納しているエンティティ。</param>
         public PageSettingsMitsumori(BERAY beRay) : base(beRay)
         {
-            m_Type = FormatType.Estimate;
+            m_Type = FormatType.HR300;
         }
 
         /// <summary>
@@ -94,7 +94,7 @@ namespace TORMETO.Kon.Client.Format.HR300
             BERAY result = base.GetEntityData();
 
             // 明細項目の表示形式
-            result.ray_intg26 = (short)((OutputTotal == OutputTotalType.LinkDetail) ? 0 : 1);
+            result.ray_intg26 = (short)((OutputTotal == OutputTotalType.Free) ? 0 : 1);
 
             return result;
         }
@@ -120,7 +120,7 @@ namespace TORMETO.Kon.Client.Format.HR300
         /// <summary>
         /// 伝票様式を取得します。
         /// </summary>
-        public override PageSettingsBase.Style PageStyle
+        public override Style PageStyle
         {
             // 縦持ち固定
             get { return Style.Denpyou; }

@@ -38,7 +38,7 @@ namespace TORMETO.Kon.Client.Format.HR300
             mitd.CopyTo(this);
 
             // レスの場合は特別に単位を表示する
-            if (mitd.MasterKubun == MasterType.Resu && mitd.Suryo != 0)
+            if (mitd.MasterKubun == MasterType.MasterKubunRess && mitd.Suryo != 0)
             {
                 Tani = "％ﾚｽ";
                 TaniKubun1Tani = "％ﾚｽ";
@@ -152,7 +152,7 @@ namespace TORMETO.Kon.Client.Format.HR300
                 {
                     return "非課税";
                 }
-                else if (ZeikomiKubun == TaxType.ZeiKomi)
+                else if (ZeikomiKubun == TaxType.Komi)
                 {
                     return "税込";
                 }
@@ -170,7 +170,7 @@ namespace TORMETO.Kon.Client.Format.HR300
             {
                 // The mark appears only for tax-included rows and is empty otherwise. The test
                 // print writes "*" unconditionally.
-                if (ZeikomiKubun != TaxType.ZeiKomi)
+                if (ZeikomiKubun != TaxType.Komi)
                 {
                     return string.Empty;
                 }
@@ -183,7 +183,7 @@ namespace TORMETO.Kon.Client.Format.HR300
         {
             get
             {
-                if (GenkaZeikomiKubun != TaxType.ZeiKomi)
+                if (GenkaZeikomiKubun != TaxType.Komi)
                 {
                     return string.Empty;
                 }

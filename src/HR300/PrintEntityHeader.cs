@@ -420,7 +420,7 @@ namespace TORMETO.Kon.Client.Format.HR300
                         {
                             // Only Syohin lines count toward the box total; other master types add
                             // zero so they never inflate the printed quantity.
-                            return (mitd.MasterKubun == MasterType.Syohin) ? mitd.Hakosu: decimal.Zero;
+                            return (mitd.MasterKubun == MasterType.Souko) ? mitd.Hakosu: decimal.Zero;
                         }); }
         }
 
@@ -435,7 +435,7 @@ namespace TORMETO.Kon.Client.Format.HR300
                 {
                     // Same Syohin-only rule as the box total, so both totals cover the same set of
                     // lines.
-                    return (mitd.MasterKubun == MasterType.Syohin) 
+                    return (mitd.MasterKubun == MasterType.Souko) 
                         ? mitd.Suryo 
                         : decimal.Zero;
                 }); 
@@ -451,7 +451,7 @@ namespace TORMETO.Kon.Client.Format.HR300
             {
                 return this.InputMITDList.Sum(mitd =>
                 {
-                    return (mitd.MasterKubun == MasterType.Syohin)
+                    return (mitd.MasterKubun == MasterType.Souko)
                         ? ((mitd.TaniKubun != PkbnType.Hyojun) ? mitd.Suryo * mitd.Irisu : mitd.Suryo)
                         : decimal.Zero;
                 }); 

@@ -726,7 +726,7 @@ namespace TORMETO.Kon.Client.Format.HR400
                     // Rows are numbered from 1, so StartPointY 1 is the top edge. Normal pitch
                     // counts 6 rows per inch and any other pitch 8. Example: StartPointY 13 at
                     // Normal pitch and 96 pixels per inch gives (12 / 6) × 96 = 192.
-                    posY = (int)(((int)this.m_PageSettings.RowPitch == (int)RowPitch.Normal ? (m_ModifiedItemText.StartPointY - 1) / 6d : (m_ModifiedItemText.StartPointY - 1) / 8d) * UnitConverter.Instance.PixelsPerInchY);
+                    posY = (int)(((int)this.m_PageSettings.RowPitch == (int)RowHeightPitch.PerSix ? (m_ModifiedItemText.StartPointY - 1) / 6d : (m_ModifiedItemText.StartPointY - 1) / 8d) * UnitConverter.Instance.PixelsPerInchY);
                 }
                 int paperHeight = (int)UnitConverter.Instance.TwipsToPixelsY(rowCount);
 

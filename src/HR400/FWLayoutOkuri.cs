@@ -961,15 +961,15 @@ namespace TORMETO.Kon.Client.Format.HR400
 
             if (eda == 0)
             {
-                return DataType.Date;
+                return DataType.DateTime;
             }
             else if (eda == 1)
             {
-                return DataType.Date;
+                return DataType.DateTime;
             }
             else if (eda == 2)
             {
-                return DataType.Date;
+                return DataType.DateTime;
             }
             else if (eda == 3)
             {
@@ -1097,15 +1097,15 @@ namespace TORMETO.Kon.Client.Format.HR400
             }
             else if (eda == 34)
             {
-                return DataType.Numeric;
+                return DataType.Int;
             }
             else if (eda == 35)
             {
-                return DataType.Numeric;
+                return DataType.Int;
             }
             else if (eda == 36)
             {
-                return DataType.Numeric;
+                return DataType.Int;
             }
             else if (eda == 37)
             {
@@ -1117,19 +1117,19 @@ namespace TORMETO.Kon.Client.Format.HR400
             }
             else if (eda == 39)
             {
-                return DataType.Numeric;
+                return DataType.Int;
             }
             else if (eda == 40)
             {
-                return DataType.Currency;
+                return DataType.Money;
             }
             else if (eda == 41)
             {
-                return DataType.Currency;
+                return DataType.Money;
             }
             else if (eda == 42)
             {
-                return DataType.Currency;
+                return DataType.Money;
             }
             else if (eda == 43)
             {
@@ -1181,7 +1181,7 @@ namespace TORMETO.Kon.Client.Format.HR400
             }
             else if (eda == 55)
             {
-                return DataType.Numeric;
+                return DataType.Int;
             }
             else if (eda == 56)
             {
@@ -1189,7 +1189,7 @@ namespace TORMETO.Kon.Client.Format.HR400
             }
             else if (eda == 57)
             {
-                return DataType.Numeric;
+                return DataType.Int;
             }
             else if (eda == 58)
             {
@@ -1201,7 +1201,7 @@ namespace TORMETO.Kon.Client.Format.HR400
             }
             else if (eda == 60)
             {
-                return DataType.Date;
+                return DataType.DateTime;
             }
             else if (eda == 100)
             {
@@ -1225,15 +1225,15 @@ namespace TORMETO.Kon.Client.Format.HR400
             }
             else if (eda == 105)
             {
-                return DataType.Numeric;
+                return DataType.Int;
             }
             else if (eda == 106)
             {
-                return DataType.Numeric;
+                return DataType.Int;
             }
             else if (eda == 107)
             {
-                return DataType.Numeric;
+                return DataType.Int;
             }
             else if (eda == 108)
             {
@@ -1261,7 +1261,7 @@ namespace TORMETO.Kon.Client.Format.HR400
             }
             else if (eda == 114)
             {
-                return DataType.Numeric;
+                return DataType.Int;
             }
             else if (eda == 115)
             {
@@ -1277,7 +1277,7 @@ namespace TORMETO.Kon.Client.Format.HR400
             }
             else if (eda == 118)
             {
-                return DataType.Date;
+                return DataType.DateTime;
             }
             throw new ArgumentException("このデータ項目アイテムは実装されていません");
         }
@@ -1317,9 +1317,9 @@ namespace TORMETO.Kon.Client.Format.HR400
                 case 106:
                 case 107:
                 case 114:
-                    return TormetoStringAlignment.Far;
+                    return TormetoStringAlignment.Right;
                 default:
-                    return TormetoStringAlignment.Near;
+                    return TormetoStringAlignment.Left;
             }
         }
 
@@ -1397,7 +1397,7 @@ namespace TORMETO.Kon.Client.Format.HR400
                 var rowTypes = new List<TORMETO.OutputTools.RowType>(); ;
                 float defaultRowHeight = DefaultRowHeight;
 
-                rowTypes.Add(new RowType("Default", defaultRowHeight, RowKind.Normal) { Default = true });
+                rowTypes.Add(new RowType("Default", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = true });
 
                 return rowTypes;
             }

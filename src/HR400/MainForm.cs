@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using TORMETO.Kon.Client.Format.Output;
-using TORMETO.Kon.Client.Format.Preview;
 
 namespace TORMETO.Kon.Client.Format.HR400
 {
@@ -18,7 +17,7 @@ namespace TORMETO.Kon.Client.Format.HR400
 
         internal override TORMETO.Kon.ClTools.FormatType Type
         {
-            get { return TORMETO.Kon.ClTools.FormatType.Okuri; }
+            get { return TORMETO.Kon.ClTools.FormatType.HR400; }
         }
 
         public MainForm()

@@ -304,14 +304,14 @@ namespace TORMETO.Kon.Client.Format.HR400
             long totalAmount = (long) this.CurrentHeader.TotalAmount;
             if (totalAmount == 0L)
               context.Item.Cancel = true;
-            this.DrawAmount(context, (Decimal) totalAmount, Digit.Yen, MasterType.Normal);
+            this.DrawAmount(context, (Decimal) totalAmount, Digit.Zero, MasterType.Souko);
           }
           else if (name == "TaniKubun1AmountTotal")
           {
             long amount1Total = (long) this.CurrentHeader.TaniKubun1AmountTotal;
             if (amount1Total == 0L)
               context.Item.Cancel = true;
-            this.DrawAmount(context, (Decimal) amount1Total, Digit.Yen, MasterType.Normal);
+            this.DrawAmount(context, (Decimal) amount1Total, Digit.Zero, MasterType.Souko);
           }
           else if (name == "TotalSalesTaxIncluded")
           {
@@ -408,13 +408,13 @@ namespace TORMETO.Kon.Client.Format.HR400
                 // The header quantity is cast to int, which drops any fraction. The body field
                 // keeps the decimal value and takes its digits from GetSuryoKeta.
                 Decimal num = (Decimal) (int) printEntityBody.AmountBody;
-                this.DrawAmount(context, num, Digit.Yen, printEntityBody.MasterKubun);
+                this.DrawAmount(context, num, Digit.Zero, printEntityBody.MasterKubun);
                 return;
               }
               if (name == "TaniKubun1Amount")
               {
                 Decimal num = (Decimal) (int) printEntityBody.TaniKubun1AmountBody;
-                this.DrawAmount(context, num, Digit.Yen, printEntityBody.MasterKubun);
+                this.DrawAmount(context, num, Digit.Zero, printEntityBody.MasterKubun);
                 return;
               }
               if (name == "Unit")
@@ -467,7 +467,7 @@ namespace TORMETO.Kon.Client.Format.HR400
             }
           }
         }
-        else if (context.Item.OutputClass == OutputClass.Body)
+        else if (context.Item.OutputClass == OutputClass.Detail)
         {
           // Body items come from the record being printed, not from CurrentHeader's first or last
           // detail.
@@ -504,13 +504,13 @@ namespace TORMETO.Kon.Client.Format.HR400
             // numbered variants of each.
             if (name.StartsWith("AmountBody_"))
             {
-              Digit digit = this.GetSuryoKeta((int) printEntityBody.TaniKubun, (int) printEntityBody.SuryoKeta);
+              Digit digit = this.GetSuryoKeta(printEntityBody.TaniKubun, printEntityBody.SuryoKeta);
               this.DrawAmount(context, printEntityBody.AmountBody, digit, printEntityBody.MasterKubun);
               return;
             }
             if (name.StartsWith("TaniKubun1AmountBody_"))
             {
-              this.DrawAmountTaniKubun1(context, printEntityBody.TaniKubun1AmountBody, (int) printEntityBody.SuryoKeta, printEntityBody.MasterKubun);
+              this.DrawAmountTaniKubun1(context, printEntityBody.TaniKubun1AmountBody, printEntityBody.SuryoKeta, printEntityBody.MasterKubun);
               return;
             }
             if (name.StartsWith("UnitBody_"))

@@ -104,7 +104,7 @@ namespace TORMETO.Kon.Client.Format.HR400
             base.SetEntityData(beRay);
 
             // Any stored value other than the millimetre code falls back to line units.
-            DistanceUnit = beRay.ray_intg4 == (int)Unit.MM ? Unit.MM : Unit.Line;
+            DistanceUnit = beRay.ray_intg4 == (int)Unit.Milli ? Unit.Milli : Unit.Inch;
             PageCount = beRay.ray_intg13;
             DistanceFromTop_2 = beRay.ray_intg14;
             DistanceFromTop_3 = beRay.ray_intg15;
@@ -121,7 +121,7 @@ namespace TORMETO.Kon.Client.Format.HR400
 
             // Units are written back as the same two codes that are read, so a save and a reload
             // keep the unit.
-            entity.ray_intg4 = (short)DistanceUnit == (int)Unit.MM ? (short)Unit.MM : (short)Unit.Line;
+            entity.ray_intg4 = (short)DistanceUnit == (int)Unit.Milli ? (short)Unit.Milli : (short)Unit.Inch;
             // These casts to short drop the high bits of values outside the short range, so page
             // counts and distances must stay within it.
             entity.ray_intg13 = (short)PageCount;

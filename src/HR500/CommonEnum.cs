@@ -172,16 +172,6 @@ namespace TORMETO.Kon.Client.Format.Output
 		OnlyPublicProduct = 8,
 	}
 	/// <summary>
-	/// 明細部表示区分
-	/// </summary>
-	public enum DetailClass
-	{
-		/// <summary>区分別表示(見積、受注、納品)</summary>
-		Distinction = 0,
-		/// <summary>時系列表示(売掛請求)</summary>
-		AllDateOrder = 1,
-	}
-	/// <summary>
 	/// 設計の単位区分
 	/// </summary>
 	public enum DesignUnit

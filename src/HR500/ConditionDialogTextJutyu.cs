@@ -174,18 +174,18 @@ namespace TORMETO.Kon.Client.Format.HR500
         /// <param name="e"></param>
         private void buttonTax_Click(object sender, EventArgs e)
         {
-            this.ShowTitleDialog(RowKind.Zeiritsu);
+            this.ShowTitleDialog(TitleRowKind.Zeiritsu);
         }
 
         /// <summary>
         /// 表題ダイアログを表示します
         /// </summary>
         /// <param name="rowKind">表示対象の行の種類</param>
-        private void ShowTitleDialog(RowKind rowKind)
+        private void ShowTitleDialog(TitleRowKind rowKind)
         {
             List<TitleRecordEntity> titleRecords = new List<TitleRecordEntity>();
 
-            if (rowKind == RowKind.Zeiritsu)
+            if (rowKind == TitleRowKind.Zeiritsu)
             {
                 /// 消費税行の表題
                 int zeiEda = ItemTools.TitleRecord.NohinJuchuChumon.GetTitleEda(SelectedItem.Order);
@@ -235,7 +235,7 @@ namespace TORMETO.Kon.Client.Format.HR500
                 // with OK. On any other result, the other pages are left unchanged.
                 if (titleSettingForm.ShowDialog(this) == DialogResult.OK)
                 {
-                    if (rowKind == RowKind.Zeiritsu)
+                    if (rowKind == TitleRowKind.Zeiritsu)
                     {
                         ///その他の消費税行の表題を連動して更新する
                         var printValue = titleRecords[0].Print;

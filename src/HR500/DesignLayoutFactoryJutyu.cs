@@ -23,7 +23,7 @@ namespace TORMETO.Kon.Client.Format.HR500
 		{
 			get
 			{
-				return TORMETO.Kon.ClTools.FormatType.Jutyu;
+				return TORMETO.Kon.ClTools.FormatType.HR500;
 			}
 		}
 

@@ -38,7 +38,7 @@ namespace TORMETO.Kon.Client.Format.HR500
         /// </summary>
         protected override FormatType ModuleType
         {
-            get { return FormatType.Jutyu; }
+            get { return FormatType.HR500; }
         }
 
         #region HeaderItemRange
@@ -541,7 +541,7 @@ namespace TORMETO.Kon.Client.Format.HR500
             item.RowType = rowType;
             // Every tax-rate caption gets the same name regardless of place index.
             item.Name = rowType + "Caption";        // 先頭の英語は重複していると無視されます。
-            item.Type = OutputItemType.Fixed;
+            item.Type = OutputItemType.FixText;
             item.DataType = DataType.String;
             item.FixText = c; // 税率タイトル
             // The caption's left edge comes from the record's own position converted to design
@@ -1056,31 +1056,31 @@ namespace TORMETO.Kon.Client.Format.HR500
                 if (eda == (100 + j++)) { return DataType.Int; } // 1行目：箱数
                 if (eda == (100 + j++)) { return DataType.Int; } // 1行目：単位数
                 if (eda == (100 + j++)) { return DataType.String; } // 1行目：単位
-                if (eda == (100 + j++)) { return DataType.Number; } // 1行目：単価
-                if (eda == (100 + j++)) { return DataType.Number; } // 1行目：金額
-                if (eda == (100 + j++)) { return DataType.Number; } // 1行目：売上単価
-                if (eda == (100 + j++)) { return DataType.Number; } // 1行目：売上金額
-                if (eda == (100 + j++)) { return DataType.Number; } // 1行目：標準価格
-                if (eda == (100 + j++)) { return DataType.Number; } // 1行目：標準金額
-                if (eda == (100 + j++)) { return DataType.Number; } // 1行目：粗利率
+                if (eda == (100 + j++)) { return DataType.Money; } // 1行目：単価
+                if (eda == (100 + j++)) { return DataType.Money; } // 1行目：金額
+                if (eda == (100 + j++)) { return DataType.Money; } // 1行目：売上単価
+                if (eda == (100 + j++)) { return DataType.Money; } // 1行目：売上金額
+                if (eda == (100 + j++)) { return DataType.Money; } // 1行目：標準価格
+                if (eda == (100 + j++)) { return DataType.Money; } // 1行目：標準金額
+                if (eda == (100 + j++)) { return DataType.Money; } // 1行目：粗利率
                 if (eda == (100 + j++)) { return DataType.String; } // 1行目：備考
                 if (eda == (100 + j++)) { return DataType.String; } // 1行目：伝票課税／非課税
                 if (eda == (100 + j++)) { return DataType.String; } // 1行目：伝票税込／税抜
-                if (eda == (100 + j++)) { return DataType.Number; } // 1行目：伝票外税額
-                if (eda == (100 + j++)) { return DataType.Number; } // 1行目：伝票内税額
+                if (eda == (100 + j++)) { return DataType.Money; } // 1行目：伝票外税額
+                if (eda == (100 + j++)) { return DataType.Money; } // 1行目：伝票内税額
                 if (eda == (100 + j++)) { return DataType.String; } // 1行目：倉庫コード
                 if (eda == (100 + j++)) { return DataType.String; } // 1行目：倉庫名
-                if (eda == (100 + j++)) { return DataType.Number; } // 1行目：商品分類１
-                if (eda == (100 + j++)) { return DataType.Number; } // 1行目：商品分類２
-                if (eda == (100 + j++)) { return DataType.Number; } // 1行目：商品分類３
-                if (eda == (100 + j++)) { return DataType.Number; } // 1行目：売上分類１
-                if (eda == (100 + j++)) { return DataType.Number; } // 1行目：売上分類２
-                if (eda == (100 + j++)) { return DataType.Number; } // 1行目：売上分類３
+                if (eda == (100 + j++)) { return DataType.Money; } // 1行目：商品分類１
+                if (eda == (100 + j++)) { return DataType.Money; } // 1行目：商品分類２
+                if (eda == (100 + j++)) { return DataType.Money; } // 1行目：商品分類３
+                if (eda == (100 + j++)) { return DataType.Money; } // 1行目：売上分類１
+                if (eda == (100 + j++)) { return DataType.Money; } // 1行目：売上分類２
+                if (eda == (100 + j++)) { return DataType.Money; } // 1行目：売上分類３
                 if (eda == (100 + j++)) { return DataType.String; } // 1行目：商品コード２
                 if (eda == (100 + j++)) { return DataType.String; } // 1行目：商品コード３
-                if (eda == (100 + j++)) { return DataType.Number; } // 1行目：原価単価
-                if (eda == (100 + j++)) { return DataType.Number; } // 1行目：原価金額
-                if (eda == (100 + j++)) { return DataType.Number; } // 1行目：粗利
+                if (eda == (100 + j++)) { return DataType.Money; } // 1行目：原価単価
+                if (eda == (100 + j++)) { return DataType.Money; } // 1行目：原価金額
+                if (eda == (100 + j++)) { return DataType.Money; } // 1行目：粗利
                 if (eda == (100 + j++)) { return DataType.DateTime; } // 1行目：指定納期
                 if (eda == (100 + j++)) { return DataType.Int; } // 1行目：得意先税率
                 // 2行目
@@ -1102,24 +1102,24 @@ namespace TORMETO.Kon.Client.Format.HR500
                 // numbers.
                 if (eda == (200 + j++)) { return DataType.Int; }
                 if (eda == (200 + j++)) { return DataType.Int; }
-                if (eda == (200 + j++)) { return DataType.Number; }
-                if (eda == (200 + j++)) { return DataType.Number; }
-                if (eda == (200 + j++)) { return DataType.Number; }
-                if (eda == (200 + j++)) { return DataType.Number; }
-                if (eda == (200 + j++)) { return DataType.Number; }
-                if (eda == (200 + j++)) { return DataType.Number; }
-                if (eda == (200 + j++)) { return DataType.Number; }
-                if (eda == (200 + j++)) { return DataType.Number; }
-                if (eda == (200 + j++)) { return DataType.Number; }
-                if (eda == (200 + j++)) { return DataType.Number; }
-                if (eda == (200 + j++)) { return DataType.Number; }
-                if (eda == (200 + j++)) { return DataType.Number; }
-                if (eda == (200 + j++)) { return DataType.Number; }
-                if (eda == (200 + j++)) { return DataType.Number; }
-                if (eda == (200 + j++)) { return DataType.Number; }
+                if (eda == (200 + j++)) { return DataType.Money; }
+                if (eda == (200 + j++)) { return DataType.Money; }
+                if (eda == (200 + j++)) { return DataType.Money; }
+                if (eda == (200 + j++)) { return DataType.Money; }
+                if (eda == (200 + j++)) { return DataType.Money; }
+                if (eda == (200 + j++)) { return DataType.Money; }
+                if (eda == (200 + j++)) { return DataType.Money; }
+                if (eda == (200 + j++)) { return DataType.Money; }
+                if (eda == (200 + j++)) { return DataType.Money; }
+                if (eda == (200 + j++)) { return DataType.Money; }
+                if (eda == (200 + j++)) { return DataType.Money; }
+                if (eda == (200 + j++)) { return DataType.Money; }
+                if (eda == (200 + j++)) { return DataType.Money; }
+                if (eda == (200 + j++)) { return DataType.Money; }
+                if (eda == (200 + j++)) { return DataType.Money; }
                 if (eda == (200 + j++)) { return DataType.Int; }
-                if (eda == (200 + j++)) { return DataType.Number; }
-                if (eda == (200 + j++)) { return DataType.Number; }
+                if (eda == (200 + j++)) { return DataType.Money; }
+                if (eda == (200 + j++)) { return DataType.Money; }
 
             #endregion ディテール要素
 
@@ -1201,10 +1201,10 @@ namespace TORMETO.Kon.Client.Format.HR500
                 case 217:
                 case 218:
                 case 219:
-                    return TormetoStringAlignment.Far;
+                    return TormetoStringAlignment.Right;
             }
 
-            return TormetoStringAlignment.Near;
+            return TormetoStringAlignment.Left;
         }
 
         #region IsTwoStepItemTop
@@ -1330,13 +1330,13 @@ namespace TORMETO.Kon.Client.Format.HR500
                 // only default type, and the tax rows use Zeiritsu and ZeiUchiwake.
                 float height = this.DefaultRowHeight;
                 // Default is the row type that every detail field returns from GetRowType.
-                rowTypes.Add(new RowType("Default", height, RowKind.Hide) { Default = true });
+                rowTypes.Add(new RowType("Default", height, TORMETO.OutputTools.RowKind.Normal) { Default = true });
                 // Zeiritsu is the row type given to the tax-rate totals and captions that
                 // GetDetailItems creates.
-                rowTypes.Add(new RowType("Zeiritsu", height, RowKind.Hide) { Default = false });
+                rowTypes.Add(new RowType("Zeiritsu", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
 
                 // ZeiUchiwake is the row type given to the hidden product-name copies.
-                rowTypes.Add(new RowType("ZeiUchiwake", height, RowKind.Hide) { Default = false });
+                rowTypes.Add(new RowType("ZeiUchiwake", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 return rowTypes;
             }
         }

@@ -32,7 +32,7 @@ namespace TORMETO.Kon.Client.Format.HR500
         /// </summary>
         internal override FormatType Type
         {
-            get { return FormatType.Jutyu; }
+            get { return FormatType.HR500; }
         }
 
         #endregion
@@ -95,10 +95,10 @@ namespace TORMETO.Kon.Client.Format.HR500
         /// </summary>
         protected override void InitToolStripButton()
         {
-            ToolStripButton header = CreateToolStripButton("ヘッダー", SelectItemType.Top, Resources.Design_ヘッダー);
-            ToolStripButton middle = CreateToolStripButton("明細", SelectItemType.Middle, Resources.Design_明細);
-            ToolStripButton bottom = CreateToolStripButton("合計", SelectItemType.Bottom, Resources.Design_合計);
-            ToolStripButton text = CreateToolStripButton("固定印字", SelectItemType.FixText, Resources.Edit_文字列);
+            ToolStripButton header = CreateToolStripButton("ヘッダー", SelectItemType.Top, Properties.Resources.Design_ヘッダー);
+            ToolStripButton middle = CreateToolStripButton("明細", SelectItemType.Middle, Properties.Resources.Design_明細);
+            ToolStripButton bottom = CreateToolStripButton("合計", SelectItemType.Bottom, Properties.Resources.Design_合計);
+            ToolStripButton text = CreateToolStripButton("固定印字", SelectItemType.FixText, Properties.Resources.Edit_文字列);
 
             // Each Insert pushes later items along one place, so inserting at 2 to 5 in this order
             // keeps the four buttons together in this order right after the first two items.

@@ -495,7 +495,7 @@ namespace TORMETO.Kon.Client.Format.HR500
 
             #region 文字列出力
 
-            if (context.Item.OutputClass == OutputClass.String)
+            if (context.Item.OutputClass == OutputClass.Header)
             {
                 #region  名称
 

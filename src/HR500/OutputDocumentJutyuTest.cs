@@ -58,12 +58,12 @@ namespace TORMETO.Kon.Client.Format.HR500
                     text = TestOutputTool.GetFormatedText(item.Format, TestOutputTool.FullX, item.DisplayDigits, 8);
                 }
                 else if (itemName == "LotNo") {
-                    if (this.LotOption == TORMETO.Kon.BusinessEntity.OnOffType.ON) {
+                    if (this.LotOption == TORMETO.Kon.BusinessEntity.OnOffType.On) {
                         text = TestOutputTool.GetFormatedText(item.Format, TestOutputTool.HalfX, item.DisplayDigits, 2);
                     }
                 }
                 else if (itemName == "LotYukoKigen") {
-                    if (this.LotOption == TORMETO.Kon.BusinessEntity.OnOffType.ON) {
+                    if (this.LotOption == TORMETO.Kon.BusinessEntity.OnOffType.On) {
                         text = TestOutputTool.GetFormatedNumberText(item.Format);
                     }
                 } else
@@ -165,7 +165,7 @@ namespace TORMETO.Kon.Client.Format.HR500
                 )
                 item.Value = StringTool.GetStartSubString(TestOutputTool.HalfX, item.DisplayDigits);
             else if (itemName == "LotNo") {
-                if (this.LotOption == TORMETO.Kon.BusinessEntity.OnOffType.ON) {
+                if (this.LotOption == TORMETO.Kon.BusinessEntity.OnOffType.On) {
                     item.Value = StringTool.GetStartSubString(TestOutputTool.HalfX, item.DisplayDigits);
                 }
             }

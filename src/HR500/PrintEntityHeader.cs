@@ -605,7 +605,7 @@ namespace TORMETO.Kon.Client.Format.HR500
                 // Only lines whose MasterKubun is Shohin count toward boxes; other line kinds add
                 // zero.
                 return base.InputJUCDList.Sum(
-                    jucd => jucd.MasterKubun == MasterType.Shohin ? jucd.Hakosu : decimal.Zero);
+                    jucd => jucd.MasterKubun == MasterType.Souko ? jucd.Hakosu : decimal.Zero);
             }
         }
 
@@ -617,7 +617,7 @@ namespace TORMETO.Kon.Client.Format.HR500
             get
             {
                 return base.InputJUCDList.Sum(
-                    jucd => jucd.MasterKubun == MasterType.Shohin ? jucd.Suryo : decimal.Zero);
+                    jucd => jucd.MasterKubun == MasterType.Souko ? jucd.Suryo : decimal.Zero);
             }
         }
         
@@ -631,7 +631,7 @@ namespace TORMETO.Kon.Client.Format.HR500
                 return base.InputJUCDList.Sum(jucd =>
                 {
                     // Lines that are not Shohin add nothing to the unit-1 quantity total.
-                    if (jucd.MasterKubun != MasterType.Shohin)
+                    if (jucd.MasterKubun != MasterType.Souko)
                         return decimal.Zero;
 
                     // For Heiretsu lines the quantity is multiplied by Irisu to give a count in
@@ -827,7 +827,7 @@ namespace TORMETO.Kon.Client.Format.HR500
             // When CalcKingaku reports failure, the line counts as zero, so the total is still
             // printed instead of the slip failing.
             if (!BusinessEntity.CalcInput.CalcKingaku(
-                    jucd.Suryo, jucd.HyojunKakaku2, base.InputJUCH.KingakuHasu, ref kingaku))
+                    jucd.Suryo, jucd.HyojunKakaku2, base.InputJUCH.KingakuHasu, out kingaku))
                 return decimal.Zero;
 
             return kingaku;

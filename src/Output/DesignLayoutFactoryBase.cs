@@ -193,8 +193,8 @@ namespace TORMETO.Kon.Client.Format.Output
                         {
                             // The image is registered under its Id both as its name and as its
                             // value.
-                            var imageType = new ImageType(beImage.Id.ToString());
-                            imageType.ImageValue = beImage.Id;
+                            var imageType = new ImageType(beImage.image_id.ToString());
+                            imageType.ImageValue = beImage.image_id;
                             imageType.Image = newImage;
                             engine.ImageTypes.Add(imageType);
                         }

@@ -4,6 +4,7 @@ using TORMETO.Kon.BusinessEntity;
 using TORMETO.Kon.ClientProxy;
 using TORMETO.Kon.ClTools;
 using TORMETO.OutputTools;
+using PenType = TORMETO.OutputTools.PenType;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.Drawing;
@@ -158,7 +159,7 @@ namespace TORMETO.Kon.Client.Format.Output {
             if (value == 0) {
                 // Code 0 depends on the row pitch: Narrow gives 11 and any other pitch gives 8.
                 // Codes outside 0 to 16 throw.
-                fontSize = rowPitch == RowPitch.Narrow ? 11 : 8;
+                fontSize = rowPitch == RowPitch.Normal ? 11 : 8;
             } else if (value == 1) {
                 fontSize = 8;
             } else if (value == 2) {
@@ -219,7 +220,7 @@ namespace TORMETO.Kon.Client.Format.Output {
             if (designUnit == DesignUnit.Inch) {
                 // Any pitch other than Narrow, including null, uses 8 rows per inch. Narrow uses
                 // 6.
-                var pitch = rowPitch.HasValue && rowPitch.Value == RowPitch.Narrow ? 6 : 8;
+                var pitch = rowPitch.HasValue && rowPitch.Value == RowPitch.Normal ? 6 : 8;
                 return ToDocumentUnit(height, designUnit) / pitch;
             } else if (designUnit == DesignUnit.Milli) {
                 return ToDocumentUnit(height, designUnit) / 10;
@@ -232,7 +233,7 @@ namespace TORMETO.Kon.Client.Format.Output {
         /// </summary>
         public static float ToTrueHeight(float height, DesignUnit designUnit, RowPitch? rowPitch) {
             if (designUnit == DesignUnit.Inch) {
-                var pitch = rowPitch.HasValue && rowPitch.Value == RowPitch.Narrow ? 6 : 8;
+                var pitch = rowPitch.HasValue && rowPitch.Value == RowPitch.Normal ? 6 : 8;
                 // Computed in decimal and converted back to float through
                 // OutputUtilityEx.ToSafeFloat. For example, Inch with a wide pitch and height 8
                 // gives 8*300/8 = 300, which is one inch at 300 per inch.
@@ -267,7 +268,7 @@ namespace TORMETO.Kon.Client.Format.Output {
         internal static float ToTopCore(int height, DesignUnit designUnit, RowPitch? rowPitch) {
             float result = 0.0f;
             if (designUnit == DesignUnit.Inch) {
-                var wDbl = rowPitch.HasValue && rowPitch.Value == RowPitch.Narrow ? 6 : 8;
+                var wDbl = rowPitch.HasValue && rowPitch.Value == RowPitch.Normal ? 6 : 8;
                 result = ToDocumentUnit(height, designUnit) / wDbl;
             } else if (designUnit == DesignUnit.Milli) {
                 result = ToDocumentUnit(height, designUnit) / 10;
@@ -398,7 +399,7 @@ namespace TORMETO.Kon.Client.Format.Output {
 
             if (designUnit == DesignUnit.Inch) {
                 float result = 0.0f;
-                var wDbl = rowPitch == RowPitch.Narrow ? 6.0f : 8.0f;
+                var wDbl = rowPitch == RowPitch.Normal ? 6.0f : 8.0f;
                 // Adds whole row-pitch steps until the font height fits. For example, Inch with a
                 // wide pitch steps by 300/8 = 37.5, so a 40-unit font gives 75. The result is
                 // always a multiple of the step and is at least one step unless the measured

@@ -129,7 +129,7 @@ namespace TORMETO.Kon.Client.Format.Output
 				var fixItemIndex = fixItemRay.ray_eda - FixItemRange.Min();
 				var outputItem = CreateOutputItemCore();
 				outputItem.Name = string.Format("FixItem{0}", fixItemIndex);
-				outputItem.Type = OutputItemType.FixItem;
+				outputItem.Type = OutputItemType.FixText;
 				outputItem.FixText = GetFixText(fixItemIndex);
 				if (!string.IsNullOrEmpty(outputItem.FixText))
 				{
@@ -161,7 +161,7 @@ namespace TORMETO.Kon.Client.Format.Output
 			{
 				if (m_DesignUnit == null)
 				{
-					m_DesignUnit = (PageRay.ray_intg2 == 0) ? DesignUnit.Line : DesignUnit.Milli;
+					m_DesignUnit = (PageRay.ray_intg2 == 0) ? DesignUnit.Inch : DesignUnit.Milli;
 				}
 
 				return m_DesignUnit.Value;
@@ -174,7 +174,7 @@ namespace TORMETO.Kon.Client.Format.Output
 			{
 				if (m_RevisionUnit == null)
 				{
-					m_RevisionUnit = (PageRay.ray_intg3 == 0) ? DesignUnit.Line : DesignUnit.Milli;
+					m_RevisionUnit = (PageRay.ray_intg3 == 0) ? DesignUnit.Inch : DesignUnit.Milli;
 				}
 
 				return m_RevisionUnit.Value;
@@ -187,7 +187,7 @@ namespace TORMETO.Kon.Client.Format.Output
 			{
 				if (m_DistanceUnit == null)
 				{
-					m_DistanceUnit = (PageRay.ray_intg4 == 0) ? DesignUnit.Line : DesignUnit.Milli;
+					m_DistanceUnit = (PageRay.ray_intg4 == 0) ? DesignUnit.Inch : DesignUnit.Milli;
 				}
 
 				return m_DistanceUnit.Value;
@@ -269,7 +269,7 @@ namespace TORMETO.Kon.Client.Format.Output
 				// Cached on the first non-zero result. A computed 0 is recomputed on every read.
 				if (m_DetailsHeight == 0)
 				{
-					if (DesignUnit == DesignUnit.Line)
+					if (DesignUnit == DesignUnit.Inch)
 					{
 						// Line mode gives rows × details × rows per detail plus 1. Example: 50 ×
 						// 10 × 1 + 1 = 501.
@@ -289,15 +289,15 @@ namespace TORMETO.Kon.Client.Format.Output
 		{
 			get
 			{
-				if (DesignUnit == DesignUnit.Line)
+				if (DesignUnit == DesignUnit.Inch)
 				{
 					if (RowPitch == RowPitch.Normal)
 					{
-						return ((decimal)50).ToSafeFloat();
+						return OutputUtilityEx.ToSafeFloat((decimal)50);
 					}
 					else if (RowPitch == RowPitch.Narrow)
 					{
-						return ((decimal)37.5).ToSafeFloat();
+						return OutputUtilityEx.ToSafeFloat((decimal)37.5);
 					}
 					else
 					{
@@ -313,7 +313,7 @@ namespace TORMETO.Kon.Client.Format.Output
 						return 0;
 					}
 
-					return ((decimal)DesignUtility.ToTrueHeight(PageRay.ray_intg10, DesignUnit, RowPitch) / DetailsCount).ToSafeFloat();
+					return OutputUtilityEx.ToSafeFloat((decimal)DesignUtility.ToTrueHeight(PageRay.ray_intg10, DesignUnit, RowPitch) / DetailsCount);
 				}
 				else
 				{
@@ -326,7 +326,7 @@ namespace TORMETO.Kon.Client.Format.Output
 		{
 			get
 			{
-				if (DesignUnit == DesignUnit.Line)
+				if (DesignUnit == DesignUnit.Inch)
 				{
 					// The factor 0.996 makes the default row slightly shorter than the true row
 					// height.
@@ -423,7 +423,7 @@ namespace TORMETO.Kon.Client.Format.Output
 				{
 					// In Line mode the header ends one row before DetailStartHeight. The result is
 					// clamped at 0.
-					Int32 headerHeight = Math.Max(DesignUnit == DesignUnit.Line ? DetailStartHeight - 1 : DetailStartHeight, 0);
+					Int32 headerHeight = Math.Max(DesignUnit == DesignUnit.Inch ? DetailStartHeight - 1 : DetailStartHeight, 0);
 					m_HeaderHeight = DesignUtility.ToTrueHeight(headerHeight, DesignUnit, RowPitch);
 				}
 				return m_HeaderHeight;
@@ -555,10 +555,9 @@ namespace TORMETO.Kon.Client.Format.Output
 			var format = ray.ray_str0;
 			var koyomi = (KoyomiStyle)ray.ray_intg31;
 			var fillZero = ray.ray_intg32 == 1;
-			// The arguments are passed in an order that does not match GetFormat's parameter
-			// names. The tenth argument (fillZero) lands in dispGengo, and the twelfth (condition)
-			// lands in dataType.
-			item.Format = GetFormat(item, dataType, charWidth, decimalPosition, separateStyle, format, dispGengo, decimalDigit, printDecimalPoint, koyomi, fillZero, condition);
+			// The arguments follow GetFormat's parameter names: condition (intg1) is condition1,
+			// fillZero goes to printZero, dispGengo to dispGengo and dataType (intg5) to dataType.
+			item.Format = GetFormat(item, condition, charWidth, decimalPosition, separateStyle, format, fillZero, decimalDigit, printDecimalPoint, koyomi, dispGengo, dataType);
 
 			if (IsTwoStepItemTop(ray.ray_eda) && dataType == 1)
 			{
@@ -729,14 +728,14 @@ namespace TORMETO.Kon.Client.Format.Output
 		}
 		protected string GetFormat(OutputItem item, Int16 condition1, Int16 condition2, Int16 condition3, DateStyle separateStyle, string format, bool printZero, int decimalDigit, bool printDecimalPoint, KoyomiStyle koyomi, bool dispGengo, int dataType)
 		{
-			if ((item.DataType == DataType.Money) || (item.DataType == DataType.Number))
+			if ((item.DataType == DataType.Money) || (item.DataType == DataType.Int))
 			{
 				format = ConvertToFWFormat(format, decimalDigit, printDecimalPoint, dataType, SysInfo.KeigenZeiritsuMark);
 			}
 
 			switch (item.DataType)
 			{
-				case DataType.Date:
+				case DataType.DateTime:
 					{
 						// A Date format containing no "Z" means zero-filled.
 						bool fillZero = format.Contains("Z") == false;
@@ -746,7 +745,7 @@ namespace TORMETO.Kon.Client.Format.Output
 
 				case DataType.Enum: throw new NotImplementedException("DataType.Enumの書式指定は未実装です。");
 				case DataType.Money: return GetMoneyFormat(item, format, condition1, condition2, condition3);
-				case DataType.Number: return GetNumberFormat(item, format, condition1, condition2, condition3);
+				case DataType.Int: return GetNumberFormat(item, format, condition1, condition2, condition3);
 				case DataType.String: return GetStringFormat(item, condition1);
 				case DataType.Time: throw new NotImplementedException("DataType.Timeの書式指定は未実装です。");
 				default: return format;
@@ -1084,7 +1083,7 @@ namespace TORMETO.Kon.Client.Format.Output
 
 				OutputItem titleItem = (OutputItem)item.Clone();
 
-				titleItem.Type = OutputItemType.FixItem;
+				titleItem.Type = OutputItemType.FixText;
 				titleItem.FixText = title;
 
 				titleItem.Section1 = false;

@@ -389,7 +389,7 @@ namespace TORMETO.Kon.Client.Format.Output
         {
             // Any kind other than NormalKeisan gets zero digits; for example, NormalKeisan with 3
             // returns 3, while any other kind with 3 returns 0.
-            if (pkbn != PkbnType.NormalKeisan)
+            if (pkbn != PkbnType.Hyojun)
             {
                 // なぜか数量区分が伝発ではなく０以外の値である場合は書式設定方法
                 // が、日付書式に変更されています。怪しい挙動なのでたんに振舞を既存踏襲で、コードにしています
@@ -440,7 +440,7 @@ namespace TORMETO.Kon.Client.Format.Output
         {
             // When only public codes are allowed, rows whose master type is not Syohin are not
             // printed.
-            if (onlyPublic && masterKubun != MasterType.Syohin)
+            if (onlyPublic && masterKubun != MasterType.Souko)
             {
                 context.Item.Cancel = true;
                 return;
@@ -693,7 +693,7 @@ namespace TORMETO.Kon.Client.Format.Output
         protected void DrawAmount(DocumentContext context, Decimal value, Digit dataDigit, MasterType masterKubun)
         {
             // 金額が0、且つ伝票種類が明細摘要(Entities)の場合、項目は出力しない
-            if (masterKubun == MasterType.Tekiyo && value == 0)
+            if (masterKubun == MasterType.Comment && value == 0)
             {
                 context.Item.Cancel = true;
                 return;
@@ -724,7 +724,7 @@ namespace TORMETO.Kon.Client.Format.Output
         protected void DrawAmountTaniKubun1(DocumentContext context, Decimal value, Digit dataDigit, MasterType masterKubun)
         {
             // 単位区分1項目が「明細摘要」かつ金額が0円の場合は印刷しない
-            if (masterKubun == MasterType.Tekiyo && value == 0)
+            if (masterKubun == MasterType.Comment && value == 0)
             {
                 context.Item.Cancel = true;
                 return;
@@ -1177,7 +1177,7 @@ namespace TORMETO.Kon.Client.Format.Output
         {
             String result = String.Empty;
 
-            if (pageFormat == PageFormat.PageOnly)
+            if (pageFormat == PageFormat.Page)
             {
                 switch (edit)
                 {

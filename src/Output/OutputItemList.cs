@@ -55,8 +55,8 @@ namespace TORMETO.Kon.Client.Format.Output
             return new OutputItem()
             {
                 // [アイテム]
-                Alignment = TormetoStringAlignment.Near,
-                LineAlignment = TormetoStringAlignment.Far,
+                Alignment = TormetoStringAlignment.Left,
+                LineAlignment = TormetoStringAlignment.Right,
 
                 // 頭尾省略
                 LengthOverAction = LengthOverAction.Tail,

@@ -66,7 +66,7 @@ namespace TORMETO.Kon.Client.Format.Output
 
             // One row per TotalLevel value, and the level's integer value is used as its row
             // index, so the enum values must run from 0 to count-1.
-            for (int i = 0; i < Enum.GetValues(typeof(TotalLevel)).Length; i++)
+            for (int i = 0; i < System.Enum.GetValues(typeof(TotalLevel)).Length; i++)
             {
                 TotalTable.Rows.Add(TotalTable.NewRow());
             }
@@ -191,7 +191,7 @@ namespace TORMETO.Kon.Client.Format.Output
         /// すべての集計クリア
         public void ClearAll()
         {
-            Array array = Enum.GetValues(typeof(TotalLevel));
+            Array array = System.Enum.GetValues(typeof(TotalLevel));
 
             for (int i = 0; i < array.Length; i++)
             {

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using TORMETO.Kon.Client.Format.Output;
 using TORMETO.Kon.Common;
 using TORMETO.OutputTools;
+using PenType = TORMETO.OutputTools.PenType;
 using TORMETO.Kon.UIParts;
 using TORMETO.Kon.BusinessEntity.Print;
 using System.Drawing.Drawing2D;

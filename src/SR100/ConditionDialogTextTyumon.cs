@@ -9,7 +9,6 @@ using TORMETO.Kon.ClTools;
 using TORMETO.Kon.Common.Constant;
 using TORMETO.Kon.Common.ExtensionMethod;
 using TORMETO.Kon.Format;
-using TORMETO.Kon.Format.SR100;
 using TORMETO.Kon.Print;
 using TORMETO.Kon.Resources.Constants;
 using TORMETO.Kon.UIParts.Constant;
@@ -200,19 +199,19 @@ namespace TORMETO.Kon.Client.Format.SR100
         /// <param name="e">発生したイベントのデータを格納しているイベント引数</param>
         private void buttonTax_Click(object sender, EventArgs e)
         {
-            this.ShowTitleDialog(RowKind.Zeiritsu);
+            this.ShowTitleDialog(TitleRowKind.Zeiritsu);
         }
 
         /// <summary>
         /// 見出し文字列画面を表示します
         /// </summary>
         /// <param name="rowKind">行の種類</param>
-        private void ShowTitleDialog(RowKind rowKind)
+        private void ShowTitleDialog(TitleRowKind rowKind)
         {
             List<TitleRecordEntity> titleItemList = new List<TitleRecordEntity>();
 
             //消費税行 → 消費税の見出し文字列を表示
-            if (rowKind == RowKind.Zeiritsu)
+            if (rowKind == TitleRowKind.Zeiritsu)
             {
                 // The title record is chosen by the item's Order, so each Zeiritsu item edits its
                 // own heading text.
@@ -265,7 +264,7 @@ namespace TORMETO.Kon.Client.Format.SR100
                 var ret = dlg.ShowDialog(this);
                 if (ret == DialogResult.OK)
                 {
-                    if (rowKind != RowKind.Zeiritsu)
+                    if (rowKind != TitleRowKind.Zeiritsu)
                     {
                         return;
                     }

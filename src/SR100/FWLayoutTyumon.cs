@@ -82,18 +82,18 @@ namespace TORMETO.Kon.Client.Format.SR100
         {
             // TEL and FAX fields get a prefix only when condition1 is 1. Any other value falls
             // through to the base format.
-            if (item.Name == OutputItemName.DirectTEL || item.Name == OutputItemName.SupplierTEL)
+            if (item.Name == GlobalItemDef.DirectTEL || item.Name == GlobalItemDef.SupplierTEL)
             {
                 if (condition1 == 1)
                     return "TEL:{0}";
             }
-            else if (item.Name == OutputItemName.DirectFAX || item.Name == OutputItemName.SupplierFAX)
+            else if (item.Name == GlobalItemDef.DirectFAX || item.Name == GlobalItemDef.SupplierFAX)
             {
                 if (condition1 == 1)
                     return "FAX:{0}";
             }
-            else if (item.Name == OutputItemName.SectionCode || item.Name == OutputItemName.ChargeCode ||
-                    item.Name == OutputItemName.WarehouseCode || item.Name == OutputItemName.ProductCode)
+            else if (item.Name == GlobalItemDef.SectionCode || item.Name == GlobalItemDef.ChargeCode ||
+                    item.Name == BodyItemDef.WarehouseCode || item.Name == BodyItemDef.ProductCode)
             {
                 // condition1 picks the bracket style for a code field: 0 gives an empty format,
                 // and 1, 2 and 3 give round, square and angle brackets. Values above 3 fall
@@ -291,9 +291,9 @@ namespace TORMETO.Kon.Client.Format.SR100
                 stb.Insert(0, @"\");
                 ret.Format = stb.ToString();
                 float width = float.Parse(ret.Width) / ret.DisplayDigits;
-                ret.Width = (width + float.Parse(ret.Width)).ToSafeFloat().ToString();
+                ret.Width = OutputUtilityEx.ToSafeFloat(width + float.Parse(ret.Width)).ToString();
                 ret.DisplayDigits++;
-                ret.Left = (float.Parse(ret.Left) - width).ToSafeFloat().ToString();
+                ret.Left = OutputUtilityEx.ToSafeFloat(float.Parse(ret.Left) - width).ToString();
             }
             return ret;
         }
@@ -350,12 +350,12 @@ namespace TORMETO.Kon.Client.Format.SR100
             OutputItem item = parentItem.Clone() as OutputItem;
             item.RowType = rowType;
             item.Name = rowType + "Caption";
-            item.Type = OutputItemType.Literal;
+            item.Type = OutputItemType.FixText;
             item.DataType = DataType.String;
             item.FixText = text;
             // The caption's own X position replaces the Left value copied from the product name.
             // Only Top, the font and the other copied settings are kept.
-            item.Left = (X.ToLeft(DesignUnit) + RevisionValueX).ToString();
+            item.Left = (DesignUtility.ToLeft(X, DesignUnit) + RevisionValueX).ToString();
 
             // DisplayDigits is set to the text length so the width worked out below fits the
             // caption.
@@ -377,7 +377,7 @@ namespace TORMETO.Kon.Client.Format.SR100
 
             // The width is measured with the product name's font, since the caption is drawn in
             // that font. The using block disposes the font once the width is known.
-            using (Font f = parentItem.CreateFont())
+            using (Font f = DesignUtility.CreateFont(parentItem))
             {
                 item.Width = DesignUtility.GetItemWidth(item.DisplayDigits, DesignUnit, f, false, item.LetterSpacing).ToString();
 
@@ -877,187 +877,187 @@ namespace TORMETO.Kon.Client.Format.SR100
             }
             if (eda == 0)
             {
-                return OutputItemName.OrderingDate1;
+                return GlobalItemDef.OrderingDate1;
             }
             else if (eda == 1)
             {
-                return OutputItemName.OrderingDate2;
+                return GlobalItemDef.OrderingDate2;
             }
             else if (eda == 2)
             {
-                return OutputItemName.OrderingDate3;
+                return GlobalItemDef.OrderingDate3;
             }
             else if (eda == 3)
             {
-                return OutputItemName.SlipNumber;
+                return GlobalItemDef.SlipNumber;
             }
             else if (eda == 4)
             {
-                return OutputItemName.SlipNumberInner;
+                return GlobalItemDef.SlipNumberInner;
             }
             else if (eda == 5)
             {
-                return OutputItemName.SupplierCode;
+                return GlobalItemDef.SupplierCode;
             }
             else if (eda == 6)
             {
-                return OutputItemName.SupplierName1 + "_" + index;
+                return GlobalItemDef.SupplierName1 + "_" + index;
             }
             else if (eda == 7)
             {
-                return OutputItemName.SupplierName1Bottom + "_" + index;
+                return GlobalItemDef.SupplierName1Bottom + "_" + index;
             }
             else if (eda == 8)
             {
-                return OutputItemName.SupplierName2 + "_" + index;
+                return GlobalItemDef.SupplierName2 + "_" + index;
             }
             else if (eda == 9)
             {
-                return OutputItemName.SupplierZipCode;
+                return GlobalItemDef.SupplierZipCode;
             }
             else if (eda == 10)
             {
-                return OutputItemName.SupplierAddress1;
+                return GlobalItemDef.SupplierAddress1;
             }
             else if (eda == 11)
             {
-                return OutputItemName.SupplierAddress2;
+                return GlobalItemDef.SupplierAddress2;
             }
             else if (eda == 12)
             {
-                return OutputItemName.SupplierTEL;
+                return GlobalItemDef.SupplierTEL;
             }
             else if (eda == 13)
             {
-                return OutputItemName.SupplierFAX;
+                return GlobalItemDef.SupplierFAX;
             }
             else if (eda == 14)
             {
-                return OutputItemName.SupplierChargeName + "_" + index;
+                return GlobalItemDef.SupplierChargeName + "_" + index;
             }
             else if (eda == 15)
             {
-                return OutputItemName.SupplierHonorificTitle + "_" + index;
+                return GlobalItemDef.SupplierHonorificTitle + "_" + index;
             }
             else if (eda == 16)
             {
-                return OutputItemName.SectionCode;
+                return GlobalItemDef.SectionCode;
             }
             else if (eda == 17)
             {
-                return OutputItemName.SectionName;
+                return GlobalItemDef.SectionName;
             }
             else if (eda == 18)
             {
-                return OutputItemName.ChargeCode;
+                return GlobalItemDef.ChargeCode;
             }
             else if (eda == 19)
             {
-                return OutputItemName.ChargeName;
+                return GlobalItemDef.ChargeName;
             }
             else if (eda == 20)
             {
-                return OutputItemName.Summary;
+                return GlobalItemDef.Summary;
             }
             else if (eda == 21)
             {
-                return OutputItemName.SlipTitle;
+                return GlobalItemDef.SlipTitle;
             }
             else if (eda == 22)
             {
-                return OutputItemName.OrderNumber;
+                return GlobalItemDef.OrderNumber;
             }
             else if (eda == 23)
             {
-                return OutputItemName.AppointedDate1;
+                return GlobalItemDef.AppointedDate1;
             }
             else if (eda == 24)
             {
-                return OutputItemName.AppointedDate2;
+                return GlobalItemDef.AppointedDate2;
             }
             else if (eda == 25)
             {
-                return OutputItemName.AppointedDate3;
+                return GlobalItemDef.AppointedDate3;
             }
             else if (eda == 26)
             {
-                return OutputItemName.DirectCode;
+                return GlobalItemDef.DirectCode;
             }
             else if (eda == 27)
             {
-                return OutputItemName.DirectName1 + "_" + index;
+                return GlobalItemDef.DirectName1 + "_" + index;
             }
             else if (eda == 28)
             {
-                return OutputItemName.DirectName1Bottom + "_" + index;
+                return GlobalItemDef.DirectName1Bottom + "_" + index;
             }
             else if (eda == 29)
             {
-                return OutputItemName.DirectName2 + "_" + index;
+                return GlobalItemDef.DirectName2 + "_" + index;
             }
             else if (eda == 30)
             {
-                return OutputItemName.DirectZipCode;
+                return GlobalItemDef.DirectZipCode;
             }
             else if (eda == 31)
             {
-                return OutputItemName.DirectAddress1;
+                return GlobalItemDef.DirectAddress1;
             }
             else if (eda == 32)
             {
-                return OutputItemName.DirectAddress2;
+                return GlobalItemDef.DirectAddress2;
             }
             else if (eda == 33)
             {
-                return OutputItemName.DirectTEL;
+                return GlobalItemDef.DirectTEL;
             }
             else if (eda == 34)
             {
-                return OutputItemName.DirectFAX;
+                return GlobalItemDef.DirectFAX;
             }
             else if (eda == 35)
             {
-                return OutputItemName.DirectChargeName + "_" + index;
+                return GlobalItemDef.DirectChargeName + "_" + index;
             }
             else if (eda == 36)
             {
-                return OutputItemName.DirectHonorificTitle + "_" + index;
+                return GlobalItemDef.DirectHonorificTitle + "_" + index;
             }
             else if (eda == 37)
             {
-                return OutputItemName.OrderNumber2;
+                return GlobalItemDef.OrderNumber2;
             }
             else if (eda == 38)
             {
-                return OutputItemName.ProjectCode;
+                return GlobalItemDef.ProjectCode;
             }
             else if (eda == 39)
             {
-                return OutputItemName.ProjectName;
+                return GlobalItemDef.ProjectName;
             }
             else if (eda == 40)
             {
-                return OutputItemName.HachusakiKigyoCode1;
+                return GlobalItemDef.HachusakiKigyoCode1;
             }
             else if (eda == 41)
             {
-                return OutputItemName.HachusakiKigyoCode2;
+                return GlobalItemDef.HachusakiKigyoCode2;
             }
             else if (eda == 42)
             {
-                return OutputItemName.ChokusosakiKigyoCode1;
+                return GlobalItemDef.ChokusosakiKigyoCode1;
             }
             else if (eda == 43)
             {
-                return OutputItemName.ChokusosakiKigyoCode2;
+                return GlobalItemDef.ChokusosakiKigyoCode2;
             }
             else if (eda == 44)
             {
-                return OutputItemName.HachusakiHojinBango;
+                return GlobalItemDef.HachusakiHojinBango;
             }
             else if (eda == 45)
             {
-                return OutputItemName.ChokusosakiHojinBango;
+                return GlobalItemDef.ChokusosakiHojinBango;
             }
             else if (eda == 46)
             {
@@ -1067,209 +1067,209 @@ namespace TORMETO.Kon.Client.Format.SR100
             }
             else if (eda == 100)
             {
-                return OutputItemName.OrderNumber;
+                return BodyItemDef.OrderNumber;
             }
             else if (eda == 101)
             {
-                return OutputItemName.ProductCode;
+                return BodyItemDef.ProductCode;
             }
             else if (eda == 102)
             {
-                return OutputItemName.ProductName + "_" + index;
+                return BodyItemDef.ProductName + "_" + index;
             }
             else if (eda == 103)
             {
-                return OutputItemName.ProductNameBottom + "_" + index;
+                return BodyItemDef.ProductNameBottom + "_" + index;
             }
             else if (eda == 104)
             {
-                return OutputItemName.ModelNumber + "_" + index;
+                return BodyItemDef.ModelNumber + "_" + index;
             }
             else if (eda == 105)
             {
-                return OutputItemName.ModelNumberBottom + "_" + index;
+                return BodyItemDef.ModelNumberBottom + "_" + index;
             }
             else if (eda == 106)
             {
-                return OutputItemName.Color;
+                return BodyItemDef.Color;
             }
             else if (eda == 107)
             {
-                return OutputItemName.Size;
+                return BodyItemDef.Size;
             }
             else if (eda == 108)
             {
-                return OutputItemName.Count;
+                return BodyItemDef.Count;
             }
             else if (eda == 109)
             {
-                return OutputItemName.Boxes;
+                return BodyItemDef.Boxes;
             }
             else if (eda == 110)
             {
-                return OutputItemName.Amount;
+                return BodyItemDef.Amount;
             }
             else if (eda == 111)
             {
-                return OutputItemName.Unit;
+                return BodyItemDef.Unit;
             }
             else if (eda == 112)
             {
-                return OutputItemName.UnitPrice;
+                return BodyItemDef.UnitPrice;
             }
             else if (eda == 113)
             {
-                return OutputItemName.Money;
+                return BodyItemDef.Money;
             }
             else if (eda == 114)
             {
-                return OutputItemName.Remarks;
+                return BodyItemDef.Remarks;
             }
             else if (eda == 115)
             {
-                return OutputItemName.AppointedDate;
+                return BodyItemDef.AppointedDate;
             }
             else if (eda == 116)
             {
-                return OutputItemName.WarehouseCode;
+                return BodyItemDef.WarehouseCode;
             }
             else if (eda == 117)
             {
-                return OutputItemName.WarehouseName;
+                return BodyItemDef.WarehouseName;
             }
             else if (eda == 118)
             {
-                return OutputItemName.TaxDivision;
+                return BodyItemDef.TaxDivision;
             }
             else if (eda == 119)
             {
-                return OutputItemName.TaxIncludedDivision;
+                return BodyItemDef.TaxIncludedDivision;
             }
             else if (eda == 120)
             {
-                return OutputItemName.TaxOutDetails;
+                return BodyItemDef.TaxOutDetails;
             }
             else if (eda == 121)
             {
-                return OutputItemName.TaxInDetails;
+                return BodyItemDef.TaxInDetails;
             }
             else if (eda == 122)
             {
-                return OutputItemName.ProductItem1;
+                return BodyItemDef.ProductItem1;
             }
             else if (eda == 123)
             {
-                return OutputItemName.ProductItem2;
+                return BodyItemDef.ProductItem2;
             }
             else if (eda == 124)
             {
-                return OutputItemName.ProductItem3;
+                return BodyItemDef.ProductItem3;
             }
             else if (eda == 125)
             {
-                return OutputItemName.StockingItem1;
+                return BodyItemDef.StockingItem1;
             }
             else if (eda == 126)
             {
-                return OutputItemName.StockingItem2;
+                return BodyItemDef.StockingItem2;
             }
             else if (eda == 127)
             {
-                return OutputItemName.StockingItem3;
+                return BodyItemDef.StockingItem3;
             }
             else if (eda == 128)
             {
-                return OutputItemName.OrderNumber2;
+                return BodyItemDef.OrderNumber2;
             }
             else if (eda == 129)
             {
-                return OutputItemName.ProductCode2;
+                return BodyItemDef.ProductCode2;
             }
             else if (eda == 130)
             {
-                return OutputItemName.ProductCode3;
+                return BodyItemDef.ProductCode3;
             }
             else if (eda == 131)
             {
                 // Position 131 is a numeric detail field. It is not the "Zeiritsu" row clone that
                 // GetDetailItems creates from Money.
-                return OutputItemName.Zeiritsu;
+                return BodyItemDef.Zeiritsu;
             }
             else if (eda == 132)
             {
-                return OutputItemName.ProductName2 + "_" + index;
+                return BodyItemDef.ProductName2 + "_" + index;
             }
             else if (eda == 133)
             {
-                return OutputItemName.ProductName2Bottom + "_" + index;
+                return BodyItemDef.ProductName2Bottom + "_" + index;
             }
             else if (eda == 134)
             {
-                return OutputItemName.TaniKubun;
+                return BodyItemDef.TaniKubun;
             }
             else if (eda == 135)
             {
-                return OutputItemName.TaniKubun1Amount;
+                return BodyItemDef.TaniKubun1Amount;
             }
             else if (eda == 136)
             {
-                return OutputItemName.TaniKubun1Unit;
+                return BodyItemDef.TaniKubun1Unit;
             }
             else if (eda == 137)
             {
-                return OutputItemName.TaniComment;
+                return BodyItemDef.TaniComment;
             }
             else if (eda == 200)
             {
-                return OutputItemName.BoxesTotal + "_" + index;
+                return GlobalItemDef.BoxesTotal + "_" + index;
             }
             else if (eda == 201)
             {
-                return OutputItemName.AmountTotal + "_" + index;
+                return GlobalItemDef.AmountTotal + "_" + index;
             }
             else if (eda == 202)
             {
-                return OutputItemName.MoneyTotal + "_" + index;
+                return GlobalItemDef.MoneyTotal + "_" + index;
             }
             else if (eda == 203)
             {
-                return OutputItemName.TaxOutTotal + "_" + index;
+                return GlobalItemDef.TaxOutTotal + "_" + index;
             }
             else if (eda == 204)
             {
-                return OutputItemName.TaxIncludedTotal + "_" + index;
+                return GlobalItemDef.TaxIncludedTotal + "_" + index;
             }
             else if (eda == 205)
             {
-                return OutputItemName.TaxInTotal + "_" + index;
+                return GlobalItemDef.TaxInTotal + "_" + index;
             }
             else if (eda == 206)
             {
-                return OutputItemName.ProductItem1Total + "_" + index;
+                return GlobalItemDef.ProductItem1Total + "_" + index;
             }
             else if (eda == 207)
             {
-                return OutputItemName.ProductItem2Total + "_" + index;
+                return GlobalItemDef.ProductItem2Total + "_" + index;
             }
             else if (eda == 208)
             {
-                return OutputItemName.ProductItem3Total + "_" + index;
+                return GlobalItemDef.ProductItem3Total + "_" + index;
             }
             else if (eda == 209)
             {
-                return OutputItemName.StockingItem1Total + "_" + index;
+                return GlobalItemDef.StockingItem1Total + "_" + index;
             }
             else if (eda == 210)
             {
-                return OutputItemName.StockingItem2Total + "_" + index;
+                return GlobalItemDef.StockingItem2Total + "_" + index;
             }
             else if (eda == 211)
             {
-                return OutputItemName.StockingItem3Total + "_" + index;
+                return GlobalItemDef.StockingItem3Total + "_" + index;
             }
             else if (eda == 212)
             {
-                return OutputItemName.TaniKubun1AmountTotal + "_" + index;
+                return GlobalItemDef.TaniKubun1AmountTotal + "_" + index;
             }
             else
             {
@@ -1300,23 +1300,23 @@ namespace TORMETO.Kon.Client.Format.SR100
             // values. Any position not listed throws.
             if (eda == 0)
             {
-                return DataType.Date;
+                return DataType.DateTime;
             }
             else if (eda == 1)
             {
-                return DataType.Date;
+                return DataType.DateTime;
             }
             else if (eda == 2)
             {
-                return DataType.Date;
+                return DataType.DateTime;
             }
             else if (eda == 3)
             {
-                return DataType.Number;
+                return DataType.Int;
             }
             else if (eda == 4)
             {
-                return DataType.Number;
+                return DataType.Int;
             }
             else if (eda == 5)
             {
@@ -1388,19 +1388,19 @@ namespace TORMETO.Kon.Client.Format.SR100
             }
             else if (eda == 22)
             {
-                return DataType.Number;
+                return DataType.Int;
             }
             else if (eda == 23)
             {
-                return DataType.Date;
+                return DataType.DateTime;
             }
             else if (eda == 24)
             {
-                return DataType.Date;
+                return DataType.DateTime;
             }
             else if (eda == 25)
             {
-                return DataType.Date;
+                return DataType.DateTime;
             }
             else if (eda == 26)
             {
@@ -1488,7 +1488,7 @@ namespace TORMETO.Kon.Client.Format.SR100
             }
             else if (eda == 100)
             {
-                return DataType.Number;
+                return DataType.Int;
             }
             else if (eda == 101)
             {
@@ -1520,15 +1520,15 @@ namespace TORMETO.Kon.Client.Format.SR100
             }
             else if (eda == 108)
             {
-                return DataType.Number;
+                return DataType.Int;
             }
             else if (eda == 109)
             {
-                return DataType.Number;
+                return DataType.Int;
             }
             else if (eda == 110)
             {
-                return DataType.Number;
+                return DataType.Int;
             }
             else if (eda == 111)
             {
@@ -1536,11 +1536,11 @@ namespace TORMETO.Kon.Client.Format.SR100
             }
             else if (eda == 112)
             {
-                return DataType.Cash;
+                return DataType.Money;
             }
             else if (eda == 113)
             {
-                return DataType.Cash;
+                return DataType.Money;
             }
             else if (eda == 114)
             {
@@ -1548,7 +1548,7 @@ namespace TORMETO.Kon.Client.Format.SR100
             }
             else if (eda == 115)
             {
-                return DataType.Date;
+                return DataType.DateTime;
             }
             else if (eda == 116)
             {
@@ -1568,39 +1568,39 @@ namespace TORMETO.Kon.Client.Format.SR100
             }
             else if (eda == 120)
             {
-                return DataType.Cash;
+                return DataType.Money;
             }
             else if (eda == 121)
             {
-                return DataType.Cash;
+                return DataType.Money;
             }
             else if (eda == 122)
             {
-                return DataType.Cash;
+                return DataType.Money;
             }
             else if (eda == 123)
             {
-                return DataType.Cash;
+                return DataType.Money;
             }
             else if (eda == 124)
             {
-                return DataType.Cash;
+                return DataType.Money;
             }
             else if (eda == 125)
             {
-                return DataType.Cash;
+                return DataType.Money;
             }
             else if (eda == 126)
             {
-                return DataType.Cash;
+                return DataType.Money;
             }
             else if (eda == 127)
             {
-                return DataType.Cash;
+                return DataType.Money;
             }
             else if (eda == 128)
             {
-                return DataType.Number;
+                return DataType.Int;
             }
             else if (eda == 129)
             {
@@ -1612,7 +1612,7 @@ namespace TORMETO.Kon.Client.Format.SR100
             }
             else if (eda == 131)
             {
-                return DataType.Number;
+                return DataType.Int;
             }
             else if (eda == 132)
             {
@@ -1628,7 +1628,7 @@ namespace TORMETO.Kon.Client.Format.SR100
             }
             else if (eda == 135)
             {
-                return DataType.Number;
+                return DataType.Int;
             }
             else if (eda == 136)
             {
@@ -1640,55 +1640,55 @@ namespace TORMETO.Kon.Client.Format.SR100
             }
             else if (eda == 200)
             {
-                return DataType.Number;
+                return DataType.Int;
             }
             else if (eda == 201)
             {
-                return DataType.Number;
+                return DataType.Int;
             }
             else if (eda == 202)
             {
-                return DataType.Cash;
+                return DataType.Money;
             }
             else if (eda == 203)
             {
-                return DataType.Cash;
+                return DataType.Money;
             }
             else if (eda == 204)
             {
-                return DataType.Cash;
+                return DataType.Money;
             }
             else if (eda == 205)
             {
-                return DataType.Cash;
+                return DataType.Money;
             }
             else if (eda == 206)
             {
-                return DataType.Cash;
+                return DataType.Money;
             }
             else if (eda == 207)
             {
-                return DataType.Cash;
+                return DataType.Money;
             }
             else if (eda == 208)
             {
-                return DataType.Cash;
+                return DataType.Money;
             }
             else if (eda == 209)
             {
-                return DataType.Cash;
+                return DataType.Money;
             }
             else if (eda == 210)
             {
-                return DataType.Cash;
+                return DataType.Money;
             }
             else if (eda == 211)
             {
-                return DataType.Cash;
+                return DataType.Money;
             }
             else if (eda == 212)
             {
-                return DataType.Number;
+                return DataType.Int;
             }
 
             else
@@ -2205,7 +2205,7 @@ namespace TORMETO.Kon.Client.Format.SR100
                     continue;
                 // The slip title is expanded into one or more items by CreateTitleItems instead of
                 // being added as a single item.
-                if (item.Name == OutputItemName.SlipTitle)
+                if (item.Name == GlobalItemDef.SlipTitle)
                 {
                     ret.AddRange(CreateTitleItems(item, ray.ray_eda));
                 }
@@ -2236,9 +2236,9 @@ namespace TORMETO.Kon.Client.Format.SR100
                 // types use the default row height, and only "Default" is marked as the default
                 // row.
                 float height = this.DefaultRowHeight;
-                lst.Add(new RowType("Default", height, RowKind.Detail) { Default = true });
-                lst.Add(new RowType("Zeiritsu", height, RowKind.Detail) { Default = false });
-                lst.Add(new RowType("ZeiUchiwake", height, RowKind.Detail) { Default = false });
+                lst.Add(new RowType("Default", height, TORMETO.OutputTools.RowKind.Normal) { Default = true });
+                lst.Add(new RowType("Zeiritsu", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                lst.Add(new RowType("ZeiUchiwake", height, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 return lst;
             }
         }

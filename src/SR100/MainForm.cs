@@ -16,7 +16,7 @@ namespace TORMETO.Kon.Client.Format.SR100
         /// <summary>
         /// フォームの初期化に使用する
         /// </summary>
-        internal override FormatType Type { get { return FormatType.Tyumon; } }
+        internal override FormatType Type { get { return FormatType.SR100; } }
 
         #endregion
 

@@ -122,7 +122,7 @@ namespace TORMETO.Kon.Client.Format.SR100
         #region 12.1_Method
         private Digit GetDataDigit(string key)
         {
-            Digit result = Digit.Units;
+            Digit result = Digit.Zero;
             // The digit count depends on the total name. Quantity totals use the widest digit seen
             // on the slip so far, and names not listed fall back to Units.
             switch (this.GetTotalItemName(key))
@@ -224,7 +224,7 @@ namespace TORMETO.Kon.Client.Format.SR100
             base.PageTotal.Add("Hakosu", body.Hakosu);
             // Quantities are summed only for normal master lines. Ratio, set, part and other lines
             // add their boxes, amounts and tax but not quantities.
-            if (body.MasterKubun == MasterType.Normal)
+            if (body.MasterKubun == MasterType.Souko)
             {
                 base.PageTotal.Add("Suryo", body.Suryo);
                 base.PageTotal.Add("TaniKubun1Suryo", body.BaraSuryo);
@@ -250,7 +250,7 @@ namespace TORMETO.Kon.Client.Format.SR100
                 return;
             }
             base.SlipTotal.Add("Hakosu", body.Hakosu);
-            if (body.MasterKubun == MasterType.Normal)
+            if (body.MasterKubun == MasterType.Souko)
             {
                 base.SlipTotal.Add("Suryo", body.Suryo);
                 base.SlipTotal.Add("TaniKubun1Suryo", body.BaraSuryo);
@@ -453,7 +453,7 @@ namespace TORMETO.Kon.Client.Format.SR100
                 // a page holds only one row.
                 if (fixRowCount > 1 && fixRowCount - (((BEOrder)this.CurrentHeader).OrderDetailList.Count + totalRowCount) % fixRowCount == 1)
                 {
-                    base.InsertRow(new PrintEntityZeiUchiwake(ItemName.ZeiUchiwake) { HeaderId = current.HeaderId, Uchiwake = string.Empty });
+                    base.InsertRow(new PrintEntityZeiUchiwake(RowTypeDef.ZeiUchiwake) { HeaderId = current.HeaderId, Uchiwake = string.Empty });
                 }
                 // Highest rate first, and within one rate the higher tax kind value first. This
                 // matches the order used by CreateZeiUchiwakeString.
@@ -482,7 +482,7 @@ namespace TORMETO.Kon.Client.Format.SR100
         {
             var result = new List<IKonOutputEntity>();
             zeiritsuList.ForEach(zeiritsu => {
-                var row = new PrintEntityZeiritsuTotal(ItemName.Zeiritsu)
+                var row = new PrintEntityZeiritsuTotal(RowTypeDef.Zeiritsu)
                 {
                     HeaderId = headerId,
                     ZeiritsuSyohizei = zeiritsu,
@@ -501,10 +501,10 @@ namespace TORMETO.Kon.Client.Format.SR100
             {
                 return result;
             }
-            result.Add(new PrintEntityZeiUchiwake(ItemName.ZeiUchiwake) { HeaderId = headerId, Uchiwake = KomokuEdit.ZeiUchiwakeCaption });
+            result.Add(new PrintEntityZeiUchiwake(RowTypeDef.ZeiUchiwake) { HeaderId = headerId, Uchiwake = KomokuEdit.ZeiUchiwakeCaption });
             zeiritsuList.ForEach(zeiritsu => {
                 var text = KomokuEdit.EditZeiUchiwakeText(zeiritsu.ZeiRitsu, zeiritsu.KingakuGokei, zeiritsu.SotoZeiGokei, zeiritsu.UchiZeiGokei, 0, zeiritsu.ShireZeiSyubetsu, this.SysInfo.KeigenZeiritsuMark);
-                var row = new PrintEntityZeiUchiwake(ItemName.ZeiUchiwake)
+                var row = new PrintEntityZeiUchiwake(RowTypeDef.ZeiUchiwake)
                 {
                     HeaderId = headerId,
                     Zeiritsu = zeiritsu.ZeiRitsu,
@@ -574,7 +574,7 @@ namespace TORMETO.Kon.Client.Format.SR100
             {
                 this.CancelIfEmpty(context);
             }
-            if (context.Item.OutputClass == OutputClass.SlipHeader)
+            if (context.Item.OutputClass == OutputClass.Header)
             {
                 // Supplier and delivery name items are cancelled and handed to the auto layout.
                 // They are drawn in OnEndPage together with the honorific and contact name.
@@ -984,12 +984,12 @@ namespace TORMETO.Kon.Client.Format.SR100
                 return;
             }
 
-            if (context.Item.OutputClass == OutputClass.SlipBody)
+            if (context.Item.OutputClass == OutputClass.Detail)
             {
                 var body = context.Record as PrintEntityBody;
                 // Rate total rows print only the caption and the money. Every other item is left
                 // as it is and skips the master type check.
-                if (context.RowType == RowDef.Zeiritsu)
+                if (context.RowType == RowTypeDef.Zeiritsu)
                 {
                     PrintEntityZeiritsuTotal total = context.Record as PrintEntityZeiritsuTotal;
                     if (name == "ZeiritsuCaption")
@@ -1009,7 +1009,7 @@ namespace TORMETO.Kon.Client.Format.SR100
                     context.Item.Cancel = true;
                     return;
                 }
-                if (context.RowType == RowDef.ZeiUchiwake)
+                if (context.RowType == RowTypeDef.ZeiUchiwake)
                 {
                     // Breakdown rows print only in product name items that have ray_intg34 set to
                     // 1. For the bottom half of a name, that flag is read from its pair. Every
@@ -1042,7 +1042,7 @@ namespace TORMETO.Kon.Client.Format.SR100
                 if (name.StartsWith("ModelNumber_"))
                 {
                     context.Item.Cancel = true;
-                    context.Item.Value = context.GetValue(ItemDef.ModelNumber);
+                    context.Item.Value = context.GetValue(BodyItemDef.ModelNumber);
                     this.TwoStepsItemManagerDetail.Add(new AutoLayoutItem(context, ray.ray_intg26 > 6) { IsPrintSection = printSection });
                     return;
                 }
@@ -1056,7 +1056,7 @@ namespace TORMETO.Kon.Client.Format.SR100
                 if (name.StartsWith("ProductName_"))
                 {
                     context.Item.Cancel = true;
-                    context.Item.Value = ray.ray_intg33 == 0 ? context.GetValue(ItemDef.ProductName) : context.GetValue(ItemDef.ProductName2);
+                    context.Item.Value = ray.ray_intg33 == 0 ? context.GetValue(BodyItemDef.ProductName) : context.GetValue(BodyItemDef.ProductName2);
                     this.TwoStepsItemManagerDetail.Add(new AutoLayoutItem(context, ray.ray_intg26 > 6) { IsPrintSection = printSection });
                     return;
                 }
@@ -1070,7 +1070,7 @@ namespace TORMETO.Kon.Client.Format.SR100
                 if (name.StartsWith("ProductName2_"))
                 {
                     context.Item.Cancel = true;
-                    context.Item.Value = context.GetValue(ItemDef.ProductName2);
+                    context.Item.Value = context.GetValue(BodyItemDef.ProductName2);
                     this.TwoStepsItemManagerDetail.Add(new AutoLayoutItem(context, ray.ray_intg26 > 6) { IsPrintSection = printSection });
                     return;
                 }
@@ -1104,17 +1104,17 @@ namespace TORMETO.Kon.Client.Format.SR100
                     this.DrawAmount(context, body.BaraSuryo, body.SuryoKeta, body.MasterKubun);
                     return;
                 }
-                if (name == ItemDef.UnitPrice || name == ItemDef.ProductItem1 || name == ItemDef.ProductItem2 || name == ItemDef.ProductItem3 ||
-                    name == ItemDef.StockingItem1 || name == ItemDef.StockingItem2 || name == ItemDef.StockingItem3)
+                if (name == BodyItemDef.UnitPrice || name == BodyItemDef.ProductItem1 || name == BodyItemDef.ProductItem2 || name == BodyItemDef.ProductItem3 ||
+                    name == BodyItemDef.StockingItem1 || name == BodyItemDef.StockingItem2 || name == BodyItemDef.StockingItem3)
                 {
                     var value = (decimal)context.GetValue(name);
-                    var digit = Digit.Units;
+                    var digit = Digit.Zero;
                     switch (name)
                     {
-                        case ItemDef.UnitPrice:
+                        case BodyItemDef.UnitPrice:
                             digit = body.TankaKeta;
                             break;
-                        case ItemDef.Amount:
+                        case BodyItemDef.Amount:
                             digit = body.SuryoKeta;
                             break;
                         default:
@@ -1124,13 +1124,13 @@ namespace TORMETO.Kon.Client.Format.SR100
                     this.DrawDecimalItem(context, value, digit);
                     return;
                 }
-                if (name == ItemDef.Money || name == ItemDef.TaxOutDetails || name == ItemDef.TaxInDetails)
+                if (name == BodyItemDef.Money || name == BodyItemDef.TaxOutDetails || name == BodyItemDef.TaxInDetails)
                 {
                     var text = OutputUtilityEx.GetMoneyText((decimal)context.Item.Value, context, string.Empty, string.Empty);
                     this.SetValue(context, text);
                     return;
                 }
-                if (name == ItemDef.Count)
+                if (name == BodyItemDef.Count)
                 {
                     OutputTool.DrawIrisu(context, body.IrisuKeta, ray);
                     return;
@@ -1140,7 +1140,7 @@ namespace TORMETO.Kon.Client.Format.SR100
                     OutputTool.DrawHakosu(context, body.HakosuKeta, ray);
                     return;
                 }
-                if (name == ItemDef.Zeiritsu)
+                if (name == BodyItemDef.Zeiritsu)
                 {
                     // Lines of the other master type never show a rate.
                     if (body.MasterKubun == MasterType.Other)
@@ -1151,17 +1151,17 @@ namespace TORMETO.Kon.Client.Format.SR100
                     OutputTool.DrawZeiritsu(context, ray, body.HACD.ShireZeiSyubetsu == TaxKind.Keigen, this.SysInfo.KeigenZeiritsuMark);
                     return;
                 }
-                if (name == ItemDef.TaniKubun1Unit)
+                if (name == BodyItemDef.TaniKubun1Unit)
                 {
                     this.SetValue(context, body.TaniKubun1Tani);
                     return;
                 }
-                if (name == ItemDef.TaniKubun)
+                if (name == BodyItemDef.TaniKubun)
                 {
                     context.Item.Value = KomokuEdit.GetTaniKubunMei(body.TaniKubun, this.SysInfo);
                     return;
                 }
-                if (name == ItemDef.TaniComment)
+                if (name == BodyItemDef.TaniComment)
                 {
                     this.SetValue(context, body.TaniComment);
                     return;
@@ -1247,42 +1247,42 @@ namespace TORMETO.Kon.Client.Format.SR100
             switch (masterType)
             {
                 case MasterType.Ratio:
-                    if (itemName.StartsWith("ModelNumber_") || itemName.StartsWith("ModelNumberBottom_") || itemName == ItemDef.Color || itemName == ItemDef.Size ||
-                        itemName == ItemDef.WarehouseCode || itemName == ItemDef.WarehouseName || itemName == ItemDef.Count || itemName == ItemDef.Boxes ||
-                        itemName == ItemDef.Amount || itemName == ItemDef.TaniKubun1Amount || itemName == ItemDef.Unit || itemName == ItemDef.TaniKubun1Unit ||
-                        itemName == ItemDef.UnitPrice || itemName == ItemDef.StockingItem1 || itemName == ItemDef.StockingItem2 || itemName == ItemDef.StockingItem3 ||
-                        itemName == ItemDef.ProductItem1 || itemName == ItemDef.ProductItem2 || itemName == ItemDef.ProductItem3 || itemName == ItemDef.TaniKubun ||
-                        itemName == ItemDef.TaniComment)
+                    if (itemName.StartsWith("ModelNumber_") || itemName.StartsWith("ModelNumberBottom_") || itemName == BodyItemDef.Color || itemName == BodyItemDef.Size ||
+                        itemName == BodyItemDef.WarehouseCode || itemName == BodyItemDef.WarehouseName || itemName == BodyItemDef.Count || itemName == BodyItemDef.Boxes ||
+                        itemName == BodyItemDef.Amount || itemName == BodyItemDef.TaniKubun1Amount || itemName == BodyItemDef.Unit || itemName == BodyItemDef.TaniKubun1Unit ||
+                        itemName == BodyItemDef.UnitPrice || itemName == BodyItemDef.StockingItem1 || itemName == BodyItemDef.StockingItem2 || itemName == BodyItemDef.StockingItem3 ||
+                        itemName == BodyItemDef.ProductItem1 || itemName == BodyItemDef.ProductItem2 || itemName == BodyItemDef.ProductItem3 || itemName == BodyItemDef.TaniKubun ||
+                        itemName == BodyItemDef.TaniComment)
                     {
                         return false;
                     }
                     break;
                 case MasterType.Set:
-                    if (itemName.StartsWith("ModelNumber_") || itemName.StartsWith("ModelNumberBottom_") || itemName == ItemDef.Color || itemName == ItemDef.Size ||
-                        itemName == ItemDef.WarehouseCode || itemName == ItemDef.WarehouseName || itemName == ItemDef.Count || itemName == ItemDef.Boxes ||
-                        itemName == ItemDef.Amount || itemName == ItemDef.TaniKubun1Amount || itemName == ItemDef.Unit || itemName == ItemDef.TaniKubun1Unit ||
-                        itemName == ItemDef.UnitPrice || itemName == ItemDef.StockingItem1 || itemName == ItemDef.StockingItem2 || itemName == ItemDef.StockingItem3 ||
-                        itemName == ItemDef.ProductItem1 || itemName == ItemDef.ProductItem2 || itemName == ItemDef.ProductItem3 || itemName == ItemDef.TaniKubun ||
-                        itemName == ItemDef.TaniComment)
+                    if (itemName.StartsWith("ModelNumber_") || itemName.StartsWith("ModelNumberBottom_") || itemName == BodyItemDef.Color || itemName == BodyItemDef.Size ||
+                        itemName == BodyItemDef.WarehouseCode || itemName == BodyItemDef.WarehouseName || itemName == BodyItemDef.Count || itemName == BodyItemDef.Boxes ||
+                        itemName == BodyItemDef.Amount || itemName == BodyItemDef.TaniKubun1Amount || itemName == BodyItemDef.Unit || itemName == BodyItemDef.TaniKubun1Unit ||
+                        itemName == BodyItemDef.UnitPrice || itemName == BodyItemDef.StockingItem1 || itemName == BodyItemDef.StockingItem2 || itemName == BodyItemDef.StockingItem3 ||
+                        itemName == BodyItemDef.ProductItem1 || itemName == BodyItemDef.ProductItem2 || itemName == BodyItemDef.ProductItem3 || itemName == BodyItemDef.TaniKubun ||
+                        itemName == BodyItemDef.TaniComment)
                     {
                         return false;
                     }
                     break;
                 case MasterType.SetParts:
-                    if (itemName.StartsWith("ModelNumber_") || itemName.StartsWith("ModelNumberBottom_") || itemName == ItemDef.Color || itemName == ItemDef.Size ||
-                        itemName == ItemDef.WarehouseCode || itemName == ItemDef.WarehouseName || itemName == ItemDef.Count || itemName == ItemDef.Boxes ||
-                        itemName == ItemDef.UnitPrice || itemName == ItemDef.StockingItem1 || itemName == ItemDef.StockingItem2 || itemName == ItemDef.StockingItem3 ||
-                        itemName == ItemDef.ProductItem1 || itemName == ItemDef.ProductItem2 || itemName == ItemDef.ProductItem3 || itemName == ItemDef.TaniKubun ||
-                        itemName == ItemDef.TaniComment)
+                    if (itemName.StartsWith("ModelNumber_") || itemName.StartsWith("ModelNumberBottom_") || itemName == BodyItemDef.Color || itemName == BodyItemDef.Size ||
+                        itemName == BodyItemDef.WarehouseCode || itemName == BodyItemDef.WarehouseName || itemName == BodyItemDef.Count || itemName == BodyItemDef.Boxes ||
+                        itemName == BodyItemDef.UnitPrice || itemName == BodyItemDef.StockingItem1 || itemName == BodyItemDef.StockingItem2 || itemName == BodyItemDef.StockingItem3 ||
+                        itemName == BodyItemDef.ProductItem1 || itemName == BodyItemDef.ProductItem2 || itemName == BodyItemDef.ProductItem3 || itemName == BodyItemDef.TaniKubun ||
+                        itemName == BodyItemDef.TaniComment)
                     {
                         return false;
                     }
                     break;
                 case MasterType.Other:
-                    if (itemName == ItemDef.WarehouseCode || itemName == ItemDef.WarehouseName || itemName == ItemDef.UnitPrice || itemName == ItemDef.Money || itemName == ItemDef.TaxInDetails ||
-                        itemName == ItemDef.TaxOutDetails || itemName == ItemDef.TaxIncludedDivision || itemName == ItemDef.TaxDivision || itemName == ItemDef.Remarks ||
-                        itemName == ItemDef.StockingItem1 || itemName == ItemDef.StockingItem2 || itemName == ItemDef.StockingItem3 || itemName == ItemDef.ProductItem1 ||
-                        itemName == ItemDef.ProductItem2 || itemName == ItemDef.ProductItem3 || itemName == ItemDef.TaniKubun || itemName == ItemDef.TaniComment)
+                    if (itemName == BodyItemDef.WarehouseCode || itemName == BodyItemDef.WarehouseName || itemName == BodyItemDef.UnitPrice || itemName == BodyItemDef.Money || itemName == BodyItemDef.TaxInDetails ||
+                        itemName == BodyItemDef.TaxOutDetails || itemName == BodyItemDef.TaxIncludedDivision || itemName == BodyItemDef.TaxDivision || itemName == BodyItemDef.Remarks ||
+                        itemName == BodyItemDef.StockingItem1 || itemName == BodyItemDef.StockingItem2 || itemName == BodyItemDef.StockingItem3 || itemName == BodyItemDef.ProductItem1 ||
+                        itemName == BodyItemDef.ProductItem2 || itemName == BodyItemDef.ProductItem3 || itemName == BodyItemDef.TaniKubun || itemName == BodyItemDef.TaniComment)
                     {
                         return false;
                     }
@@ -1395,10 +1395,10 @@ namespace TORMETO.Kon.Client.Format.SR100
             // Two-step detail items are drawn per record, so each record's halves pair with each
             // other.
             this.DrawTwoStepItemDetail(context.DrawContext);
-            if (context.RowType == RowDef.Default)
+            if (context.RowType == RowTypeDef.Default)
             {
                 var body = context.Record as PrintEntityBody;
-                if (body != null && body.MasterKubun == MasterType.Normal)
+                if (body != null && body.MasterKubun == MasterType.Souko)
                 {
                     // Digit caches are updated only from normal lines, the same lines whose
                     // quantities are totalled.

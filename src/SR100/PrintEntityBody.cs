@@ -117,7 +117,7 @@ namespace TORMETO.Kon.Client.Format.SR100 {
                 Digit digit = base.SuryoKeta;
                 // A Minus digit setting is reported as zero decimals; any other value is passed
                 // through as its integer value.
-                return digit == Digit.Minus ? 0 : (int)base.SuryoKeta;
+                return digit == Digit.Default ? 0 : (int)base.SuryoKeta;
             }
         }
 
@@ -143,7 +143,7 @@ namespace TORMETO.Kon.Client.Format.SR100 {
                 Digit digit = base.TankaKeta;
                 // Same rule as AmountDecimalDigit: a Minus digit setting becomes zero decimal
                 // places.
-                return digit == Digit.Minus ? 0 : (int)base.TankaKeta;
+                return digit == Digit.Default ? 0 : (int)base.TankaKeta;
             }
         }
 
@@ -164,7 +164,7 @@ namespace TORMETO.Kon.Client.Format.SR100 {
         /// <summary>
         /// 納期
         /// </summary>
-        public IntDate AppointedDate {
+        public TORMETO.BaseFramework.IntDate AppointedDate {
             get { return base.HACD.Noki; }
         }
 
@@ -192,7 +192,7 @@ namespace TORMETO.Kon.Client.Format.SR100 {
                 if (base.HACD.ZeiRitsu == decimal.Zero) {
                     return "非課税";
                 } else {
-                    return base.ZeikomiKubun == TaxType.Zeikomi ? "税込" : "税抜";
+                    return base.ZeikomiKubun == TaxType.Komi ? "税込" : "税抜";
                 }
             }
         }
@@ -203,7 +203,7 @@ namespace TORMETO.Kon.Client.Format.SR100 {
         public string TaxIncludedDivision {
             get {
                 // Only tax-included lines get the "*" marker; all others print nothing.
-                return base.ZeikomiKubun == TaxType.Zeikomi ? "*" : string.Empty;
+                return base.ZeikomiKubun == TaxType.Komi ? "*" : string.Empty;
             }
         }
 

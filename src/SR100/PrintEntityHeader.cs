@@ -364,7 +364,7 @@ namespace TORMETO.Kon.Client.Format.SR100 {
             get {
 				// Only lines whose MasterKubun is Product add their Hakosu; every other line
 				// contributes zero. An empty detail list gives zero.
-				return this.OrderDetailList.Sum(hacd => hacd.MasterKubun == MasterType.Product ? hacd.Hakosu : decimal.Zero);
+				return this.OrderDetailList.Sum(hacd => hacd.MasterKubun == MasterType.Souko ? hacd.Hakosu : decimal.Zero);
             }
         }
 
@@ -374,7 +374,7 @@ namespace TORMETO.Kon.Client.Format.SR100 {
         public decimal AmountTotal {
             get {
 				// Same product-only filter as BoxesTotal, summing Suryo instead.
-				return this.OrderDetailList.Sum(hacd => hacd.MasterKubun == MasterType.Product ? hacd.Suryo : decimal.Zero);
+				return this.OrderDetailList.Sum(hacd => hacd.MasterKubun == MasterType.Souko ? hacd.Suryo : decimal.Zero);
             }
         }
 
@@ -386,7 +386,7 @@ namespace TORMETO.Kon.Client.Format.SR100 {
 				// For product lines whose TaniKubun is not the default, the quantity is multiplied
 				// by Irisu; otherwise Suryo counts as is. For example, Suryo 3 with Irisu 12 on a
 				// non-default unit adds 36, while Suryo 3 on the default unit adds 3.
-				return this.OrderDetailList.Sum(hacd => hacd.MasterKubun == MasterType.Product ? (hacd.TaniKubun != default(PkbnType) ? (hacd.Suryo * hacd.Irisu) : hacd.Suryo) : decimal.Zero);
+				return this.OrderDetailList.Sum(hacd => hacd.MasterKubun == MasterType.Souko ? (hacd.TaniKubun != default(PkbnType) ? (hacd.Suryo * hacd.Irisu) : hacd.Suryo) : decimal.Zero);
             }
         }
 

@@ -1,8 +1,4 @@
 using TORMETO.Controls;
-using TORMETO.Kon.Client.Format.Client;
-using TORMETO.Kon.Client.Format.Enum;
-using TORMETO.Kon.Client.Format.Component;
-using TORMETO.Kon.Client.Format.DetailEdit;
 using TORMETO.Kon.Client.Format.Output;
 using TORMETO.Kon.BusinessEntity;
 

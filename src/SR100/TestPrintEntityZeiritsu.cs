@@ -1,9 +1,6 @@
 using TORMETO.ApplicationIntegration;
 using TORMETO.BaseCtrl;
-using TORMETO.Kon.Client.Format.Client;
-using TORMETO.Kon.Client.Format.Controls;
 using TORMETO.Kon.Client.Format.Output;
-using TORMETO.Kon.Client.Format.Util;
 using TORMETO.Kon.Common.Util;
 using FormatBusiness = TORMETO.Kon.BusinessEntity.Format;
 

@@ -104,7 +104,7 @@ namespace TORMETO.Kon.Client.Format.SR200
             {
                 // In the Direct format the multiplier range is 5-11, with two-digit input. All
                 // other formats use 1-5, with one-digit input.
-                if (PageFormatType == ShiharaiPageFormatType.Direct)
+                if (PageFormatType == Output.PageFormat.PageAndTotal)
                 {
                     return 11;
                 }
@@ -119,7 +119,7 @@ namespace TORMETO.Kon.Client.Format.SR200
         {
             get
             {
-                if (PageFormatType == ShiharaiPageFormatType.Direct)
+                if (PageFormatType == Output.PageFormat.PageAndTotal)
                 {
                     return 5;
                 }
@@ -134,7 +134,7 @@ namespace TORMETO.Kon.Client.Format.SR200
         {
             get
             {
-                if (PageFormatType == ShiharaiPageFormatType.Direct)
+                if (PageFormatType == Output.PageFormat.PageAndTotal)
                 {
                     return 2;
                 }
@@ -530,7 +530,7 @@ namespace TORMETO.Kon.Client.Format.SR200
                     this.ConditionSetterPrintCondition1.ComboBoxSelectedIndexChanged += new EventHandler(this.ConditionSetterPrintCondition1_ComboBoxSelectedIndexChanged);
                     this.m_PrintConditionSetterList.Add(this.ConditionSetterPrintCondition1);
 
-                    if (this.PageSettings.PageStyle == PageStyle.Tategaki)
+                    if (this.PageSettings.PageStyle == Style.Hinmei)
                     {
                         // In vertical layout a second setter is added, so an access key is added
                         // to the first label.
@@ -559,7 +559,7 @@ namespace TORMETO.Kon.Client.Format.SR200
                     this.ConditionSetterPrintCondition1.ComboBoxSelectedIndexChanged += new EventHandler(this.ConditionSetterPrintCondition1_ComboBoxSelectedIndexChanged);
                     this.m_PrintConditionSetterList.Add(this.ConditionSetterPrintCondition1);
 
-                    if (this.PageSettings.PageStyle == PageStyle.Tategaki)
+                    if (this.PageSettings.PageStyle == Style.Hinmei)
                     {
                         this.ConditionSetterPrintCondition1.LabelHeaderText += "(&U)";
                         // 移動行追加
@@ -1027,7 +1027,7 @@ namespace TORMETO.Kon.Client.Format.SR200
         {
             // Both buttons raise CheckedChanged, including the one being unchecked. The mode is
             // always taken from RadioButtonGokei, so the handler order does not matter.
-            this.ModifiedItem.SyohizeiHyojiHoho = RadioButtonGokei.Checked ? SyohizeiHyojiHoho.Gokei : SyohizeiHyojiHoho.Zeiritsu;
+            this.ModifiedItem.SyohizeiHyojiHoho = RadioButtonGokei.Checked ? SyohizeiHyojiHoho.Gokei : SyohizeiHyojiHoho.Kahu;
         }
 
         /// <summary>
@@ -1394,7 +1394,7 @@ namespace TORMETO.Kon.Client.Format.SR200
             if (this.ModifiedItem.IsDenpyoSyohizei == true || this.ModifiedItem.TotalizeConditionCollection[0] == false)
             {
                 this.RadioButtonGokei.Checked = this.ModifiedItem.SyohizeiHyojiHoho == SyohizeiHyojiHoho.Gokei;
-                this.RadioButtonZeiritsu.Checked = this.ModifiedItem.SyohizeiHyojiHoho == SyohizeiHyojiHoho.Zeiritsu;
+                this.RadioButtonZeiritsu.Checked = this.ModifiedItem.SyohizeiHyojiHoho == SyohizeiHyojiHoho.Kahu;
                 this.RadioButtonZeiritsu.Enabled = true;
             }
             else
@@ -1794,21 +1794,21 @@ namespace TORMETO.Kon.Client.Format.SR200
                 double height;
                 int top;
 
-                if (this.m_PageSettings.DesignUnit == TORMETO.Kon.BusinessEntity.Unit.Milli)
+                if (this.m_PageSettings.DesignUnit == Unit.Milli)
                 {
                     // The usable height is RowCount tenths of a millimetre. The division is done
                     // before MilliToTwips is called.
-                    height = TORMETO.Kon.BusinessEntity.UnitConverter.Instance.MilliToTwips(this.m_PageSettings.RowCount / 10);
-                    top = TORMETO.Kon.BusinessEntity.UnitConverter.LocationMilliYPerTenToY(this.m_ModifiedItemText.StartPointY);
+                    height = UnitConverter.Instance.MilliToTwips(this.m_PageSettings.RowCount / 10);
+                    top = UnitConverter.LocationMilliYPerTenToY(this.m_ModifiedItemText.StartPointY);
                 }
                 else
                 {
-                    height = TORMETO.Kon.BusinessEntity.UnitConverter.Instance.InchToTwips(this.m_PageSettings.RowCount / this.m_ModifiedItemText.RowPitchValue);
+                    height = UnitConverter.Instance.InchToTwips(this.m_PageSettings.RowCount / this.m_ModifiedItemText.RowPitchValue);
                     // In column units, row 1 is the top edge. Each row is 1/6 inch at RowPitch6,
                     // and 1/8 inch at any other pitch.
-                    top = (int)(((this.m_PageSettings.RowPitch == RowPitch.RowPitch6) ? ((double)this.m_ModifiedItemText.StartPointY - 1) / 6 : ((double)this.m_ModifiedItemText.StartPointY - 1) / 8) * UnitConverter.Instance.PixelsPerInchY);
+                    top = (int)(((this.m_PageSettings.RowPitch == RowHeightPitch.PerSix) ? ((double)this.m_ModifiedItemText.StartPointY - 1) / 6 : ((double)this.m_ModifiedItemText.StartPointY - 1) / 8) * UnitConverter.Instance.PixelsPerInchY);
                 }
-                int max = (int)TORMETO.Kon.BusinessEntity.UnitConverter.Instance.TwipsToPixelsY(height);
+                int max = (int)UnitConverter.Instance.TwipsToPixelsY(height);
                 int rowCount = ItemTools.GetRowCount(this.m_ModifiedItemText);
 
                 int width;

@@ -1288,7 +1288,7 @@ namespace TORMETO.Kon.Client.Format.SR200
 
             // Runs the output engine for the records added so far. It returns true only when the
             // status is Normal.
-            return engine.ExecuteCurrentDocument().Status == BaseFramework.BusinessStatus.Normal;
+            return engine.ExecuteCurrentDocument().Status == BaseFramework.BusinessStatus.Ok;
         }
 
         private int CalcPageTotal(List<S5100OutputEntityFF> outputTarget)

@@ -488,7 +488,7 @@ namespace TORMETO.Kon.Client.Format.SR200
             // The caption clones its parent, so it keeps the parent's top, font and sections, and
             // only the text properties and the horizontal position are replaced.
             OutputItem captionItem = (OutputItem)parentItem.Clone();
-            captionItem.Alignment = TormetoStringAlignment.Near;
+            captionItem.Alignment = TormetoStringAlignment.Left;
             captionItem.Name = rowType;
             captionItem.Type = OutputItemType.FixText;
             captionItem.DataType = DataType.String;
@@ -927,8 +927,8 @@ namespace TORMETO.Kon.Client.Format.SR200
                 case 7: return DataType.DateTime;
                 case 8: return DataType.DateTime;
                 case 9: return DataType.String; // 決済方法
-                case 10: return DataType.Integer;      // "ページ"
-                case 11: return DataType.Integer;      // "内頁"
+                case 10: return DataType.Int;      // "ページ"
+                case 11: return DataType.Int;      // "内頁"
                 case 12: return DataType.String;      // "支払先コード"
                 case 13: return DataType.String;      // "支払先名称１"
                 case 14: return DataType.String;      // "支払先名称２"
@@ -939,7 +939,7 @@ namespace TORMETO.Kon.Client.Format.SR200
                 case 19: return DataType.String;      // 支払先住所２
                 case 20: return DataType.String;      // 支払先ＴＥＬ番号
                 case 21: return DataType.String;      // 支払先ＦＡＸ番号
-                case 22: return DataType.Integer;      // 締日表示名称
+                case 22: return DataType.Int;      // 締日表示名称
                 case 23: return DataType.String;      // 伝票表題文字列
                 case 24: return DataType.String;      // "仕入先企業コード１"
                 case 25: return DataType.String;      // "仕入先企業コード２"
@@ -958,16 +958,16 @@ namespace TORMETO.Kon.Client.Format.SR200
                 case 106: return DataType.Money;      // "消費税額"
                 case 107: return DataType.Money;      // "消費税額"
                 case 108: return DataType.Money;      // "請求月残高（参考用)"
-                case 109: return DataType.Integer;      // "伝票枚数（伝票欄のみ）"
+                case 109: return DataType.Int;      // "伝票枚数（伝票欄のみ）"
 
                 // 伝票明細行
                 case 200: return DataType.DateTime;       // "伝票日付"
                 case 201: return DataType.DateTime;       // "伝票日付"
                 case 202: return DataType.DateTime;       // "伝票日付"                        
-                case 203: return DataType.Integer;      // "伝票番号"
+                case 203: return DataType.Int;      // "伝票番号"
                 case 204: return DataType.String;     // 決済方法
                 case 205: return DataType.DateTime;     // "振出日"
-                case 206: return DataType.Integer;      // "手形番号"
+                case 206: return DataType.Int;      // "手形番号"
                 case 207: return DataType.Money;   // "金額"
                 case 208: return DataType.String;     // "摘要"
 
@@ -975,15 +975,15 @@ namespace TORMETO.Kon.Client.Format.SR200
                 case 220: return DataType.DateTime;       // "伝票日付"
                 case 221: return DataType.DateTime;       // "伝票日付"
                 case 222: return DataType.DateTime;       // "伝票日付"                        
-                case 223: return DataType.Integer;      // "伝票番号"
+                case 223: return DataType.Int;      // "伝票番号"
                 case 224: return DataType.String;     // 商品コード
                 case 225: return DataType.String;     // 商品名
                 case 226: return DataType.String;     // "型番"
                 case 227: return DataType.String;      // "色"
                 case 228: return DataType.String;      // "サイズ"
-                case 229: return DataType.Integer;      // "数量"
-                case 230: return DataType.Integer;      // "箱数"
-                case 231: return DataType.Integer;      // "個数"
+                case 229: return DataType.Int;      // "数量"
+                case 230: return DataType.Int;      // "箱数"
+                case 231: return DataType.Int;      // "個数"
                 case 232: return DataType.String;      // "単位"
                 case 233: return DataType.Money;      // "単価"
                 case 234: return DataType.Money;      // "仕入金額"
@@ -1001,15 +1001,15 @@ namespace TORMETO.Kon.Client.Format.SR200
                 case 246: return DataType.Money;    // "発注項目名称１"
                 case 247: return DataType.Money;    // "発注項目名称２"
                 case 248: return DataType.Money;    // "発注項目名称３"
-                case 249: return DataType.Integer;    // 伝票番号（ハイフンなしの形式）
+                case 249: return DataType.Int;    // 伝票番号（ハイフンなしの形式）
                 case 250: return DataType.String;    // 商品コード（ハイフンなしの形式）		
                 case 251: return DataType.String;    // 社内商品コード		
-                case 252: return DataType.Integer;    // 適用税率		
+                case 252: return DataType.Int;    // 適用税率		
                 case 253: return DataType.String;    // 商品名＿仕入金額くくり用（入荷毎商品名金額集計）		
                 case 254: return DataType.String;    // 単位区分（検索および埋め込み検索結果　表示用）
 
                 // 規格単位
-                case 255: return DataType.Integer;    // 規格単位の数量	
+                case 255: return DataType.Int;    // 規格単位の数量	
                 case 256: return DataType.String;    // 規格単位			
                 case 257: return DataType.String;    // 単位区分（検索および埋め込み検索結果　表示用）
                 case 258: return DataType.String;    // ロットNo			
@@ -1075,9 +1075,9 @@ namespace TORMETO.Kon.Client.Format.SR200
                 case 283: // 合計 2
                 case 284: // 合計 3
                 case 285: // 合計 4
-                    return TormetoStringAlignment.Far;
+                    return TormetoStringAlignment.Right;
                 default:
-                    return TormetoStringAlignment.Near;
+                    return TormetoStringAlignment.Left;
             }
         }
 
@@ -1159,118 +1159,118 @@ namespace TORMETO.Kon.Client.Format.SR200
                 // RowCountOfDetailInStocksData, so it is 0 when there are no details.
                 if (BodyItems.Any(item => item.RowType == "Default"))
                 {
-                    list.Add(new RowType("Default", defaultRowHeight * this.RowCountOfDetailInStocksData, RowKind.Detail) { Default = true });
+                    list.Add(new RowType("Default", defaultRowHeight * this.RowCountOfDetailInStocksData, TORMETO.OutputTools.RowKind.Normal) { Default = true });
                 }
                 else if (this.PaperStyle == PaperStyle.Total)
                 {
-                    list.Add(new RowType("Default", defaultRowHeight * this.RowCountOfDetailInStocksData, RowKind.Detail) { Default = true });
+                    list.Add(new RowType("Default", defaultRowHeight * this.RowCountOfDetailInStocksData, TORMETO.OutputTools.RowKind.Normal) { Default = true });
                 }
                 if (BodyItems.Any(item => item.RowType == "Payment"))
                 {
-                    list.Add(new RowType("Payment", defaultRowHeight, RowKind.Detail) { Default = false });
+                    list.Add(new RowType("Payment", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 }
                 // These row types are registered even when no item uses them.
-                list.Add(new RowType("StockingSummary", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("StockingSummaryLine", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("ArrivalTotal_1", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("ArrivalTotal_1Line", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("ArrivalTotal_2", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("ArrivalTotal_2Line", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("ArrivalTotal_3", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("ArrivalTotal_3Line", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("ArrivalTotal_4", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("ArrivalTotal_4Line", defaultRowHeight, RowKind.Detail) { Default = false });
+                list.Add(new RowType("StockingSummary", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("StockingSummaryLine", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("ArrivalTotal_1", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("ArrivalTotal_1Line", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("ArrivalTotal_2", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("ArrivalTotal_2Line", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("ArrivalTotal_3", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("ArrivalTotal_3Line", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("ArrivalTotal_4", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("ArrivalTotal_4Line", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 // ArrivalName rows exist only for the copies that placed an arrival name item.
                 if (BodyItems.Any(item => item.RowType == "ArrivalName_1"))
                 {
-                    list.Add(new RowType("ArrivalName_1", defaultRowHeight, RowKind.Detail) { Default = false });
+                    list.Add(new RowType("ArrivalName_1", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 }
                 if (BodyItems.Any(item => item.RowType == "ArrivalName_2"))
                 {
-                    list.Add(new RowType("ArrivalName_2", defaultRowHeight, RowKind.Detail) { Default = false });
+                    list.Add(new RowType("ArrivalName_2", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 }
                 if (BodyItems.Any(item => item.RowType == "ArrivalName_3"))
                 {
-                    list.Add(new RowType("ArrivalName_3", defaultRowHeight, RowKind.Detail) { Default = false });
+                    list.Add(new RowType("ArrivalName_3", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 }
                 if (BodyItems.Any(item => item.RowType == "ArrivalName_4"))
                 {
-                    list.Add(new RowType("ArrivalName_4", defaultRowHeight, RowKind.Detail) { Default = false });
+                    list.Add(new RowType("ArrivalName_4", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 }
                 if (BodyItems.Any(item => item.RowType == "PaymentSummary_1"))
                 {
-                    list.Add(new RowType("PaymentSummary_1", defaultRowHeight, RowKind.Detail) { Default = false });
+                    list.Add(new RowType("PaymentSummary_1", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 }
                 if (BodyItems.Any(item => item.RowType == "PaymentSummary_2"))
                 {
-                    list.Add(new RowType("PaymentSummary_2", defaultRowHeight, RowKind.Detail) { Default = false });
+                    list.Add(new RowType("PaymentSummary_2", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 }
                 if (BodyItems.Any(item => item.RowType == "PaymentSummary_3"))
                 {
-                    list.Add(new RowType("PaymentSummary_3", defaultRowHeight, RowKind.Detail) { Default = false });
+                    list.Add(new RowType("PaymentSummary_3", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 }
                 if (BodyItems.Any(item => item.RowType == "PaymentSummary_4"))
                 {
-                    list.Add(new RowType("PaymentSummary_4", defaultRowHeight, RowKind.Detail) { Default = false });
+                    list.Add(new RowType("PaymentSummary_4", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 }
-                list.Add(new RowType("SlipTax", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("SlipTaxLine", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("Total1_1", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("Total1_1Line", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("Total1_2", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("Total1_2Line", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("Total1_3", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("Total1_3Line", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("Total1_4", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("Total1_4Line", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("Total2_1", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("Total2_1Line", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("Total2_2", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("Total2_2Line", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("Total2_3", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("Total2_3Line", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("Total2_4", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("Total2_4Line", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("Total3_1", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("Total3_1Line", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("Total3_2", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("Total3_2Line", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("Total3_3", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("Total3_3Line", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("Total3_4", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("Total3_4Line", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("Total4_1", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("Total4_1Line", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("Total4_2", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("Total4_2Line", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("Total4_3", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("Total4_3Line", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("Total4_4", defaultRowHeight, RowKind.Detail) { Default = false });
-                list.Add(new RowType("Total4_4Line", defaultRowHeight, RowKind.Detail) { Default = false });
+                list.Add(new RowType("SlipTax", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("SlipTaxLine", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("Total1_1", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("Total1_1Line", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("Total1_2", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("Total1_2Line", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("Total1_3", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("Total1_3Line", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("Total1_4", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("Total1_4Line", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("Total2_1", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("Total2_1Line", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("Total2_2", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("Total2_2Line", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("Total2_3", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("Total2_3Line", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("Total2_4", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("Total2_4Line", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("Total3_1", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("Total3_1Line", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("Total3_2", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("Total3_2Line", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("Total3_3", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("Total3_3Line", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("Total3_4", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("Total3_4Line", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("Total4_1", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("Total4_1Line", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("Total4_2", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("Total4_2Line", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("Total4_3", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("Total4_3Line", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("Total4_4", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                list.Add(new RowType("Total4_4Line", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 // Tax breakdown rows and their Line rows are added only for copies that have a
                 // slot 286 body item.
                 if (BodyItems.Any(item => item.RowType == "ZeiUchiwake_1"))
                 {
-                    list.Add(new RowType("ZeiUchiwake_1", defaultRowHeight, RowKind.Detail) { Default = false });
-                    list.Add(new RowType("ZeiUchiwake_1Line", defaultRowHeight, RowKind.Detail) { Default = false });
+                    list.Add(new RowType("ZeiUchiwake_1", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                    list.Add(new RowType("ZeiUchiwake_1Line", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 }
                 if (BodyItems.Any(item => item.RowType == "ZeiUchiwake_2"))
                 {
-                    list.Add(new RowType("ZeiUchiwake_2", defaultRowHeight, RowKind.Detail) { Default = false });
-                    list.Add(new RowType("ZeiUchiwake_2Line", defaultRowHeight, RowKind.Detail) { Default = false });
+                    list.Add(new RowType("ZeiUchiwake_2", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                    list.Add(new RowType("ZeiUchiwake_2Line", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 }
                 if (BodyItems.Any(item => item.RowType == "ZeiUchiwake_3"))
                 {
-                    list.Add(new RowType("ZeiUchiwake_3", defaultRowHeight, RowKind.Detail) { Default = false });
-                    list.Add(new RowType("ZeiUchiwake_3Line", defaultRowHeight, RowKind.Detail) { Default = false });
+                    list.Add(new RowType("ZeiUchiwake_3", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                    list.Add(new RowType("ZeiUchiwake_3Line", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 }
                 if (BodyItems.Any(item => item.RowType == "ZeiUchiwake_4"))
                 {
-                    list.Add(new RowType("ZeiUchiwake_4", defaultRowHeight, RowKind.Detail) { Default = false });
-                    list.Add(new RowType("ZeiUchiwake_4Line", defaultRowHeight, RowKind.Detail) { Default = false });
+                    list.Add(new RowType("ZeiUchiwake_4", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
+                    list.Add(new RowType("ZeiUchiwake_4Line", defaultRowHeight, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 }
                 // Kagami is a fixed detail row with a height of 1.
-                list.Add(new RowType("Kagami", 1f, RowKind.Detail) { Default = false });
+                list.Add(new RowType("Kagami", 1f, TORMETO.OutputTools.RowKind.Normal) { Default = false });
                 return list;
             }
         }

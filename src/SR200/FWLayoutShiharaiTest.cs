@@ -107,11 +107,11 @@ namespace TORMETO.Kon.Client.Format.SR200
                 Single rowHeight = this.DefaultRowHeight;
 
                 // Default
-                RowType defaultR = new RowType("Default", rowHeight, RowKind.Dynamic);
+                RowType defaultR = new RowType("Default", rowHeight, TORMETO.OutputTools.RowKind.Normal);
                 defaultR.Default = true;
                 tmp.Add(defaultR);
 
-                tmp.Add(new RowType("DefaultLine", this.RowHeight, RowKind.Dynamic)
+                tmp.Add(new RowType("DefaultLine", this.RowHeight, TORMETO.OutputTools.RowKind.Normal)
                 {
                     Default = false
                 });

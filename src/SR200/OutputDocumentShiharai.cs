@@ -126,8 +126,8 @@ namespace TORMETO.Kon.Client.Format.SR200
             // document, on the first page of a real calculation run. The flag is reset in
             // OnBeginDocument, so a preview, or a provisional settlement form, never triggers this
             // update.
-            if (OutputMethod == OutputMethodType.Calc && (!context.IsPreview)
-                && (cond[0].SeisanKeitai != SeikyuSeisanKeitaiType.mitei) && (m_IsNonOutputUpdate == false))
+            if (OutputMethod == OutputMethodType.Preview && (!context.IsPreview)
+                && (cond[0].SeisanKeitai != SeikyuSeisanKeitaiType.KanikoshinKotei) && (m_IsNonOutputUpdate == false))
             {
                 // This only queues or sends the non-output payees. Any remainder smaller than the
                 // block count stays in m_UpdateShiharaisakiList and goes out with the first
@@ -239,8 +239,8 @@ namespace TORMETO.Kon.Client.Format.SR200
                 // This is arrival-location grouping with a non-standard form and page breaks per
                 // group. Here the cover (summary) page is decided per arrival location, not only
                 // per payee.
-                if (record.IsNyukasaki && (cond[0].MeisaiBunrui == MeisaiBunruiType.ArrivalLocationGroup)
-                    && (cond[0].MeisaisyoYoshikiType != YoshikiType.Standard) && cond[0].IsKaiPage)
+                if (record.IsNyukasaki && (cond[0].MeisaiBunrui == MeisaiBunruiType.Shiharaisaki)
+                    && (cond[0].MeisaisyoYoshikiType != YoshikiType.AgeSanjuMei) && cond[0].IsKaiPage)
                 {
                     //入荷先情報を集約して明細表を作るときの、鏡データ判定
                     if (((record.NyukasakiCode != prevRecord.NyukasakiCode)
@@ -294,8 +294,8 @@ namespace TORMETO.Kon.Client.Format.SR200
             {
                 // The first record of the document follows the same grouping rule. Only the
                 // payee's own arrival location starts with a cover page.
-                if (record.IsNyukasaki && (cond[0].MeisaiBunrui == MeisaiBunruiType.ArrivalLocationGroup)
-                && (cond[0].MeisaisyoYoshikiType != YoshikiType.Standard) && cond[0].IsKaiPage)
+                if (record.IsNyukasaki && (cond[0].MeisaiBunrui == MeisaiBunruiType.Shiharaisaki)
+                && (cond[0].MeisaisyoYoshikiType != YoshikiType.AgeSanjuMei) && cond[0].IsKaiPage)
                 {
                     if ((record.NyukasakiCode == record.ShiharaisakiCode))
                     {
@@ -370,8 +370,8 @@ namespace TORMETO.Kon.Client.Format.SR200
                 if (record.IsHikaeData != nextRecord.IsHikaeData)
                 {
                     // 取り上げのとき、支払先行を更新
-                    if (!record.IsHikaeData && nextRecord.IsHikaeData && (OutputMethod == OutputMethodType.Calc)
-                        && (!context.IsPreview) && (cond[0].SeisanKeitai != SeikyuSeisanKeitaiType.mitei))
+                    if (!record.IsHikaeData && nextRecord.IsHikaeData && (OutputMethod == OutputMethodType.Preview)
+                        && (!context.IsPreview) && (cond[0].SeisanKeitai != SeikyuSeisanKeitaiType.KanikoshinKotei))
                     {
                         // Passing true when the current page is the last page of the requested
                         // range forces any pending payees out, so nothing stays unsent when
@@ -384,8 +384,8 @@ namespace TORMETO.Kon.Client.Format.SR200
 
 
                 //見出し単位で鏡出力モードの時
-                if (record.IsNyukasaki && (cond[0].MeisaiBunrui == MeisaiBunruiType.ArrivalLocationGroup)
-                    && (cond[0].MeisaisyoYoshikiType != YoshikiType.Standard) && cond[0].IsKaiPage)
+                if (record.IsNyukasaki && (cond[0].MeisaiBunrui == MeisaiBunruiType.Shiharaisaki)
+                    && (cond[0].MeisaisyoYoshikiType != YoshikiType.AgeSanjuMei) && cond[0].IsKaiPage)
                 {
                     //見出し変更時 鏡モード有の場合は改ページ
                     if ((record.NyukasakiCode != nextRecord.NyukasakiCode)
@@ -397,8 +397,8 @@ namespace TORMETO.Kon.Client.Format.SR200
                     else if (record.ShiharaisakiCode != nextRecord.ShiharaisakiCode)
                     {
                         // 取り上げのとき、支払先行を更新
-                        if ((OutputMethod == OutputMethodType.Calc)
-                            && (!context.IsPreview) && (cond[0].SeisanKeitai != SeikyuSeisanKeitaiType.mitei))
+                        if ((OutputMethod == OutputMethodType.Preview)
+                            && (!context.IsPreview) && (cond[0].SeisanKeitai != SeikyuSeisanKeitaiType.KanikoshinKotei))
                         {
                             // A payee change in grouping mode closes that payee, just as in the
                             // ungrouped branch below.
@@ -411,8 +411,8 @@ namespace TORMETO.Kon.Client.Format.SR200
                 else if (record.ShiharaisakiCode != nextRecord.ShiharaisakiCode)
                 {
                     // 取り上げのとき、支払先行を更新
-                    if ((OutputMethod == OutputMethodType.Calc)
-                        && (!context.IsPreview) && (cond[0].SeisanKeitai != SeikyuSeisanKeitaiType.mitei))
+                    if ((OutputMethod == OutputMethodType.Preview)
+                        && (!context.IsPreview) && (cond[0].SeisanKeitai != SeikyuSeisanKeitaiType.KanikoshinKotei))
                     {
                         UpdateShiharaiInfo(cond[0], record, context.CurrentPage == PrintSettings.ToPage);
                     }
@@ -423,7 +423,7 @@ namespace TORMETO.Kon.Client.Format.SR200
 
 
             // 更新判定
-            if ((OutputMethod == OutputMethodType.Calc)
+            if ((OutputMethod == OutputMethodType.Preview)
                 && (!context.IsPreview))
             {
                 // This block only looks ahead to see whether the next record would overflow the
@@ -489,15 +489,15 @@ namespace TORMETO.Kon.Client.Format.SR200
                             && (isNeedToNextPage || isOverFixRowCount))
                         {
                             // 仮支払いの場合は更新しない
-                            if (cond[0].SeisanKeitai != SeikyuSeisanKeitaiType.mitei)
+                            if (cond[0].SeisanKeitai != SeikyuSeisanKeitaiType.KanikoshinKotei)
                             {
                                 UpdateShiharaiInfo(cond[0], record, true);
                             }
                         }
 
                         // 支払条件のSMBR更新（但し仮のみの場合は更新しない）
-                        if ((cond[0].SeisanKeitai != SeikyuSeisanKeitaiType.mitei)
-                            && (cond[0].SeisanKeitai != SeikyuSeisanKeitaiType.setsugan))
+                        if ((cond[0].SeisanKeitai != SeikyuSeisanKeitaiType.KanikoshinKotei)
+                            && (cond[0].SeisanKeitai != SeikyuSeisanKeitaiType.Kanikoshin))
                         {
                             // The payment condition record is updated whenever the run ends. This
                             // is skipped for provisional and for the settlement form named
@@ -803,7 +803,7 @@ namespace TORMETO.Kon.Client.Format.SR200
             S5100OutputEntityFF entity = context.Record as S5100OutputEntityFF;
             List<BES5100Condition> cond = context.Header as List<BES5100Condition>;
 
-            if (cond[0].MeisaisyoYoshikiType == YoshikiType.Standard)
+            if (cond[0].MeisaisyoYoshikiType == YoshikiType.AgeSanjuMei)
             {
                 return;
             }
@@ -852,7 +852,7 @@ namespace TORMETO.Kon.Client.Format.SR200
                 context.Item.Cancel = true;
             }
 
-            if (context.Item.OutputClass == OutputClass.Fix)
+            if (context.Item.OutputClass == OutputClass.Header)
             {
                 S5100OutputEntityFF peekValue = context.Record as S5100OutputEntityFF;
                 // This is never read in this method.
@@ -1014,12 +1014,12 @@ namespace TORMETO.Kon.Client.Format.SR200
                 {
                     switch (cond[0].SeisanKeitai)
                     {
-                        case SeikyuSeisanKeitaiType.saitsuti:
+                        case SeikyuSeisanKeitaiType.Saiseikyu:
                             // Only re-notification and provisional runs print a marker. Any other
                             // form leaves the value empty, and the item is then cancelled.
                             context.Item.Value = "【再通知】";
                             break;
-                        case SeikyuSeisanKeitaiType.mitei:
+                        case SeikyuSeisanKeitaiType.KanikoshinKotei:
                             // The trailing spaces keep the provisional marker the same width as
                             // the re-notification marker.
                             context.Item.Value = "【仮】    ";
@@ -1315,7 +1315,7 @@ namespace TORMETO.Kon.Client.Format.SR200
                 }
                 #endregion
             }
-            else if (context.Item.OutputClass == OutputClass.WaveFix)
+            else if (context.Item.OutputClass == OutputClass.Detail)
             {
                 S5100OutputEntityFF peekValue = context.Record as S5100OutputEntityFF;
                 #region ワフィ
@@ -1673,11 +1673,11 @@ namespace TORMETO.Kon.Client.Format.SR200
                     // Promissory notes show the note due date and electronic money shows the
                     // payment due date. A zero date, or any other payment type, leaves the item
                     // blank.
-                    if ((peekValue.ShiharaiSyubetu == PaymentType.PromiseNote) && (peekValue.TegataKijitsu != 0))
+                    if ((peekValue.ShiharaiSyubetu == PaymentType.Tegata) && (peekValue.TegataKijitsu != 0))
                     {
                         context.Item.Value = (IntDate)peekValue.TegataKijitsu;
                     }
-                    else if ((peekValue.ShiharaiSyubetu == PaymentType.EMoney) && (peekValue.ShiharaiKijitsu != 0))
+                    else if ((peekValue.ShiharaiSyubetu == PaymentType.Densai) && (peekValue.ShiharaiKijitsu != 0))
                     {
                         context.Item.Value = (IntDate)peekValue.ShiharaiKijitsu;
                     }
@@ -1689,11 +1689,11 @@ namespace TORMETO.Kon.Client.Format.SR200
                 //手形番号
                 else if (fit == "BillNumber")
                 {
-                    if ((peekValue.ShiharaiSyubetu == PaymentType.PromiseNote) && (!KonStringTool.IsNullOrEmpty(peekValue.TegataNo)))
+                    if ((peekValue.ShiharaiSyubetu == PaymentType.Tegata) && (!KonStringTool.IsNullOrEmpty(peekValue.TegataNo)))
                     {
                         context.Item.Value = peekValue.TegataNo;
                     }
-                    else if ((peekValue.ShiharaiSyubetu == PaymentType.EMoney) && (!KonStringTool.IsNullOrEmpty(peekValue.KirokuNo)))
+                    else if ((peekValue.ShiharaiSyubetu == PaymentType.Densai) && (!KonStringTool.IsNullOrEmpty(peekValue.KirokuNo)))
                     {
                         context.Item.Value = peekValue.KirokuNo;
                     }
@@ -1758,7 +1758,7 @@ namespace TORMETO.Kon.Client.Format.SR200
                     // Service, payment, comment and tax lines have no price or item values, so all
                     // these columns are left blank.
                     if ((peekValue.MasterKubun == MasterType.Service) || (peekValue.MasterKubun == MasterType.Payment)
-                        || (peekValue.MasterKubun == MasterType.Comment) || (peekValue.MasterKubun == MasterType.Tax))
+                        || (peekValue.MasterKubun == MasterType.Comment) || (peekValue.MasterKubun == MasterType.HIGH_LIGHT))
                     {
                         context.Item.Cancel = true;
                         return;
@@ -1837,7 +1837,7 @@ namespace TORMETO.Kon.Client.Format.SR200
                 //支払額
                 else if (fit == "StockingMoney")
                 {
-                    if (peekValue.MasterKubun == MasterType.Tax)
+                    if (peekValue.MasterKubun == MasterType.HIGH_LIGHT)
                     {
                         context.Item.Cancel = true;
                         return;
@@ -1848,7 +1848,7 @@ namespace TORMETO.Kon.Client.Format.SR200
                 //課税区分
                 else if (fit == "TaxDivision")
                 {
-                    if (peekValue.MasterKubun == MasterType.Tax)
+                    if (peekValue.MasterKubun == MasterType.HIGH_LIGHT)
                     {
                         context.Item.Cancel = true;
                         return;
@@ -1862,7 +1862,7 @@ namespace TORMETO.Kon.Client.Format.SR200
                     }
                     else
                     {
-                        if (peekValue.ZeikomiKubun == TaxType.Shire)
+                        if (peekValue.ZeikomiKubun == TaxType.SOTOZEI)
                         {
                             context.Item.Value = "税抜";
                         }
@@ -1875,13 +1875,13 @@ namespace TORMETO.Kon.Client.Format.SR200
                 //内税対象区分
                 else if (fit == "TaxIncludedDivision")
                 {
-                    if (peekValue.MasterKubun == MasterType.Tax || peekValue.ZeiRitsu == Decimal.Zero)
+                    if (peekValue.MasterKubun == MasterType.HIGH_LIGHT || peekValue.ZeiRitsu == Decimal.Zero)
                     {
                         context.Item.Cancel = true;
                         return;
                     }
 
-                    if (peekValue.ZeikomiKubun == TaxType.Uchi)
+                    if (peekValue.ZeikomiKubun == TaxType.Komi)
                     {
                         context.Item.Value = "*";
                     }
@@ -1893,7 +1893,7 @@ namespace TORMETO.Kon.Client.Format.SR200
                 //税抜
                 else if (fit == "TaxOutDetails")
                 {
-                    if (peekValue.MasterKubun == MasterType.Tax || peekValue.ZeiRitsu == Decimal.Zero)
+                    if (peekValue.MasterKubun == MasterType.HIGH_LIGHT || peekValue.ZeiRitsu == Decimal.Zero)
                     {
                         context.Item.Cancel = true;
                         return;
@@ -1905,7 +1905,7 @@ namespace TORMETO.Kon.Client.Format.SR200
                 //内税
                 else if (fit == "TaxInDetails")
                 {
-                    if (peekValue.MasterKubun == MasterType.Tax || peekValue.ZeiRitsu == Decimal.Zero)
+                    if (peekValue.MasterKubun == MasterType.HIGH_LIGHT || peekValue.ZeiRitsu == Decimal.Zero)
                     {
                         context.Item.Cancel = true;
                         return;
@@ -1957,7 +1957,7 @@ namespace TORMETO.Kon.Client.Format.SR200
                 //税率
                 else if (fit == "Zeiritsu")
                 {
-                    if (peekValue.MasterKubun == MasterType.Tax)
+                    if (peekValue.MasterKubun == MasterType.HIGH_LIGHT)
                     {
                         context.Item.Cancel = true;
                         return;
@@ -1969,7 +1969,7 @@ namespace TORMETO.Kon.Client.Format.SR200
                 //単位-商品登録からの区分
                 else if (fit == "TaniKubun")
                 {
-                    if (peekValue.MasterKubun != MasterType.Shohin)
+                    if (peekValue.MasterKubun != MasterType.Souko)
                     {
                         context.Item.Cancel = true;
                         return;
@@ -1980,7 +1980,7 @@ namespace TORMETO.Kon.Client.Format.SR200
                 //単位 - コメント
                 else if (fit == "TaniComment")
                 {
-                    if (peekValue.MasterKubun != MasterType.Shohin)
+                    if (peekValue.MasterKubun != MasterType.Souko)
                     {
                         context.Item.Cancel = true;
                         return;
@@ -2374,7 +2374,7 @@ namespace TORMETO.Kon.Client.Format.SR200
             // not Accordance.
             if (nykInfoList == null || nykInfoList.Count(target => (
                 target.KikanShireSotozei + target.KikanShireUchizei + target.KikanShireHasu + target.KikanShireUchizeiHosei) != Decimal.Zero
-                || (target.KikanShireZeikomi != Decimal.Zero && target.ZeiRitsu != Decimal.Zero && syohizeiTsuchi != CalcTaxKan.Accordance)) == 0) // 対象データなし
+                || (target.KikanShireZeikomi != Decimal.Zero && target.ZeiRitsu != Decimal.Zero && syohizeiTsuchi != CalcTaxKan.ExclusionJori)) == 0) // 対象データなし
                 return String.Empty;
 
             string zei = KomokuEdit.ZeiUchiwakeCaption;  // 税内訳対象
@@ -2394,7 +2394,7 @@ namespace TORMETO.Kon.Client.Format.SR200
             {
                 decimal shohizei = info.KikanShireSotozei + info.KikanShireUchizei + info.KikanShireHasu + info.KikanShireUchizeiHosei;
                 if (shohizei != Decimal.Zero
-                    || (info.KikanShireZeikomi != Decimal.Zero && info.ZeiRitsu != Decimal.Zero && syohizeiTsuchi != CalcTaxKan.Accordance)) // 消費税≠０、（左の税込みかつ税率≠０可能性があって）合致する
+                    || (info.KikanShireZeikomi != Decimal.Zero && info.ZeiRitsu != Decimal.Zero && syohizeiTsuchi != CalcTaxKan.ExclusionJori)) // 消費税≠０、（左の税込みかつ税率≠０可能性があって）合致する
                 {
                     decimal zeiritsu = info.ZeiRitsu;
                     // soto is the tax-inclusive amount minus all tax plus the rounding part. For
@@ -2427,7 +2427,7 @@ namespace TORMETO.Kon.Client.Format.SR200
         {
             if (nykInfoList == null || nykInfoList.Count(target => (
                 target.KikanShireSotozei + target.KikanShireUchizei + target.KikanShireHasu + target.KikanShireUchizeiHosei) != Decimal.Zero
-                || (target.KikanShireZeikomi != Decimal.Zero && target.ZeiRitsu != Decimal.Zero && syohizeiTsuchi != CalcTaxKan.Accordance)) == 0) // 対象データなし
+                || (target.KikanShireZeikomi != Decimal.Zero && target.ZeiRitsu != Decimal.Zero && syohizeiTsuchi != CalcTaxKan.ExclusionJori)) == 0) // 対象データなし
                 return String.Empty;
 
             // Unlike the left-hand breakdown, this text has no caption line, and its lines are
@@ -2446,7 +2446,7 @@ namespace TORMETO.Kon.Client.Format.SR200
             {
                 decimal shohizei = info.KikanShireSotozei + info.KikanShireUchizei + info.KikanShireHasu + info.KikanShireUchizeiHosei;
                 if (shohizei != Decimal.Zero
-                    || (info.KikanShireZeikomi != Decimal.Zero && info.ZeiRitsu != Decimal.Zero && syohizeiTsuchi != CalcTaxKan.Accordance)) // 消費税≠０、（左の税込みかつ税率≠０可能性があって）合致する
+                    || (info.KikanShireZeikomi != Decimal.Zero && info.ZeiRitsu != Decimal.Zero && syohizeiTsuchi != CalcTaxKan.ExclusionJori)) // 消費税≠０、（左の税込みかつ税率≠０可能性があって）合致する
                 {
                     decimal zeiritsu = info.ZeiRitsu;
                     decimal soto = info.KikanShireZeikomi - shohizei + info.KikanShireHasu;

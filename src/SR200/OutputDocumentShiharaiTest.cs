@@ -56,14 +56,14 @@ namespace TORMETO.Kon.Client.Format.SR200
                 }
                 else if (name == "LotNo")
                 {
-                    if (LotOption == OnOffType.ON)
+                    if (LotOption == OnOffType.On)
                     {
                         formatedText = GetFormatedText(item.Format, HalfX, item.DisplayDigits, 2);
                     }
                 }
                 else if (name == "LotYukoKigen")
                 {
-                    if (LotOption == OnOffType.ON)
+                    if (LotOption == OnOffType.On)
                     {
                         formatedText = GetFormatedNumberText(item.Format);
                     }
@@ -156,7 +156,7 @@ namespace TORMETO.Kon.Client.Format.SR200
             }
             else if (name == "LotNo")
             {
-                if (LotOption == OnOffType.ON)
+                if (LotOption == OnOffType.On)
                 {
                     item.Value = HalfX.GetStartSubString(item.DisplayDigits);
                     return;

@@ -7,13 +7,9 @@ using System.Windows.Forms;
 using TORMETO.ApplicationIntegration;
 using TORMETO.UITools;
 using TORMETO.Controls;
-using TORMETO.Kon.Client.Format.Business;
-using TORMETO.Kon.Client.Format.Controls;
-using TORMETO.Kon.Client.Format.Enum;
 using TORMETO.Kon.Client.Format.Output;
 using TORMETO.Kon.Common.ClientProxy;
 using TORMETO.Kon.Common.Util;
-using TORMETO.Kon.Client.Format.SR500;
 using FormatBusiness = TORMETO.Kon.BusinessEntity.Format;
 
 namespace TORMETO.Kon.Client.Format.SR200
@@ -249,7 +245,7 @@ namespace TORMETO.Kon.Client.Format.SR200
 
                     foreach (FormatItemTextBase item in TextItems.Where(item2 => item2.Flid == 2).Where(item => item.RevNo == flidNo || item.RevNo == flidNo + 400 || item.RevNo == flidNo + 700 || item.RevNo == flidNo + 1000))
                     {
-                        (item as FormatItemTextShiharai).SyohizeiHyojiHoho = Kon.BusinessEntity.SyohizeiHyojiHoho.Wariai;
+                        (item as FormatItemTextShiharai).SyohizeiHyojiHoho = Kon.BusinessEntity.SyohizeiHyojiHoho.Gokei;
                     }
                 }
 

@@ -2,10 +2,7 @@ using System;
 using TORMETO.ApplicationIntegration;
 using TORMETO.BaseCtrl;
 using TORMETO.BaseCtrl.Util;
-using TORMETO.Kon.Client.Format.Business;
-using TORMETO.Kon.Client.Format.Def;
 using TORMETO.Kon.Client.Format.Output;
-using TORMETO.Kon.Client.Format.Util;
 using TORMETO.Kon.Common.ClientProxy;
 using TORMETO.Kon.Common.Util;
 using FormatBusiness = TORMETO.Kon.BusinessEntity.Format;
@@ -76,7 +73,7 @@ namespace TORMETO.Kon.Client.Format.SR200
         {
             // The format type is set after the base constructor runs, so this subclass decides the
             // final value.
-            m_Type = Kon.ClTools.FormatType.SIRE200;
+            m_Type = Kon.ClTools.FormatType.SR200;
         }
 
         /// <summary>
@@ -89,7 +86,7 @@ namespace TORMETO.Kon.Client.Format.SR200
         {
             // Set after base(beRay) has loaded the entity, so it replaces any type the base
             // constructor chose.
-            m_Type = Kon.ClTools.FormatType.SIRE200;
+            m_Type = Kon.ClTools.FormatType.SR200;
         }
 
         /// <summary>

@@ -18,7 +18,7 @@ namespace TORMETO.Kon.Client.Format.SR200
             target.CopyTo(this);
             // A Note master row with a nonzero quantity has both unit fields replaced by a fixed
             // unit label. For Note rows with a zero quantity, the copied units stay as they are.
-            if (target.MasterKubun == MasterType.Note
+            if (target.MasterKubun == MasterType.MasterKubunRess
                 && target.Suryo != decimal.Zero)
             {
                 Tani = "％ﾚｽ";

@@ -1,9 +1,7 @@
 using TORMETO.ADO;
 using TORMETO.ApplicationIntegration;
 using TORMETO.BaseCtrl;
-using TORMETO.Kon.Client.Format.Client;
 using TORMETO.Kon.Client.Format.Output;
-using TORMETO.Kon.Client.Format.SR500;
 using TORMETO.TSOperationLib;
 
 namespace TORMETO.Kon.Client.Format.SR200

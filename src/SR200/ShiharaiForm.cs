@@ -135,7 +135,7 @@ namespace TORMETO.Kon.Client.Format.SR200
     /// </summary>
     public class MainForm : FormatFormBase
     {
-        internal override FormatType Type { get { return FormatType.Shiharai; } }
+        internal override FormatType Type { get { return FormatType.SR200; } }
 
         /// <summary>
         /// Disposeメソッドがアクセスするリソースが含まれるコンポーネント
@@ -279,7 +279,7 @@ namespace TORMETO.Kon.Client.Format.SR200
             if (this.IsZeiritsuBetsuGyo())
             {
                 // Revs 242 and 282–285 start with the per-tax-rate display.
-                this.SyohizeiHyojiHoho = SyohizeiHyojiHoho.Betsu_Butsu;
+                this.SyohizeiHyojiHoho = SyohizeiHyojiHoho.Kahu;
             }
 
             if (this.IsShireGokei())

@@ -2,6 +2,7 @@ namespace TORMETO.Kon.Barcode
 {
     using TORMETO.Kon.BusinessEntity;
     using TORMETO.Kon.Common;
+    using TORMETO.Kon.Client.Format.C1B00;
 
     /// <summary>
     /// Sheet layout and print settings for one label run, with positions counted from zero.
@@ -75,6 +76,39 @@ namespace TORMETO.Kon.Barcode
         }
 
         public bool IgnoreCheckDigit
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// チェックデジットを付加する（レイアウトのバーコード設定で付加し、出力条件で無視しない場合）
+        /// </summary>
+        public bool AddCheckDigit
+        {
+            get { return this.FFLayout != null && this.FFLayout.BarCodeSetting != null && this.FFLayout.BarCodeSetting.AddCheckDigit && !this.IgnoreCheckDigit; }
+        }
+
+        /// <summary>
+        /// レイアウトのバーコードの種類
+        /// </summary>
+        public KonBarCodeType BarcodeType
+        {
+            get { return this.FFLayout.BarCodeSetting.BarcodeType; }
+        }
+
+        /// <summary>
+        /// 出力バーコード種類（KonBarCodeType と同じ並び JAN, ITF, NW7, CODE39）
+        /// </summary>
+        public OutputBarcodeType OutputBarcodeType
+        {
+            get { return (OutputBarcodeType)this.BarcodeType; }
+        }
+
+        /// <summary>
+        /// CODE128 のコードセット
+        /// </summary>
+        public CodeType CodeType
         {
             get;
             set;

@@ -22,6 +22,79 @@ namespace TORMETO.Kon.Barcode
         {
         }
 
+        /// <summary>
+        /// ラベルの出力条件
+        /// </summary>
+        public BarcodeCondition BarcodeCondition { get; set; }
+
+        /// <summary>
+        /// バーの高さ（mm）。0 以下は指定なし（項目の高さ）
+        /// </summary>
+        public decimal HeightMillimeter { get; set; }
+
+        /// <summary>
+        /// バーコードを出力する項目の名前
+        /// </summary>
+        protected abstract string BarcodeKeyName { get; }
+
+        /// <summary>
+        /// 項目に表示する値を設定します（バーコード以外も含め、エンティティのある全項目について呼ばれます）
+        /// </summary>
+        /// <param name="entity">1ラベル分の出力値</param>
+        /// <param name="context">帳票コンテキスト</param>
+        protected virtual void SetDisplayValue(TEntity entity, DocumentContext context)
+        {
+        }
+
+        /// <summary>
+        /// 項目のエンティティを取得します。レコードがラベルの並び（BarcodeOutputRecord）の場合は項目の列のラベル
+        /// </summary>
+        private TEntity GetEntity(DocumentContext context)
+        {
+            var block = context.Record as BarcodeOutputRecord<TEntity>;
+            if (block != null)
+            {
+                TEntity columnEntity;
+                return block.TryGetValue(context.Item.ColumnName ?? string.Empty, out columnEntity) ? columnEntity : null;
+            }
+            return context.Record as TEntity;
+        }
+
+        /// <summary>
+        /// バーコードの文字の印字設定を取得します（レイアウトのバーコード設定の「コードの印字」、大きさはデザイン画面と同じ）
+        /// </summary>
+        protected BarcodeSettingHelper GetBarcodeSettingHelper()
+        {
+            bool textWrite = this.BarcodeCondition != null && this.BarcodeCondition.FFLayout != null &&
+                             this.BarcodeCondition.FFLayout.BarCodeSetting != null && this.BarcodeCondition.FFLayout.BarCodeSetting.TextWrite;
+            return new BarcodeSettingHelper
+            {
+                FontSize = new BarcodeDrawer.DrawCondition().TextFont.Size,
+                DisplayChars = textWrite ? ConstBarcodeDisplayChars.BarcodeDisplay : ConstBarcodeDisplayChars.NoDisplay,
+            };
+        }
+
+        /// <summary>
+        /// JAN のバーコードにするデータ（チェックデジットを付加したもの）を取得します
+        /// </summary>
+        /// <param name="setting">文字の印字設定</param>
+        /// <param name="text">チェックデジットを含まないコード（7桁または12桁）</param>
+        protected string GetBarcodeData(BarcodeSettingHelper setting, string text)
+        {
+            return text + new CheckDigit().Modulus10W3(text);
+        }
+
+        /// <summary>
+        /// ITF のバーコードにするデータを取得します。チェックデジットを付加し、奇数桁の場合は先頭に 0 を付けます
+        /// </summary>
+        /// <param name="code">コード</param>
+        /// <param name="addCheckDigit">チェックデジットを付加する</param>
+        protected string GetItfWithCD(string code, bool addCheckDigit)
+        {
+            string data = addCheckDigit ? code + new CheckDigit().Modulus10W3(code) : code;
+            return (data.Length % 2 == 1) ? "0" + data : data;
+        }
+
 
         /// <summary>
         /// Only the item named by BarcodeKeyName produces a barcode, and only when the record is of
@@ -31,11 +104,17 @@ namespace TORMETO.Kon.Barcode
         {
             if (context.Item.Name.Equals(this.BarcodeKeyName))
             {
-                var entity = context.Record as TEntity;
+                var entity = GetEntity(context);
                 if (entity != null)
                 {
                     OnBeginBarcode(context, context.Item, entity);
                 }
+            }
+
+            var itemEntity = GetEntity(context);
+            if (itemEntity != null)
+            {
+                SetDisplayValue(itemEntity, context);
             }
         }
 
@@ -55,7 +134,7 @@ namespace TORMETO.Kon.Barcode
                     return BarcodeType.ITF;
 
                 case OutputBarcodeType.JAN:
-                    return ToBarcodeType(this.BarcodeCondition.BarcodeType);
+                    return ToBarcodeType(entity.TargetCode);
 
                 case OutputBarcodeType.NW7:
                     return BarcodeType.NW7;
@@ -65,17 +144,12 @@ namespace TORMETO.Kon.Barcode
             }
         }
 
-        private BarcodeType ToBarcodeType(KonBarCodeType barcodeType)
+        /// <summary>
+        /// JAN の種類はコードの長さで決まる（8桁以下は JAN-8、それ以外は JAN-13）
+        /// </summary>
+        private BarcodeType ToBarcodeType(string targetCode)
         {
-            switch (barcodeType)
-            {
-                case KonBarCodeType.JAN8 :
-                    return BarcodeType.JAN8;
-                case KonBarCodeType.JAN13 :
-                    return BarcodeType.JAN13;
-                default:
-                    throw new ArgumentOutOfRangeException();
-            }
+            return (targetCode != null && targetCode.Length <= 8) ? BarcodeType.JAN8 : BarcodeType.JAN13;
         }
 
         protected override void OnEndItem(DocumentContext context)

@@ -12,30 +12,17 @@ using TORMETO.Kon.Client.Format.Output;
 namespace TORMETO.Kon.Barcode
 {
     /// <summary>製品情報出力ドキュメントクラスを表します</summary>
-    public class C2B00OutputDocument : BarcodeOutputDocument<BEC2B00Output>
+    public class C2B00OutputDocument : C2B00OutputDocumentBook
     {
         /// <overloads>初期化処理を行うコンストラクタをオーバーロードにより実装します</overloads>
         /// <summary>既定値を使用してクラスの新しいインスタンスを初期化します</summary>
         /// <param name="beRAYCollection">レイアウト情報のコレクション</param>
         /// <param name="sysInfo">システム情報</param>
         public C2B00OutputDocument(List<BERAY> beRAYCollection, BESysInfo sysInfo)
-            : base(beRAYCollection, sysInfo)
+            : base(sysInfo)
         {
             this.SysInfo = sysInfo;
-        }
-
-        /// <summary>バーコードの値を取得します</summary>
-        /// <param name="entity">1行分の出力値</param>
-        /// <returns>バーコード</returns>    
-        protected override BarcodeType GetBarcodeType(BEC2B00Output entity)
-        {
-            return entity.BarcodeType;
-        }
-
-        /// <summary>バーコードを出力切る時のKey</summary>
-        protected override string BarcodeKeyName
-        {
-            get { return "Barcode"; }
+            this.BERAYCollection = beRAYCollection;
         }
 
         /// <summary>帳票更新時に表示を設定します</summary>
@@ -380,13 +367,13 @@ namespace TORMETO.Kon.Barcode
                     // decimal formatting below even though IsDecimalKomoku lists them; the flag
                     // passed says whether the sales tax kind is the base tax, which decides
                     // whether the reduced-rate mark is drawn.
-                    OutputTool.DrawZeiritsu(context, ray, entity.UriageZeiSyubetsu == TaxKind.BaseTax, SysInfo.KeigenZeiritsuMark);
+                    OutputTool.DrawZeiritsu(context, ray, entity.UriageZeiSyubetsu == TaxKind.Keigen, SysInfo.KeigenZeiritsuMark);
                     return;
                 case C2B00OutputItem.ShireZeiritsu:
                     context.Item.Value = entity.ShireZeiritsu;
                     // Same as the sales tax rate, but the base-tax test uses the purchase tax
                     // kind.
-                    OutputTool.DrawZeiritsu(context, ray, entity.ShireZeiSyubetsu == TaxKind.BaseTax, SysInfo.KeigenZeiritsuMark);
+                    OutputTool.DrawZeiritsu(context, ray, entity.ShireZeiSyubetsu == TaxKind.Keigen, SysInfo.KeigenZeiritsuMark);
                     return;
                 #endregion
             }
@@ -531,7 +518,7 @@ namespace TORMETO.Kon.Barcode
                             // 上記以外は常に非表示
                             return false;
                     }
-                case MasterType.Shohin:
+                case MasterType.Souko:
                     switch (name)
                     {
                         // バーコード

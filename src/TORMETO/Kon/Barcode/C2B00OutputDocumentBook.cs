@@ -4,6 +4,7 @@ using TORMETO.Kon.BusinessEntity;
 using TORMETO.OutputTools;
 using TORMETO.BaseFramework;
 using TORMETO.Kon.Common;
+using TORMETO.Kon.Client.Format.Output;
 
 namespace TORMETO.Kon.Barcode
 {
@@ -184,13 +185,131 @@ namespace TORMETO.Kon.Barcode
 		{
 			get { return "Barcode"; }
 		}
+
+		/// <summary>レイアウト情報</summary>
+		protected List<BERAY> m_BERAYCollection;
+
+		/// <summary>レイアウト情報</summary>
+		public List<BERAY> BERAYCollection
+		{
+			get { return this.m_BERAYCollection; }
+			set { this.m_BERAYCollection = value; }
+		}
+
+		/// <summary>項目設定の行を ray_eda で探します（ない場合は null）</summary>
+		private BERAY FindItemRay(int eda)
+		{
+			return (this.m_BERAYCollection == null) ? null : this.m_BERAYCollection.Find(target => target.ray_flid == 2 && target.ray_eda == eda);
+		}
+
+		/// <summary>上段の項目が「２段に分けて印字」（ray_intg5 == 1）で、下段の項目があるか</summary>
+		private bool IsNidan(int topEda, int bottomEda)
+		{
+			BERAY top = FindItemRay(topEda);
+			return top != null && top.ray_intg5 == 1 && FindItemRay(bottomEda) != null;
+		}
+
+		/// <summary>上段に印字する桁数（上段の項目の ray_intg12）</summary>
+		private int GetTopKeta(int topEda)
+		{
+			BERAY top = FindItemRay(topEda);
+			return (top == null) ? 0 : top.ray_intg12;
+		}
+
+		/// <summary>下段に印字する桁数（下段の項目の桁数 ray_intg2）</summary>
+		private int GetBottomKeta(int bottomEda)
+		{
+			BERAY bottom = FindItemRay(bottomEda);
+			return (bottom == null) ? 0 : bottom.ray_intg2;
+		}
+
+		/// <summary>文字数による優先が「下段に印字する」（上段の項目の ray_intg13 == 1）か</summary>
+		private bool IsGedanYusen(int topEda)
+		{
+			BERAY top = FindItemRay(topEda);
+			return top != null && top.ray_intg13 == 1;
+		}
+
+		/// <summary>商品名を２段に分けて印字する（商品名 4、商品名(下段) 5）</summary>
+		protected bool IsNidanSyohin { get { return IsNidan(4, 5); } }
+		/// <summary>商品名の上段の桁数</summary>
+		protected int SyohinTopKeta { get { return GetTopKeta(4); } }
+		/// <summary>商品名の下段の桁数</summary>
+		protected int SyohinBottomKeta { get { return GetBottomKeta(5); } }
+		/// <summary>商品名は下段を優先する</summary>
+		protected bool SyohinGedanYusen { get { return IsGedanYusen(4); } }
+
+		/// <summary>商品名２を２段に分けて印字する（商品名２ 32、商品名２(下段) 33）</summary>
+		protected bool IsNidanSyohin2 { get { return IsNidan(32, 33); } }
+		/// <summary>商品名２の上段の桁数</summary>
+		protected int Syohin2TopKeta { get { return GetTopKeta(32); } }
+		/// <summary>商品名２の下段の桁数</summary>
+		protected int Syohin2BottomKeta { get { return GetBottomKeta(33); } }
+		/// <summary>商品名２は下段を優先する</summary>
+		protected bool Syohin2GedanYusen { get { return IsGedanYusen(32); } }
+
+		/// <summary>規格・型番を２段に分けて印字する（規格・型番 6、規格・型番(下段) 7）</summary>
+		protected bool IsNidanKikaku { get { return IsNidan(6, 7); } }
+		/// <summary>規格・型番の上段の桁数</summary>
+		protected int KikakuTopKeta { get { return GetTopKeta(6); } }
+		/// <summary>規格・型番の下段の桁数</summary>
+		protected int KikakuBottomKeta { get { return GetBottomKeta(7); } }
+		/// <summary>規格・型番は下段を優先する</summary>
+		protected bool KikakuGedanYusen { get { return IsGedanYusen(6); } }
 		#endregion
+
+		/// <summary>
+		/// 数値項目の文字列を取得します。小数部の桁数（ray_intg3、5 はデータのまま）、小数部の印字（ray_intg4）、
+		/// 小数点以下の０（ray_intg12）は項目のレイアウト情報に従います。書式は適用済みになるので項目の書式は消します。
+		/// </summary>
+		/// <param name="context">帳票コンテキスト</param>
+		/// <param name="value">値</param>
+		/// <param name="dataDigit">データの小数桁数</param>
+		/// <returns>編集した文字列</returns>
+		protected string DrawDecimalItem(DocumentContext context, decimal value, Digit dataDigit)
+		{
+			BERAY ray = FindItemRay(context.Item.Condition);
+			int decimalDigit = (ray == null) ? 0 : ray.ray_intg3;
+			bool printDecimal = ray != null && ray.ray_intg4 == 0;
+			bool zeroMatchWithData = ray != null && ray.ray_intg12 == 1;
+
+			if (decimalDigit != 5)
+			{
+				decimal div = (decimal)Math.Pow(10, decimalDigit);
+				value = decimal.Truncate(value * div) / div;
+			}
+
+			string text = OutputUtilityEx.GetMoneyText(value, decimalDigit, (int)dataDigit, context.Item.DisplayDigits, context.Item.Format, printDecimal, zeroMatchWithData);
+			context.Item.Format = string.Empty;
+			return text;
+		}
+
+		/// <summary>
+		/// 項目のレイアウト情報（項目設定の行）を探し、3引数の SetDisplayValue を呼びます。
+		/// レイアウト情報のない項目（固定印字項目など）には何もしません。
+		/// </summary>
+		protected override void SetDisplayValue(BEC2B00Output entity, DocumentContext context)
+		{
+			if (entity == null || this.m_BERAYCollection == null)
+			{
+				return;
+			}
+
+			BERAY ray = this.m_BERAYCollection.Find(target => target.ray_flid == 2 && target.ray_eda == context.Item.Condition);
+			if (ray != null)
+			{
+				SetDisplayValue(entity, context, ray);
+			}
+		}
 
 		/// <summary>
 		/// Barcode gets the raw target code; SyohinCode shows as "(code)name" with the code padded
 		/// to the system code width, e.g. width 6 gives "(A1    )Apple".
 		/// </summary>
-		protected override void SetDisplayValue(BEC2B00Output entity, DocumentContext context)
+		/// <param name="entity">1ラベル分の出力値</param>
+		/// <param name="context">帳票コンテキスト</param>
+		/// <param name="ray">項目のレイアウト情報</param>
+		protected virtual void SetDisplayValue(BEC2B00Output entity, DocumentContext context, BERAY ray)
 		{
 			if (entity == null)
 			{

@@ -14,7 +14,7 @@ namespace TORMETO.Kon.Barcode
     {
         public BarcodeCondition BarcodeFormCondition { get; set; }
 
-        protected override FormatType ModuleType { get { return FormatType.C2B00; } }
+        protected override FormatType ModuleType { get { return FormatType.C1B00; } }
 
         public DesignLayoutFactoryBarcode()
         { }

@@ -114,7 +114,7 @@ namespace TORMETO.Kon.Barcode
         /// Builds the barcode item from two corner points, which may be given in any order; width
         /// and height use absolute differences.
         /// </summary>
-        public OutputItem CreateObjectItem(BERAY ray)
+        protected override OutputItem CreateObjectItem(BERAY ray)
         {
             int updownType = ray.ray_intg1;
             Point pointFrom = new Point((int)ray.ray_intg6, (int)ray.ray_intg7);
@@ -131,9 +131,9 @@ namespace TORMETO.Kon.Barcode
             var pointTop = pointFrom.Y < pointTo.Y ? pointFrom.Y : pointTo.Y;
 
             oi.Left = (DesignUtility.ToLeft(pointLeft, DesignUnit.Milli) + this.RevisionValueX).ToString();
-            oi.Top = (DesignUtility.ToTop(pointTop, DesignUnit.Milli) + this.RevisionValueY).ToString();
+            oi.Top = (DesignUtility.ToTop(pointTop, DesignUnit.Milli, null) + this.RevisionValueY).ToString();
             oi.Width = DesignUtility.ToWidth(Math.Abs(pointFrom.X - pointTo.X), DesignUnit.Milli).ToString();
-            oi.Height = DesignUtility.ToHeight(Math.Abs(pointFrom.Y - pointTo.Y), DesignUnit.Milli).ToString();
+            oi.Height = DesignUtility.ToHeight(Math.Abs(pointFrom.Y - pointTo.Y), DesignUnit.Milli, null).ToString();
 
             return oi;
         }
@@ -172,7 +172,7 @@ namespace TORMETO.Kon.Barcode
             {
                 return new List<RowType>
                 {
-                    new RowType("RowDefault", this.PageHeight, RowKind.Normal){Default = true},
+                    new RowType("RowDefault", this.PageHeight, TORMETO.OutputTools.RowKind.Normal){Default = true},
                 };
             }
         }
@@ -188,7 +188,7 @@ namespace TORMETO.Kon.Barcode
             }
         }
 
-        protected override FormatType ModuleType { get { return FormatType.C2B00; } }
+        protected override FormatType ModuleType { get { return FormatType.C1B00; } }
 
         #region 桁指定等
 
@@ -293,29 +293,29 @@ namespace TORMETO.Kon.Barcode
             switch (eda)
             {
                 case 0:
-                    return DataType.Text;
+                    return DataType.String;
                 case 1:
-                    return DataType.Text;
+                    return DataType.String;
                 case 2:
-                    return DataType.Text;
+                    return DataType.String;
                 case 3:
-                    return DataType.Text;
+                    return DataType.String;
                 case 4:
-                    return DataType.Text;
+                    return DataType.String;
                 case 5:
-                    return DataType.Text;
+                    return DataType.String;
                 case 6:
-                    return DataType.Text;
+                    return DataType.String;
                 case 7:
-                    return DataType.Text;
+                    return DataType.String;
                 case 8:
-                    return DataType.Text;
+                    return DataType.String;
                 case 9:
-                    return DataType.Text;
+                    return DataType.String;
                 case 10:
-                    return DataType.Number;
+                    return DataType.Int;
                 case 11:
-                    return DataType.Text;
+                    return DataType.String;
                 case 12:
                     return DataType.Money;
                 case 13:
@@ -357,9 +357,9 @@ namespace TORMETO.Kon.Barcode
                 case 31:
                     return DataType.Money;
                 case 32:
-                return DataType.Text;
+                return DataType.String;
                 case 33:
-                return DataType.Text;
+                return DataType.String;
                 case 34:
                 return DataType.Money;
                 default:
@@ -393,6 +393,8 @@ namespace TORMETO.Kon.Barcode
             {
                 Id = this.PageRay.ray_rayno,
                 Name = this.PageRay.ray_str0,
+                Rays = this.Layout,
+                ColorMode = this.ColorMode,
             };
             
             var barCodeRay = this.GetRaysFlid(FlidDataType.ItemSetting).Where(ray => ray.ray_eda == 0).SingleOrDefault();
@@ -400,7 +402,7 @@ namespace TORMETO.Kon.Barcode
             {
                 result.BarCodeSetting = new BarCodeSetting()
                 {
-                    TargetBarCodeType = (BEC2B00Condition.TargetBarCodeType)barCodeRay.ray_intg19,
+                    TargetBarCodeType = (BarCodeTargetCode)barCodeRay.ray_intg19,
                     BarcodeType = (KonBarCodeType)barCodeRay.ray_intg22,
                     AddCheckDigit = (barCodeRay.ray_intg23 == 1),
                     AddStartStopCode = (barCodeRay.ray_intg25 == 1),

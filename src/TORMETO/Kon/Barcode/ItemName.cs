@@ -4,7 +4,7 @@ namespace TORMETO.Kon.Barcode
     /// Keys for label items, used as dictionary keys and item names, so values must match the
     /// layout names exactly.
     /// </summary>
-    public class ItemName
+    public class C2B00OutputItem
     {
 
         // ヘッダ

@@ -1,0 +1,43 @@
+// Stand-in for the maker's TORMETO.BaseFramework assembly: loose value converters.
+using System;
+using System.Globalization;
+
+namespace TORMETO.BaseFramework
+{
+    /// <summary>
+    /// 値の変換。
+    /// </summary>
+    public static class CC
+    {
+        /// <summary>
+        /// 値を int にします（列挙値はその数値、null・DBNull・変換できない文字列は 0）。
+        /// </summary>
+        /// <param name="value">値</param>
+        public static int OInt(object value)
+        {
+            if (value == null || value is DBNull)
+            {
+                return 0;
+            }
+            if (value is Enum)
+            {
+                return Convert.ToInt32(value, CultureInfo.InvariantCulture);
+            }
+            int result;
+            if (value is string)
+            {
+                return int.TryParse((string)value, NumberStyles.Any, CultureInfo.InvariantCulture, out result) ? result : 0;
+            }
+            return Convert.ToInt32(value, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// 値を decimal にします。
+        /// </summary>
+        /// <param name="value">値</param>
+        public static decimal Dec(int value)
+        {
+            return value;
+        }
+    }
+}

@@ -1,0 +1,78 @@
+// Stand-in for the maker's TORMETO.Controls assembly: TormetoNumericUpDown, a NumericUpDown with a
+// width in half-width characters and a limit on the digits typed.
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace TORMETO.Controls
+{
+    /// <summary>
+    /// 数値入力ボックスです。
+    /// </summary>
+    public class TormetoNumericUpDown : NumericUpDown
+    {
+        private int m_MaxTextLength;
+        private int m_LimitLength;
+
+        /// <summary>
+        /// 入力ボックスの幅（半角文字数）を取得または設定します。
+        /// </summary>
+        [DefaultValue(0)]
+        public int MaxTextLength
+        {
+            get { return this.m_MaxTextLength; }
+            set
+            {
+                this.m_MaxTextLength = value;
+                if (value > 0)
+                {
+                    // Room for the up-down buttons is added to the text width.
+                    this.Width = ControlSizeUnit.ToWidth(this, value) + SystemInformation.VerticalScrollBarWidth;
+                }
+            }
+        }
+
+        /// <summary>
+        /// 入力できる最大文字数（符号・小数点を含む）を取得または設定します。0 は制限なしです。
+        /// </summary>
+        [DefaultValue(0)]
+        public int LimitLength
+        {
+            get { return this.m_LimitLength; }
+            set { this.m_LimitLength = value; }
+        }
+
+        /// <summary>
+        /// 文字数の制限を超える入力を受け付けません。
+        /// </summary>
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            if (this.m_LimitLength > 0 && !char.IsControl(e.KeyChar))
+            {
+                TextBox edit = this.FindEdit();
+                int length = edit == null ? this.Text.Length : edit.TextLength - edit.SelectionLength;
+                if (length >= this.m_LimitLength)
+                {
+                    e.Handled = true;
+                    return;
+                }
+            }
+
+            base.OnKeyPress(e);
+        }
+
+        private TextBox FindEdit()
+        {
+            foreach (Control control in this.Controls)
+            {
+                TextBox edit = control as TextBox;
+                if (edit != null)
+                {
+                    return edit;
+                }
+            }
+
+            return null;
+        }
+    }
+}
