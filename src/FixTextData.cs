@@ -54,7 +54,7 @@ namespace TORMETO.Kon.Client.Format
 
 			for( int i = 0; i < FixTextCount; i++ ) {
 				BERAY beRay = new BERAY();
-				beRay.ray_flid = (short)FlidType.FixedText;
+				beRay.ray_flid = BERAY.RayFlidType.Drt001;
 				beRay.ray_rayno = (short)m_LayoutNo;
 				beRay.ray_eda = (short)i;
 				beRay.ray_str0 = m_FixTextArray[ i ];

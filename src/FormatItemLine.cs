@@ -144,7 +144,7 @@ namespace TORMETO.Kon.Client.Format
 
             // fix is the end that stays put; opposite is the pointer position snapped level or
             // plumb to it.
-            switch (this.lo)
+            switch (this.m_LineResizeKind)
             {
                 case ResizeKindLine.None:
                     //90度単位へ補正

@@ -294,7 +294,7 @@ namespace TORMETO.Kon.Client.Format
                 /// <param name="printCondition1">出力条件1</param>
                 /// <param name="printCondition2">出力条件2</param>
                 /// <param name="printCondition3">出力条件3</param>
-                protected static void SetInitialData(FormatItemTextBase item, int dataType, int digit, int printCondition1, int printCondition2, int printCondition3)
+                protected static void SetInitialData(FormatItemTextBase item, int dataType, int digit, int printCondition1, int printCondition2 = 0, int printCondition3 = 0)
                 {
                     item.DataTypeValue = dataType;
                     item.Digit = digit;

@@ -57,7 +57,7 @@ namespace TORMETO.Kon.Client.Format {
                         case ShiharaiItemDetail.TegataKijitsu: SetInitialData(item, 7, 8); item.DateStyle = DateStyle.Period; break;
                         // The smaller font is applied after the defaults, so a 20-character number
                         // keeps its own size.
-                        case ShiharaiItemDetail.TegataNo: SetInitialData(item, 6, 20); item.FontSize = FontSize.Small; break;
+                        case ShiharaiItemDetail.TegataNo: SetInitialData(item, 6, 20); item.FontSize = 1; break;
                         case ShiharaiItemDetail.Price: SetInitialData(item, 4, 9); break;
                         case ShiharaiItemDetail.ShiharaiTekiyou: SetInitialData(item, 6, 30); break;
                         case ShiharaiItemDetail.Seisanbi1: SetInitialData(item, 7, 2, 0, 3, 0); break;

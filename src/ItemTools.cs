@@ -690,7 +690,7 @@ namespace TORMETO.Kon.Client.Format
         private static void GetStandardDrawTextForDecimal(FormatItemTextBase item, StringBuilder target)
         {
             DecimalPoint decimalCount = item.DecimalPlace;
-            bool isTax = item.DataTypeValue == (short)DataType.Tax;
+            bool isTax = item.DataTypeValue == DataTypeCode.OtherZeiritsu;
             string suffix = string.Empty;
 
             // Unit and percent suffixes are taken off so the decimal rewrite counts only digit
@@ -940,12 +940,12 @@ namespace TORMETO.Kon.Client.Format
                 return string.Empty;
             }
 
-            // Standard editing pads with "9" (zero-filled); any other setting uses "Z"
+            // FillZero editing pads with "9" (zero-filled); any other setting uses "Z"
             // (blank-padded).
-            string tmpStr = edit == PageEdit.Standard ? @"9" : @"Z";
+            string tmpStr = edit == PageEdit.FillZero ? @"9" : @"Z";
 
             StringBuilder printTextBuf = new StringBuilder();
-            if (pageFormat == PageFormat.PageOnly)
+            if (pageFormat == PageFormat.Page)
             {
                 // The page-only mask is "-", then padding, then a final "9". For a 5-character
                 // format it is "-ZZZ9".
@@ -1112,7 +1112,7 @@ namespace TORMETO.Kon.Client.Format
             bool decimalMark = item.PrintDecimal;
             DecimalPoint decimalCount = item.DecimalPlace;
             bool zeroMark = item.PrintZero;
-            bool isTax = item.DataTypeValue == (short)DataType.Tax;
+            bool isTax = item.DataTypeValue == DataTypeCode.OtherZeiritsu;
             //小数部表示しない場合
             if (decimalCount == DecimalPoint.None)
             {

@@ -454,7 +454,7 @@ namespace TORMETO.Kon.Client.Format
 			this.m_DataCollection.ForEach( delegate( TitleRecordEntity record ){
 				entityCollection.Add(
 					new BERAY() {
-						ray_flid   = (short)FlidType.TitleRecord,
+						ray_flid   = BERAY.RayFlidType.Title,
 						ray_rayno  = (short)m_LayoutNo,
 						ray_eda    = (short)record.RevNo,
 						ray_str0   = record.Text,
@@ -476,7 +476,7 @@ namespace TORMETO.Kon.Client.Format
 			this.m_DataCollection.ForEach( delegate( TitleRecordEntity record ){
 				entityCollection.Add(
 					new BERAY() {
-						ray_flid   = (short)FlidType.TitleRecord,
+						ray_flid   = BERAY.RayFlidType.Title,
 						ray_rayno  = (short)m_LayoutNo,
 						ray_eda    = (short)record.RevNo,
 						ray_str0   = record.Text,
@@ -495,7 +495,7 @@ namespace TORMETO.Kon.Client.Format
                 entityCollection.Add(
                     new BERAY()
                     {
-                        ray_flid = (short)FlidType.TitleRecord,
+                        ray_flid = BERAY.RayFlidType.Title,
                         ray_rayno = (short)m_LayoutNo,
                         ray_eda = (short)record.RevNo,
                         ray_str0 = record.Text,
@@ -511,7 +511,7 @@ namespace TORMETO.Kon.Client.Format
 			this.m_DataCollection.ForEach( delegate( TitleRecordEntity record ){
 				entityCollection.Add(
 					new BERAY() {
-						ray_flid   = (short)FlidType.TitleRecord,
+						ray_flid   = BERAY.RayFlidType.Title,
 						ray_rayno  = (short)m_LayoutNo,
 						ray_eda    = (short)record.RevNo,
 						ray_str0   = record.Text,

@@ -179,7 +179,7 @@ namespace TORMETO.Kon.Client.Format.C1B00
         {
             // Only an empty name is rejected here. The height and width ranges are enforced by the
             // numeric controls' Minimum and Maximum.
-            if (this.LabeledTextBoxName.Text.IsNullOrEmpty())
+            if (string.IsNullOrEmpty(this.LabeledTextBoxName.Text))
             {
                 TormetoMessageBox.ShowExclamation(this, "用紙の名称が未入力です。", this.Text);
                 return false;

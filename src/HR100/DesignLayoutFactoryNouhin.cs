@@ -83,7 +83,7 @@ namespace TORMETO.Kon.Client.Format.HR100
                 // For these money types the tax note and tax breakdown rows are not counted in the
                 // page total.
                 if (header.MoneyType == PrintEntityHeader.OutputMoneyType.None ||
-                    header.MoneyType == PrintEntityHeader.OutputMoneyType.KingakuPriceOnlyOutput)
+                    header.MoneyType == PrintEntityHeader.OutputMoneyType.UnitAmount)
                 {
                     suppressPage = true;
                 }

@@ -301,76 +301,76 @@ namespace TORMETO.Kon.Client.Format.HR100
             List<BERAY> dataRayList = rayList.FindAll(delegate(BERAY ray) { return ray.ray_flid == 2; });
 
             // 明細
-            BERAY ray1 = dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == (int)NouhinItemDetail.TaxMeisai; });
-            // Only records whose ray_flid equals Kh110 are searched, and a missing record counts
+            BERAY ray1 = dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == (int)NouhinItemDetail.ProductName; });
+            // Only records whose ray_flid is 2 are searched, and a missing record counts
             // as unchecked. Each checked item is passed with the record one number above it, which
             // is null when absent. The first item that can output a breakdown returns true, so
             // later checks are skipped.
-            if (((ray1 == null) ? 0 : ray1.ray_intg34) == (int)Chk.Checked)
+            if (((ray1 == null) ? 0 : ray1.ray_intg34) == (int)OnOffType.On)
             {
                 if (OutputTool.CanOutputZeiUchiwake(ray1, 
-                    dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == (int)NouhinItemDetail.TaxMeisai + 1; })))
+                    dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == (int)NouhinItemDetail.ProductName + 1; })))
                     return true;
             }
             // Same test for the lower member of the detail pair.
-            ray1 = dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == (int)NouhinItemDetail.TaxMeisaiBottom; });
-            if (((ray1 == null) ? 0 : ray1.ray_intg34) == (int)Chk.Checked)
+            ray1 = dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == (int)NouhinItemDetail.ProductName2; });
+            if (((ray1 == null) ? 0 : ray1.ray_intg34) == (int)OnOffType.On)
             {
                 if (OutputTool.CanOutputZeiUchiwake(ray1,
-                    dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == (int)NouhinItemDetail.TaxMeisaiBottom + 1; })))
+                    dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == (int)NouhinItemDetail.ProductName2 + 1; })))
                     return true;
             }
             // 小計
-            ray1 = dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == (int)NouhinItemTotal.TaxKei; });
+            ray1 = dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == ((int)NouhinItemDetail.ProductName + 400); });
             // Same test for the subtotal pair.
-            if (((ray1 == null) ? 0 : ray1.ray_intg34) == (int)Chk.Checked)
+            if (((ray1 == null) ? 0 : ray1.ray_intg34) == (int)OnOffType.On)
             {
                 if (OutputTool.CanOutputZeiUchiwake(ray1,
-                    dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == (int)NouhinItemTotal.TaxKei + 1; })))
+                    dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == ((int)NouhinItemDetail.ProductName + 400) + 1; })))
                     return true;
             }
-            ray1 = dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == (int)NouhinItemTotal.TaxKeiBottom; });
-            if (((ray1 == null) ? 0 : ray1.ray_intg34) == (int)Chk.Checked)
+            ray1 = dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == ((int)NouhinItemDetail.ProductName2 + 400); });
+            if (((ray1 == null) ? 0 : ray1.ray_intg34) == (int)OnOffType.On)
             {
                 if (OutputTool.CanOutputZeiUchiwake(ray1,
-                    dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == (int)NouhinItemTotal.TaxKeiBottom + 1; })))
+                    dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == ((int)NouhinItemDetail.ProductName2 + 400) + 1; })))
                     return true;
             }
             // 管理
-            ray1 = dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == (int)NouhinItemMng.TaxKanri; });
+            ray1 = dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == ((int)NouhinItemDetail.ProductName + 700); });
             // Same test for the management pair.
-            if (((ray1 == null) ? 0 : ray1.ray_intg34) == (int)Chk.Checked)
+            if (((ray1 == null) ? 0 : ray1.ray_intg34) == (int)OnOffType.On)
             {
                 if (OutputTool.CanOutputZeiUchiwake(ray1,
-                    dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == (int)NouhinItemMng.TaxKanri + 1; })))
+                    dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == ((int)NouhinItemDetail.ProductName + 700) + 1; })))
                     return true;
             }
-            ray1 = dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == (int)NouhinItemMng.TaxKanriBottom; });
-            if (((ray1 == null) ? 0 : ray1.ray_intg34) == (int)Chk.Checked)
+            ray1 = dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == ((int)NouhinItemDetail.ProductName2 + 700); });
+            if (((ray1 == null) ? 0 : ray1.ray_intg34) == (int)OnOffType.On)
             {
                 if (OutputTool.CanOutputZeiUchiwake(ray1,
-                    dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == (int)NouhinItemMng.TaxKanriBottom + 1; })))
+                    dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == ((int)NouhinItemDetail.ProductName2 + 700) + 1; })))
                     return true;
             }
             // 小計(税抜品目)
-            ray1 = dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == (int)NouhinItemTotal.ZeinukiHinmokuKei; });
+            ray1 = dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == ((int)NouhinItemDetail.ProductName + 1000); });
             // Same test for the tax-excluded subtotal pair.
-            if (((ray1 == null) ? 0 : ray1.ray_intg34) == (int)Chk.Checked)
+            if (((ray1 == null) ? 0 : ray1.ray_intg34) == (int)OnOffType.On)
             {
                 if (OutputTool.CanOutputZeiUchiwake(ray1,
-                    dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == (int)NouhinItemTotal.ZeinukiHinmokuKei + 1; })))
+                    dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == ((int)NouhinItemDetail.ProductName + 1000) + 1; })))
                     return true;
             }
-            ray1 = dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == (int)NouhinItemTotal.ZeinukiHinmokuKeiBottom; });
-            if (((ray1 == null) ? 0 : ray1.ray_intg34) == (int)Chk.Checked)
+            ray1 = dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == ((int)NouhinItemDetail.ProductName2 + 1000); });
+            if (((ray1 == null) ? 0 : ray1.ray_intg34) == (int)OnOffType.On)
             {
                 if (OutputTool.CanOutputZeiUchiwake(ray1,
-                    dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == (int)NouhinItemTotal.ZeinukiHinmokuKeiBottom + 1; })))
+                    dataRayList.Find(delegate(BERAY ray) { return ray.ray_eda == ((int)NouhinItemDetail.ProductName2 + 1000) + 1; })))
                     return true;
             }
 
             // Reached when no checked item qualifies, including an empty list or one without any
-            // Kh110 record.
+            // ray_flid 2 record.
             return false;
         }
 	}

@@ -1450,6 +1450,8 @@ namespace TORMETO.Kon.Client.Format.HR100
             Free = 0,
             /// <summary>税込</summary>
             Included = 1,
+            /// <summary>単価数量・金額（税抜き、消費税の項目は出力なし）</summary>
+            UnitAmount = 2,
             /// <summary>出力なし</summary>
             None = 9,
         }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using TORMETO.OutputTools;
 using TORMETO.Kon.BusinessEntity;
 using TORMETO.Kon.Client.Format.Output;
-using TORMETO.Kon.Client.Format.Tables;
 
 namespace TORMETO.Kon.Client.Format.HR200
 {

@@ -167,9 +167,9 @@ namespace TORMETO.Kon.Client.Format.HR400
 
         public override bool IsControlRange(Point p)
         {
-            if (this.ItemType == OkuriItemType.Header && GetItemRevNo() == (int)OkuriItemHeader.KonNo)
+            if (this.ItemType == OkuriItemType.Header && GetItemRevNo() == (int)OkuriItemHeader.Kiji)
             {
-                // For KonNo the hit area's height is the single-item height times (PrintCondition1
+                // For Kiji the hit area's height is the single-item height times (PrintCondition1
                 // + 1). A height of 20 with PrintCondition1 = 2 gives a 60-high area.
                 Rectangle bounds = new Rectangle(this.StartPoint, new Size(this.Controller.GetTextItemWidth(this), this.Controller.GetTextItemHeight(this)));
                 bounds.Height *= (this.PrintCondition1 + 1);

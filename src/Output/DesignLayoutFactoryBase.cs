@@ -59,7 +59,7 @@ namespace TORMETO.Kon.Client.Format.Output
         public virtual void SetTestPrintEntity(OutputEngine engine)
         {
             // detailRay is the first Record row and is passed to GetDetailCount.
-            var detailRay = BERAYCollection.FirstOrDefault(beRay => beRay.ray_flid == (int)RayFLIDType.Record);
+            var detailRay = BERAYCollection.FirstOrDefault(beRay => beRay.ray_flid == (int)FWLayoutBase.FlidDataType.PageSetting);
 
             var prints = new List<PrintEntity>();
 
@@ -102,7 +102,7 @@ namespace TORMETO.Kon.Client.Format.Output
                 returnValue = false;
             }
             //通常プリント なのに、プリントセクションが存在しない
-            else if (!isTestPrint && !BERAYCollection.Any(ray => ray.ray_flid == (int)RayFLIDType.Print))
+            else if (!isTestPrint && !BERAYCollection.Any(ray => ray.ray_flid == (int)FWLayoutBase.FlidDataType.ItemSetting))
             {
                 returnValue = false;
             }
@@ -142,7 +142,7 @@ namespace TORMETO.Kon.Client.Format.Output
             var condition = new BEIMAGECondition();
 
             //Beray情報から使用する画像のIDを詰め込む
-            BERAYCollection.Where(beRay => beRay.ray_flid == (int)RayFLIDType.Blank).ToList().
+            BERAYCollection.Where(beRay => beRay.ray_flid == (int)FWLayoutBase.FlidDataType.Object).ToList().
                                 ForEach(ray => 
                                 {
                                     // Each image id is requested only once, even when several

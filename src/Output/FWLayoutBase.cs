@@ -13,7 +13,7 @@ namespace TORMETO.Kon.Client.Format.Output
 {
 	public abstract class FWLayoutBase
 	{
-		protected enum FlidDataType : short
+		protected internal enum FlidDataType : short
 		{
 			PageSetting = 0,
 			FixItem = 1,

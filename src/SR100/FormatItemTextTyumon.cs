@@ -55,9 +55,9 @@ namespace TORMETO.Kon.Client.Format.SR100
             this.PrintPage[2] = (beRay.ray_intg17 == -1);
             this.PrintPage[3] = (beRay.ray_intg18 == -1);
 
-            // Run after the base load so that the Koyomi1 text is rebuilt by GetDrawText from the
+            // Run after the base load so that the Title text is rebuilt by GetDrawText from the
             // loaded settings, instead of keeping the stored text.
-            if (this.GetItemRevNo() == (int)TyumonItemHeader.Koyomi1)
+            if (this.GetItemRevNo() == (int)TyumonItemHeader.Title)
             {
                 this.Text = ItemTools.GetDrawText(this);
             }
@@ -210,8 +210,8 @@ namespace TORMETO.Kon.Client.Format.SR100
         {
             get
             {
-                return (ItemType == TyumonItemType.Header && this.GetItemRevNo() == (int)TyumonItemHeader.Koyomi1)
-                    || (ItemType == TyumonItemType.Detail && this.GetItemRevNo() == (int)TyumonItemDetail.Jigyousyo);
+                return (ItemType == TyumonItemType.Header && this.GetItemRevNo() == (int)TyumonItemHeader.Title)
+                    || (ItemType == TyumonItemType.Detail && this.GetItemRevNo() == (int)TyumonItemDetail.Price);
             }
         }
 
@@ -225,7 +225,7 @@ namespace TORMETO.Kon.Client.Format.SR100
             {
                 // Quantity details with no format string are zero-filled. Once a format string is
                 // set, the base rule decides.
-                if (this.ItemType == TyumonItemType.Detail && this.GetItemRevNo() == (int)TyumonItemDetail.Suryou && string.IsNullOrEmpty(this.FormatString))
+                if (this.ItemType == TyumonItemType.Detail && this.GetItemRevNo() == (int)TyumonItemDetail.Amount && string.IsNullOrEmpty(this.FormatString))
                 {
                     return true;
                 }
@@ -296,76 +296,77 @@ namespace TORMETO.Kon.Client.Format.SR100
             // ray_eda value appears twice, only its first record is checked.
             var detailItemRayList = rayList.FindAll(r => r.ray_flid == 2);
 
-            // Rates 1 to 4 are each checked as a plain item and as a Hat item, in that order. The
-            // first rate with ray_intg34 equal to 1 that passes CanOutputZeiUchiwake returns true.
-            // A missing rate item is skipped.
-            var ray = detailItemRayList.Find(r => r.ray_eda == (int)TyumonItemDetail.Zeiritsu1);
+            // For each Order 1 to 4 (numbers +0, +400, +700, +1000), the product name and then the
+            // product name 2 item is checked, each with its bottom item as the pair. The first one
+            // with ray_intg34 equal to 1 that passes CanOutputZeiUchiwake returns true. A missing
+            // item is skipped.
+            var ray = detailItemRayList.Find(r => r.ray_eda == (int)TyumonItemDetail.ProductName);
             if (ray != null && ray.ray_intg34 == 1)
             {
-                if (OutputTool.CanOutputZeiUchiwake(ray, detailItemRayList.Find(r => r.ray_eda == (int)TyumonItemDetail.Zei1)))
+                if (OutputTool.CanOutputZeiUchiwake(ray, detailItemRayList.Find(r => r.ray_eda == (int)TyumonItemDetail.ProductNameBottom)))
                 {
                     return true;
                 }
             }
 
-            ray = detailItemRayList.Find(r => r.ray_eda == (int)TyumonItemDetail.Zeiritsu1Hat);
+            ray = detailItemRayList.Find(r => r.ray_eda == (int)TyumonItemDetail.ProductName2);
             if (ray != null && ray.ray_intg34 == 1)
             {
-                if (OutputTool.CanOutputZeiUchiwake(ray, detailItemRayList.Find(r => r.ray_eda == (int)TyumonItemDetail.Zei1Hat)))
+                if (OutputTool.CanOutputZeiUchiwake(ray, detailItemRayList.Find(r => r.ray_eda == (int)TyumonItemDetail.ProductName2Bottom)))
                 {
                     return true;
                 }
             }
 
-            ray = detailItemRayList.Find(r => r.ray_eda == (int)TyumonItemDetail.Zeiritsu2);
+            ray = detailItemRayList.Find(r => r.ray_eda == ((int)TyumonItemDetail.ProductName + 400));
             if (ray != null && ray.ray_intg34 == 1)
             {
-                if (OutputTool.CanOutputZeiUchiwake(ray, detailItemRayList.Find(r => r.ray_eda == (int)TyumonItemDetail.Zei2)))
+                if (OutputTool.CanOutputZeiUchiwake(ray, detailItemRayList.Find(r => r.ray_eda == ((int)TyumonItemDetail.ProductNameBottom + 400))))
                 {
                     return true;
                 }
             }
 
-            ray = detailItemRayList.Find(r => r.ray_eda == (int)TyumonItemDetail.Zeiritsu2Hat);
+            ray = detailItemRayList.Find(r => r.ray_eda == ((int)TyumonItemDetail.ProductName2 + 400));
             if (ray != null && ray.ray_intg34 == 1)
             {
-                if (OutputTool.CanOutputZeiUchiwake(ray, detailItemRayList.Find(r => r.ray_eda == (int)TyumonItemDetail.Zei2Hat)))
+                if (OutputTool.CanOutputZeiUchiwake(ray, detailItemRayList.Find(r => r.ray_eda == ((int)TyumonItemDetail.ProductName2Bottom + 400))))
                 {
                     return true;
                 }
             }
 
-            ray = detailItemRayList.Find(r => r.ray_eda == (int)TyumonItemDetail.Zeiritsu3);
+            ray = detailItemRayList.Find(r => r.ray_eda == ((int)TyumonItemDetail.ProductName + 700));
             if (ray != null && ray.ray_intg34 == 1)
             {
-                if (OutputTool.CanOutputZeiUchiwake(ray, detailItemRayList.Find(r => r.ray_eda == (int)TyumonItemDetail.Zei3)))
+                if (OutputTool.CanOutputZeiUchiwake(ray, detailItemRayList.Find(r => r.ray_eda == ((int)TyumonItemDetail.ProductNameBottom + 700))))
                 {
                     return true;
                 }
             }
 
-            ray = detailItemRayList.Find(r => r.ray_eda == (int)TyumonItemDetail.Zeiritsu3Hat);
+            ray = detailItemRayList.Find(r => r.ray_eda == ((int)TyumonItemDetail.ProductName2 + 700));
             if (ray != null && ray.ray_intg34 == 1)
             {
-                if (OutputTool.CanOutputZeiUchiwake(ray, detailItemRayList.Find(r => r.ray_eda == (int)TyumonItemDetail.Zei3Hat)))
+                if (OutputTool.CanOutputZeiUchiwake(ray, detailItemRayList.Find(r => r.ray_eda == ((int)TyumonItemDetail.ProductName2Bottom + 700))))
                 {
                     return true;
                 }
             }
 
-            ray = detailItemRayList.Find(r => r.ray_eda == (int)TyumonItemDetail.Zeiritsu4);
+            ray = detailItemRayList.Find(r => r.ray_eda == ((int)TyumonItemDetail.ProductName + 1000));
             if (ray != null && ray.ray_intg34 == 1)
             {
-                if (OutputTool.CanOutputZeiUchiwake(ray, detailItemRayList.Find(r => r.ray_eda == (int)TyumonItemDetail.Zei4)))
+                if (OutputTool.CanOutputZeiUchiwake(ray, detailItemRayList.Find(r => r.ray_eda == ((int)TyumonItemDetail.ProductNameBottom + 1000))))
                 {
                     return true;
                 }
             }
 
-            ray = detailItemRayList.Find(r => r.ray_eda == (int)TyumonItemDetail.Zeiritsu4Hat);
+            ray = detailItemRayList.Find(r => r.ray_eda == ((int)TyumonItemDetail.ProductName2 + 1000));
             if (ray != null && ray.ray_intg34 == 1)
             {
-                if (OutputTool.CanOutputZeiUchiwake(ray, detailItemRayList.Find(r => r.ray_eda == (int)TyumonItemDetail.Zei4Hat)))
+                if (OutputTool.CanOutputZeiUchiwake(ray, detailItemRayList.Find(r => r.ray_eda == ((int)TyumonItemDetail.ProductName2Bottom + 1000))))
                 {
                     return true;
                 }

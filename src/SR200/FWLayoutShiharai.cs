@@ -5,7 +5,6 @@ using TORMETO.Kon.Client.Format.Output;
 using TORMETO.OutputTools;
 using TORMETO.Kon.ClTools;
 using TORMETO.Kon.BusinessEntity;
-using TORMETO.Kon.Client.Format.Common;
 using TORMETO.Kon.Tools;
 using TORMETO.BaseFramework;
 using System.Drawing;

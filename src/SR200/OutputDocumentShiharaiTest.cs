@@ -48,7 +48,7 @@ namespace TORMETO.Kon.Client.Format.SR200
                     // Find returns null when no general-conditions ray has this item's Condition,
                     // and reading ray_intg12 then throws.
                     var displayTpye 
-                        = m_BERAYCollection.Find(r => r.ray_flid == (int)RayKubun.GeneralConditions && r.ray_eda == item.Condition).ray_intg12;
+                        = m_BERAYCollection.Find(r => r.ray_flid == (int)FWLayoutBase.FlidDataType.ItemSetting && r.ray_eda == item.Condition).ray_intg12;
 
                     var text = GetArrivalName(displayTpye);
 
@@ -116,7 +116,7 @@ namespace TORMETO.Kon.Client.Format.SR200
                 // When ray_intg5 of the matching general-conditions ray is 1, a leading space goes
                 // in front of the title, so the sample text is one character longer than
                 // DisplayDigits.
-                if (m_BERAYCollection.Find(r => r.ray_flid == (int)RayKubun.GeneralConditions && r.ray_eda == item.Condition).ray_intg5 == 1)
+                if (m_BERAYCollection.Find(r => r.ray_flid == (int)FWLayoutBase.FlidDataType.ItemSetting && r.ray_eda == item.Condition).ray_intg5 == 1)
                 {
                     item.Value = " " + item.Value;
                 }
@@ -148,7 +148,7 @@ namespace TORMETO.Kon.Client.Format.SR200
             else if (name == "ArrivalName")
             {
                 var ray
-                    = m_BERAYCollection.Find(r => r.ray_flid == (int)RayKubun.GeneralConditions && r.ray_eda == item.Condition);
+                    = m_BERAYCollection.Find(r => r.ray_flid == (int)FWLayoutBase.FlidDataType.ItemSetting && r.ray_eda == item.Condition);
 
                 // There is no return in this branch. Execution drops to the end of the method,
                 // which has the same result.

@@ -10,24 +10,11 @@ namespace TORMETO.BaseFramework
     public static class CC
     {
         /// <summary>
-        /// 値を int にします（列挙値はその数値、null・DBNull・変換できない文字列は 0）。
+        /// 値を int にします（列挙値はその数値、null は 0）。
         /// </summary>
         /// <param name="value">値</param>
         public static int OInt(object value)
         {
-            if (value == null || value is DBNull)
-            {
-                return 0;
-            }
-            if (value is Enum)
-            {
-                return Convert.ToInt32(value, CultureInfo.InvariantCulture);
-            }
-            int result;
-            if (value is string)
-            {
-                return int.TryParse((string)value, NumberStyles.Any, CultureInfo.InvariantCulture, out result) ? result : 0;
-            }
             return Convert.ToInt32(value, CultureInfo.InvariantCulture);
         }
 

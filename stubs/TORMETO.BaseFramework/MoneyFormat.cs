@@ -17,12 +17,12 @@ namespace TORMETO.BaseFramework
 
         /// <summary>
         /// 編集式（<see cref="ToMoneyFormat"/> で作ったときだけ）。
-        /// Z = 先頭の 0 を空白にする桁、9 = 0 も印字する桁、',' = 桁区切り、'.' = 小数点、その他は文字として印字。
+        /// Z・S = 先頭の 0 を空白にする桁、9 = 0 も印字する桁、',' = 桁区切り、'.' = 小数点、その他は文字として印字。
         /// </summary>
         internal string Picture { get; private set; }
 
         /// <summary>
-        /// 編集式（例："ZZZ,ZZ9"、"999999"、"\ZZ,ZZ9.99"）から編集形式を作ります。
+        /// 編集式（例："ZZZ,ZZ9"、"SSS,SSZ.99"、"999999"、"\ZZ,ZZ9.99"）から編集形式を作ります。
         /// 結果は編集式と同じ幅で、数字は右詰めに置かれます。
         /// </summary>
         public static MoneyFormat ToMoneyFormat(string picture)
@@ -35,7 +35,7 @@ namespace TORMETO.BaseFramework
             for (int i = 0; i < format.Picture.Length; i++)
             {
                 char c = format.Picture[i];
-                if (c == 'Z' || c == '9')
+                if (c == 'Z' || c == 'S' || c == '9')
                 {
                     if (point >= 0 && i > point)
                     {

@@ -81,7 +81,7 @@ namespace TORMETO.BaseFramework
         }
 
         /// <summary>
-        /// 編集式に数字を右詰めで置きます。Z の桁は先頭の 0 を空白にし、9 の桁は 0 も印字します。
+        /// 編集式に数字を右詰めで置きます。Z・S の桁は先頭の 0 を空白にし、9 の桁は 0 も印字します。
         /// 先頭の 0 が空白になった位置のカンマも空白にします。入りきらない上位の桁は先頭に足します。
         /// 小数点以下が無い（OmitDecimalSF で省いた）ときは編集式の小数点以下を印字しません。
         /// </summary>
@@ -98,7 +98,7 @@ namespace TORMETO.BaseFramework
             for (int i = result.Length - 1; i >= 0; i--)
             {
                 char c = integerPicture[i];
-                if (c != 'Z' && c != '9')
+                if (c != 'Z' && c != 'S' && c != '9')
                 {
                     continue;
                 }
@@ -130,7 +130,7 @@ namespace TORMETO.BaseFramework
                         result[i] = ' ';
                     }
                 }
-                else if (char.IsDigit(c) && (integerPicture[i] == 'Z' || integerPicture[i] == '9'))
+                else if (char.IsDigit(c) && (integerPicture[i] == 'Z' || integerPicture[i] == 'S' || integerPicture[i] == '9'))
                 {
                     if (!started)
                     {
@@ -163,7 +163,7 @@ namespace TORMETO.BaseFramework
                 int d = 0;
                 foreach (char c in decimalPicture)
                 {
-                    if (c == 'Z' || c == '9')
+                    if (c == 'Z' || c == 'S' || c == '9')
                     {
                         text.Append(d < decimalPart.Length ? decimalPart[d] : '0');
                         d++;

@@ -24,6 +24,9 @@ namespace TORMETO.Kon.BusinessEntity
 
             /// <summary>印刷項目</summary>
             public const short Seikyu = 2;
+
+            /// <summary>タイトル</summary>
+            public const short Title = 3;
         }
         /// <summary>
         /// 区分（0:ページ設定 1:固定印字 2:印刷項目 3:タイトル 4:図形・画像）

@@ -108,6 +108,8 @@ namespace pcabarcode
             }
 
             DrawContext draw = this.m_Context.DrawContext;
+            // フォント・書式はこのバーコード項目のもの（前に描いた項目のものではなく）
+            draw.SetCurrentItem(item);
             RectangleF rect = item.Rect;
             Font font = draw.Font;
             bool drawText = item.Visibled && !string.IsNullOrEmpty(barcode.TextString) && font != null;

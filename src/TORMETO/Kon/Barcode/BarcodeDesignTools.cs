@@ -4,6 +4,7 @@ using TORMETO.Kon.BusinessEntity;
 using TORMETO.Kon.ClTools;
 using TORMETO.Kon.Client.Format;
 using TORMETO.Kon.Client.Format.Output;
+using TORMETO.OutputTools;
 
 namespace TORMETO.Kon.Barcode
 {
@@ -19,13 +20,13 @@ namespace TORMETO.Kon.Barcode
             switch (condition.OutputBarcodeType)
             {
                 case OutputBarcodeType.JAN:
-                    builder.SetItem(JANPrint(condition));
+                    builder.BodyItems.Add(JANPrint(condition));
                     break;
                 case OutputBarcodeType.ITF:
-                    builder.SetItem(ITFPrint(condition));
+                    builder.BodyItems.Add(ITFPrint(condition));
                     break;
                 case OutputBarcodeType.NW7:
-                    builder.SetItem(NW7Print(condition));
+                    builder.BodyItems.Add(NW7Print(condition));
                     break;
             }
 
@@ -64,7 +65,7 @@ namespace TORMETO.Kon.Barcode
         {
             var fwLayout = condition.FFLayout;
             // Single throws unless FFLayout holds exactly one branch-0 item-setting ray.
-            var barRay = fwLayout.Rays.Where((ray) => (ray.ray_flid == (int)FlidDataType.ItemSetting && ray.ray_eda == 0)).Single();
+            var barRay = fwLayout.Rays.Where((ray) => (ray.ray_flid == (int)FWLayoutBase.FlidDataType.ItemSetting && ray.ray_eda == 0)).Single();
 
             var itemAmr = new CSItem(
                 "JANコード出力",
@@ -88,7 +89,7 @@ namespace TORMETO.Kon.Barcode
                 0, //Applycondition
                 "", "", 5,
                 600, 7,
-                ID_ItemType.cspJan8Bar,
+                OutputItemType.BarCode,
                 barRay.ray_str1,
                 barRay.ray_intg9,
                 barRay.ray_intg8,
@@ -102,8 +103,8 @@ namespace TORMETO.Kon.Barcode
         private static CSItem ITFPrint(BarcodeCondition condition)
         {
             var fwLayout = condition.FFLayout;
-            // Same as JANPrint except for the item type; keep the three builders in step.
-            var barRay = fwLayout.Rays.Where((ray) => (ray.ray_flid == (int)FlidDataType.ItemSetting && ray.ray_eda == 0)).Single();
+            // Same as JANPrint except for the caption; keep the three builders in step.
+            var barRay = fwLayout.Rays.Where((ray) => (ray.ray_flid == (int)FWLayoutBase.FlidDataType.ItemSetting && ray.ray_eda == 0)).Single();
 
             var itemAmr = new CSItem(
                 "ITFコード出力",
@@ -127,7 +128,7 @@ namespace TORMETO.Kon.Barcode
                 0, //Applycondition
                 "", "", 5,
                 600, 7,
-                ID_ItemType.cspItfBar,
+                OutputItemType.BarCode,
                 barRay.ray_str1,
                 barRay.ray_intg9,
                 barRay.ray_intg8,
@@ -140,7 +141,7 @@ namespace TORMETO.Kon.Barcode
         private static CSItem NW7Print(BarcodeCondition condition)
         {
             var fwLayout = condition.FFLayout;
-            var barRay = fwLayout.Rays.Where((ray) => (ray.ray_flid == (int)FlidDataType.ItemSetting && ray.ray_eda == 0)).Single();
+            var barRay = fwLayout.Rays.Where((ray) => (ray.ray_flid == (int)FWLayoutBase.FlidDataType.ItemSetting && ray.ray_eda == 0)).Single();
 
             var itemAmr = new CSItem(
                 "NW-7コード出力",
@@ -164,7 +165,7 @@ namespace TORMETO.Kon.Barcode
                 0, //Applycondition
                 "", "", 5,
                 600, 7,
-                ID_ItemType.cspNw7Bar,
+                OutputItemType.BarCode,
                 barRay.ray_str1,
                 barRay.ray_intg9,
                 barRay.ray_intg8,

@@ -15,7 +15,7 @@ namespace TORMETO.Kon.Barcode
     /// </summary>
     /// <typeparam name="TEntity"></typeparam>
     public abstract class BarcodeOutputDocumentBase<TEntity> : OutputDocumentBase<TEntity>
-        where TEntity : class, IKonOutputEntity
+        where TEntity : BEC2B00Output
     {
         protected BarcodeOutputDocumentBase(BESysInfo sysInfo)
             : base(sysInfo)
