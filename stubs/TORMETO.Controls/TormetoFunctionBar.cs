@@ -242,8 +242,8 @@ namespace TORMETO.Controls
                 button.Tag = i;
                 button.Click += this.Button_Click;
                 this.m_Buttons[i] = button;
-                this.Controls.Add(button);
             }
+            this.Controls.AddRange(this.m_Buttons);
             this.m_Commands.Changed += delegate(object sender, EventArgs e) { this.HookCommands(); this.RefreshButtons(); };
             this.Size = new Size(800, 24);
             this.RefreshButtons();
