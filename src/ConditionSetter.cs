@@ -608,6 +608,18 @@ namespace TORMETO.Kon.Client.Format
             // The widths have changed, so the panel must be resized again.
             this.UpdateLayout();
         }
+
+        // 表示されたときにコントロールレイアウト調整
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            // Mono builds a dialog (OnLoad) before it is shown, when no child counts as visible
+            // and the widths sum to nothing; the row is measured again once it is shown.
+            if (this.Visible)
+            {
+                this.UpdateLayout();
+            }
+        }
         #endregion
 
         #region バリデート

@@ -654,7 +654,12 @@ namespace TORMETO.Kon.Client.Format
 				entities.AddRange(this.m_TitleRecordData.GetEntityCollection());
 			}
 
-			this.m_ItemsCollection.ForEach(item => entities.Add(item.GetEntityData()));
+			// A placed item has no layout number (-1) until it is saved with the layout.
+			this.m_ItemsCollection.ForEach(item =>
+			{
+				item.LayoutNo = m_ModifiedPageSettings.LayoutNumber;
+				entities.Add(item.GetEntityData());
+			});
 
 			try
 			{

@@ -164,8 +164,13 @@ namespace TORMETO.Kon.Client.Format
             // 
             // ButtonCancel
             // 
-            this.ButtonCancel.Location = new Point(228, 76);
+            this.ButtonCancel.Location = new Point(168, 76);
             this.ButtonCancel.TabIndex = 3;
+            // 
+            // ButtonHelp
+            // 
+            this.ButtonHelp.Location = new Point(249, 76);
+            this.ButtonHelp.TabIndex = 4;
             // 
             // FormCopyDialog
             // 

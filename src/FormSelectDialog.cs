@@ -171,8 +171,13 @@ namespace TORMETO.Kon.Client.Format
             // 
             // ButtonCancel
             // 
-            this.ButtonCancel.Location = new Point(228, 324);
+            this.ButtonCancel.Location = new Point(168, 324);
             this.ButtonCancel.TabIndex = 2;
+            // 
+            // ButtonHelp
+            // 
+            this.ButtonHelp.Location = new Point(249, 324);
+            this.ButtonHelp.TabIndex = 3;
             // 
             // FormSelectDialog
             // 

@@ -146,6 +146,17 @@ namespace TORMETO.Kon.Client.Format
 
         protected override void OnLoad(EventArgs e)
         {
+            // 起動元が表題を決めていなければ帳票の表題を使い、データ領域の表示名があれば後ろに付けます
+            if (string.IsNullOrEmpty(m_Controller.ClientInfo.Caption))
+            {
+                m_Controller.ClientInfo.Caption = Caption.GetCaption(this.Type);
+            }
+            this.Text = m_Controller.ClientInfo.Caption;
+            if (CallReceiver != null && !string.IsNullOrEmpty(CallReceiver.DataAreaDisplayInfo))
+            {
+                this.Text = this.Text + " - " + CallReceiver.DataAreaDisplayInfo;
+            }
+
             m_Controller.LoadInitialData();
 
             this.PictureBoxBlank.BringToFront();

@@ -127,8 +127,13 @@ namespace TORMETO.Kon.Client.Format
             // 
             // ButtonCancel
             // 
-            this.ButtonCancel.Location = new Point(152, 156);
+            this.ButtonCancel.Location = new Point(95, 156);
             this.ButtonCancel.TabIndex = 5;
+            // 
+            // ButtonHelp
+            // 
+            this.ButtonHelp.Location = new Point(178, 156);
+            this.ButtonHelp.TabIndex = 6;
             // 
             // MultiPageSettingsDialog
             // 

@@ -49,13 +49,20 @@ namespace TORMETO.Kon.Client.Format
         }
 
         /// <summary>
-        /// 起動元メニューの代わりです。データ領域の表示名は持たず、メニューはありません
+        /// 起動元メニューの代わりです。データ領域の表示名はデータフォルダ（環境変数 FORMAT_DATA_DIR、
+        /// なければ既定のフォルダ）で、メニューはありません
         /// </summary>
         private sealed class CallReceiver : IClientCallReceiver
         {
             public string DataAreaDisplayInfo
             {
-                get { return string.Empty; }
+                get
+                {
+                    string dir = Environment.GetEnvironmentVariable("FORMAT_DATA_DIR");
+                    return string.IsNullOrWhiteSpace(dir)
+                        ? System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Format", "Data")
+                        : dir;
+                }
             }
 
             public void ActivateLauncherMenu()

@@ -236,8 +236,11 @@ namespace TORMETO.Kon.Client.Format
             this.ToolStripItems.Dock = DockStyle.Fill;
             this.ToolStripItems.GripStyle = ToolStripGripStyle.Hidden;
             this.ToolStripItems.LayoutStyle = ToolStripLayoutStyle.Flow;
+            // The guide takes a whole row, so the item buttons start on the next one (Mono's flow
+            // settings take no break for a ToolStripItem).
+            this.FlowLayoutGuide.AutoSize = false;
+            this.FlowLayoutGuide.Size = new Size(ColumnCount * (ButtonSize.Width + 2), ButtonSize.Height);
             this.ToolStripItems.Items.Add(this.FlowLayoutGuide);
-            ((FlowLayoutSettings)this.ToolStripItems.LayoutSettings).SetFlowBreak(this.FlowLayoutGuide, true);
             this.ToolStripItems.Name = "ToolStripItems";
             // 
             // SelectItemForm

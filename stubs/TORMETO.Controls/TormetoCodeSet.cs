@@ -18,6 +18,7 @@ namespace TORMETO.Controls
 
         private readonly Label m_Label;
         private readonly TormetoTextBox m_CodeTextBox;
+        private bool m_Entering;
         private readonly Button m_ReferButton;
         private readonly Label m_NameLabel;
         private int m_MaxLabelLength;
@@ -178,8 +179,22 @@ namespace TORMETO.Controls
         /// <summary>フォーカスをコード入力に移します。</summary>
         protected override void OnEnter(EventArgs e)
         {
-            base.OnEnter(e);
-            this.m_CodeTextBox.Select();
+            // Mono raises Enter again from inside Select; the nested call is ignored so that it
+            // does not recurse.
+            if (this.m_Entering)
+            {
+                return;
+            }
+            this.m_Entering = true;
+            try
+            {
+                base.OnEnter(e);
+                this.m_CodeTextBox.Select();
+            }
+            finally
+            {
+                this.m_Entering = false;
+            }
         }
     }
 }

@@ -10,6 +10,14 @@ namespace TORMETO.Controls
     /// </summary>
     public class TormetoComboBox : ComboBox
     {
+        /// <summary>
+        /// 既定の外側の余白です。並べたときに隙間を空けません。
+        /// </summary>
+        protected override Padding DefaultMargin
+        {
+            get { return Padding.Empty; }
+        }
+
         private int m_MaxTextLength;
 
         /// <summary>

@@ -16,6 +16,7 @@ namespace TORMETO.Controls
     {
         private readonly Label m_Label;
         private readonly TormetoComboBox m_ComboBox;
+        private bool m_Entering;
         private int m_MaxLabelLength;
 
         /// <summary>
@@ -182,8 +183,22 @@ namespace TORMETO.Controls
         /// <summary>フォーカスをコンボボックスに移します。</summary>
         protected override void OnEnter(EventArgs e)
         {
-            base.OnEnter(e);
-            this.m_ComboBox.Select();
+            // Mono raises Enter again from inside Select; the nested call is ignored so that it
+            // does not recurse.
+            if (this.m_Entering)
+            {
+                return;
+            }
+            this.m_Entering = true;
+            try
+            {
+                base.OnEnter(e);
+                this.m_ComboBox.Select();
+            }
+            finally
+            {
+                this.m_Entering = false;
+            }
         }
     }
 }

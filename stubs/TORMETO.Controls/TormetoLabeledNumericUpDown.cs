@@ -17,6 +17,7 @@ namespace TORMETO.Controls
         private readonly Label m_Label;
         private readonly TormetoNumericUpDown m_NumericUpDown;
         private int m_MaxLabelLength;
+        private bool m_Entering;
 
         /// <summary>
         /// 新しいインスタンスを初期化します。
@@ -73,6 +74,7 @@ namespace TORMETO.Controls
             {
                 this.m_MaxLabelLength = value;
                 this.m_Label.Width = ControlSizeUnit.ToWidth(this, value);
+                this.Width = this.Width;
             }
         }
 
@@ -81,7 +83,11 @@ namespace TORMETO.Controls
         public int MaxTextLength
         {
             get { return this.m_NumericUpDown.MaxTextLength; }
-            set { this.m_NumericUpDown.MaxTextLength = value; }
+            set
+            {
+                this.m_NumericUpDown.MaxTextLength = value;
+                this.Width = this.Width;
+            }
         }
 
         /// <summary>入力できる最大文字数を取得または設定します。</summary>
@@ -144,6 +150,20 @@ namespace TORMETO.Controls
         }
 
         /// <summary>
+        /// 入力ボックスの幅が決まっているとき、幅を見出しと入力ボックスの合計にします。
+        /// </summary>
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            if (this.m_NumericUpDown != null && this.m_NumericUpDown.MaxTextLength > 0)
+            {
+                width = this.m_Label.Width + ControlSizeUnit.ToWidth(this.m_NumericUpDown, this.m_NumericUpDown.MaxTextLength)
+                        + SystemInformation.VerticalScrollBarWidth;
+            }
+
+            base.SetBoundsCore(x, y, width, height, specified);
+        }
+
+        /// <summary>
         /// 入力中の文字列を値に確定させてから検証イベントを発生させます。
         /// </summary>
         protected override void OnValidating(CancelEventArgs e)
@@ -158,8 +178,22 @@ namespace TORMETO.Controls
         /// </summary>
         protected override void OnEnter(EventArgs e)
         {
-            base.OnEnter(e);
-            this.m_NumericUpDown.Select();
+            // Mono raises Enter again from inside Select (the inner box is itself a container);
+            // the nested call is ignored so that it does not recurse.
+            if (this.m_Entering)
+            {
+                return;
+            }
+            this.m_Entering = true;
+            try
+            {
+                base.OnEnter(e);
+                this.m_NumericUpDown.Select();
+            }
+            finally
+            {
+                this.m_Entering = false;
+            }
         }
     }
 }

@@ -16,6 +16,7 @@ namespace TORMETO.Controls
     {
         private readonly Label m_Label;
         private readonly TormetoTextBox m_TextBox;
+        private bool m_Entering;
 
         /// <summary>
         /// 新しいインスタンスを初期化します。
@@ -96,7 +97,21 @@ namespace TORMETO.Controls
         protected override void OnEnter(EventArgs e)
         {
             base.OnEnter(e);
-            this.m_TextBox.Select();
+            // Selecting the box enters this control again (Mono fires Enter on the way), so the
+            // nested call does nothing.
+            if (this.m_Entering)
+            {
+                return;
+            }
+            this.m_Entering = true;
+            try
+            {
+                this.m_TextBox.Select();
+            }
+            finally
+            {
+                this.m_Entering = false;
+            }
         }
     }
 }

@@ -109,6 +109,7 @@ namespace TORMETO.Controls
         private int m_XMargin = 6;
         private int m_YMargin = 6;
         private int m_SelectedIndex = -1;
+        private int m_MaxLabelLength;
 
         /// <summary>
         /// 新しいインスタンスを初期化します。
@@ -171,7 +172,20 @@ namespace TORMETO.Controls
 
         /// <summary>見出しの幅（半角文字数）を取得または設定します。</summary>
         [DefaultValue(0)]
-        public int MaxLabelLength { get; set; }
+        public int MaxLabelLength
+        {
+            get { return this.m_MaxLabelLength; }
+            set
+            {
+                this.m_MaxLabelLength = value;
+                // Laid out as a labeled row, the group sits flush with the labeled boxes above and below it.
+                if (value > 0)
+                {
+                    this.Margin = new Padding(this.Margin.Left, 0, this.Margin.Right, 0);
+                }
+                this.PerformLayout();
+            }
+        }
 
         /// <summary>項目の横の間隔を取得または設定します。</summary>
         [DefaultValue(6)]
@@ -285,13 +299,57 @@ namespace TORMETO.Controls
             {
                 lengths.Add(item.TextLength);
             }
+            if (this.MaxLabelLength > 0)
+            {
+                this.ArrangeBesideLabel(lengths);
+                return;
+            }
             MultiItemLayout.Arrange(this, this.m_RadioButtons, lengths, false, this.m_FixColumnCount, this.m_FixRowCount, this.m_XMargin, this.m_YMargin, this.m_GroupBoxVisible);
+        }
+
+        /// <summary>
+        /// 見出しの幅（MaxLabelLength）があるときは、見出しを左に、項目をその右に表の形で並べます。
+        /// </summary>
+        private void ArrangeBesideLabel(List<int> lengths)
+        {
+            int count = this.m_RadioButtons.Count;
+            if (count == 0)
+            {
+                return;
+            }
+            int unit = ControlSizeUnit.CalculateSize(this).Width;
+            int left = unit * this.MaxLabelLength;
+            int columns = this.m_FixColumnCount > 0 ? this.m_FixColumnCount : count;
+            int rows = (count + columns - 1) / columns;
+            int cellWidth = 0;
+            foreach (int length in lengths)
+            {
+                cellWidth = Math.Max(cellWidth, unit * length);
+            }
+            // The cells share the room right of the caption; the rows share the height, packed as
+            // tight as the font allows.
+            cellWidth = Math.Max(1, Math.Min(cellWidth, (this.ClientSize.Width - left) / columns));
+            int rowHeight = Math.Min(MultiItemLayout.RowHeight - 2, Math.Max(this.Font.Height, this.ClientSize.Height / rows - 2));
+            for (int i = 0; i < count; i++)
+            {
+                this.m_RadioButtons[i].SetBounds(left + (i % columns) * cellWidth, (i / columns) * rowHeight, cellWidth, rowHeight);
+            }
         }
 
         /// <summary>見出しを描きます。</summary>
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
+            if (this.MaxLabelLength > 0)
+            {
+                // The caption stands left of the first row, as on a labeled box.
+                int rowHeight = Math.Min(MultiItemLayout.RowHeight - 2, this.ClientSize.Height);
+                TextRenderer.DrawText(e.Graphics, this.Text, this.Font,
+                    new System.Drawing.Rectangle(0, 0, ControlSizeUnit.ToWidth(this, this.MaxLabelLength), rowHeight),
+                    this.Enabled ? this.ForeColor : System.Drawing.SystemColors.GrayText,
+                    TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
+                return;
+            }
             MultiItemLayout.PaintTitle(this, e.Graphics, this.Text, this.m_GroupBoxVisible, false);
         }
 

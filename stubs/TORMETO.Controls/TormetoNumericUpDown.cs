@@ -11,8 +11,17 @@ namespace TORMETO.Controls
     /// </summary>
     public class TormetoNumericUpDown : NumericUpDown
     {
+        /// <summary>
+        /// 既定の外側の余白です。並べたときに隙間を空けません。
+        /// </summary>
+        protected override Padding DefaultMargin
+        {
+            get { return Padding.Empty; }
+        }
+
         private int m_MaxTextLength;
         private int m_LimitLength;
+        private HorizontalAlignment m_TextAlign = HorizontalAlignment.Left;
 
         /// <summary>
         /// 入力ボックスの幅（半角文字数）を取得または設定します。
@@ -40,6 +49,24 @@ namespace TORMETO.Controls
         {
             get { return this.m_LimitLength; }
             set { this.m_LimitLength = value; }
+        }
+
+        /// <summary>
+        /// 文字の配置を取得または設定します。
+        /// </summary>
+        [DefaultValue(HorizontalAlignment.Left)]
+        public new HorizontalAlignment TextAlign
+        {
+            get { return this.m_TextAlign; }
+            set
+            {
+                this.m_TextAlign = value;
+                // Mono's NumericUpDown draws right-aligned text outside its box, so the number is
+                // kept on the left there.
+                base.TextAlign = (value == HorizontalAlignment.Right && Type.GetType("Mono.Runtime") != null)
+                    ? HorizontalAlignment.Left
+                    : value;
+            }
         }
 
         /// <summary>

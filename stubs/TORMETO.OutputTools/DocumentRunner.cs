@@ -18,6 +18,8 @@ namespace TORMETO.OutputTools
         private int m_Index;
         private int m_PageStartIndex;
         private int m_InsertCount;
+        /// <summary>InsertRow で差し込んだ行（レコードのフックを通さずに出力します）</summary>
+        private readonly HashSet<object> m_InsertedRows = new HashSet<object>();
         private int m_UsedRows;
         private float m_UsedHeight;
 
@@ -80,6 +82,7 @@ namespace TORMETO.OutputTools
         internal void Insert(object row)
         {
             this.m_InsertCount++;
+            this.m_InsertedRows.Add(row);
             this.m_Records.Insert(Math.Min(this.m_Index + this.m_InsertCount, this.m_Records.Count), row);
         }
 
@@ -163,8 +166,14 @@ namespace TORMETO.OutputTools
             DocumentContext context = this.m_Context;
             this.m_InsertCount = 0;
             context.RowType = null;
-            this.Document.CallBeginRecord(context);
-            this.Document.DecideRowType(context);
+            // A row added by InsertRow is only printed: the documents add such rows from the record hooks of
+            // the record before it, so running the hooks on it again would add the same rows over and over.
+            bool inserted = this.m_InsertedRows.Contains(context.Record);
+            if (!inserted)
+            {
+                this.Document.CallBeginRecord(context);
+                this.Document.DecideRowType(context);
+            }
 
             string rowTypeName = !string.IsNullOrEmpty(context.RowType)
                 ? context.RowType
@@ -172,7 +181,10 @@ namespace TORMETO.OutputTools
             RowType rowType = this.Layout.RowTypes.Get(rowTypeName);
             context.RowType = rowType != null ? rowType.TypeName : rowTypeName;
 
-            this.Document.CallBeforeRecordOutput(context);
+            if (!inserted)
+            {
+                this.Document.CallBeforeRecordOutput(context);
+            }
 
             string currentRowType = context.RowType;
             var items = this.Layout.BodyItems.Where(item => item != null && item.RowType == currentRowType).ToList();
@@ -180,8 +192,11 @@ namespace TORMETO.OutputTools
             this.m_UsedHeight += rowType != null ? rowType.Height : 0f;
             this.m_UsedRows++;
 
-            this.Document.CallAfterRecordOutput(context);
-            this.Document.CallEndRecordOutput(context);
+            if (!inserted)
+            {
+                this.Document.CallAfterRecordOutput(context);
+                this.Document.CallEndRecordOutput(context);
+            }
         }
 
         /// <summary>次のレコードの行が明細部に収まるか（明細部の高さが無ければ常に収まる）</summary>

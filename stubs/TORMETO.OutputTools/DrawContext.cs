@@ -26,6 +26,8 @@ namespace TORMETO.OutputTools
     internal class OutputPage
     {
         internal readonly List<Action<Graphics>> Operations = new List<Action<Graphics>>();
+        /// <summary>描いた文字列と位置（描いた順）</summary>
+        internal readonly List<KeyValuePair<RectangleF, string>> Texts = new List<KeyValuePair<RectangleF, string>>();
 
         internal void Play(Graphics graphics)
         {
@@ -57,6 +59,7 @@ namespace TORMETO.OutputTools
             int digits = format == null ? 0 : format.DisplayDigits;
             TormetoStringAlignment alignment = format == null ? default(TormetoStringAlignment) : format.Alignment;
             TormetoStringAlignment lineAlignment = format == null ? default(TormetoStringAlignment) : format.LineAlignment;
+            this.Page.Texts.Add(new KeyValuePair<RectangleF, string>(rect, text));
             this.Page.Operations.Add(g => TextPainter.Draw(g, text, ownFont, ownColor, rect, digits, alignment, lineAlignment));
         }
 

@@ -49,6 +49,12 @@ namespace TORMETO.OutputTools
             get { return this.m_ImageTypes; }
         }
 
+        /// <summary>作成したページ</summary>
+        internal List<OutputPage> Pages
+        {
+            get { return this.m_Pages; }
+        }
+
         private OutputType OutputType
         {
             get { return this.DocumentHeader != null ? this.DocumentHeader.OutputType : OutputType.Printer; }
@@ -70,7 +76,7 @@ namespace TORMETO.OutputTools
             }
             if (this.OutputType == OutputType.Printer && !this.CreatePrintDocument().PrinterSettings.IsValid)
             {
-                MessageBox.Show(owner, "プリンタが見つかりません。", this.m_Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                TORMETO.UITools.TormetoMessageBox.ShowExclamation(owner, "プリンタが見つかりません。", this.m_Title);
                 return false;
             }
             return true;
@@ -110,10 +116,23 @@ namespace TORMETO.OutputTools
             }
             if (this.OutputType == OutputType.Printer)
             {
-                using (PrintDocument printDocument = this.CreatePrintDocument())
+                this.Print();
+            }
+        }
+
+        /// <summary>
+        /// 作成したページを印刷します。プリンタが使えないときはメッセージを表示します。
+        /// </summary>
+        private void Print()
+        {
+            using (PrintDocument printDocument = this.CreatePrintDocument())
+            {
+                if (!printDocument.PrinterSettings.IsValid)
                 {
-                    printDocument.Print();
+                    TORMETO.UITools.TormetoMessageBox.ShowExclamation(this.m_Owner, "プリンタが見つかりません。", this.m_Title);
+                    return;
                 }
+                printDocument.Print();
             }
         }
 
@@ -122,12 +141,8 @@ namespace TORMETO.OutputTools
         /// </summary>
         public void ShowPreviewDailog()
         {
-            using (PrintDocument printDocument = this.CreatePrintDocument())
-            using (var dialog = new PrintPreviewDialog())
+            using (var dialog = new PreviewForm(this.m_Title, this.m_Pages, this.DesignLayout.Page.PaperSize, this.Print))
             {
-                dialog.Document = printDocument;
-                dialog.Text = this.m_Title;
-                dialog.UseAntiAlias = true;
                 dialog.ShowDialog(this.m_Owner);
             }
         }

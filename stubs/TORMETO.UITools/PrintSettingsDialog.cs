@@ -37,7 +37,7 @@ namespace TORMETO.UITools
             this.m_PrinterLabel = new Label { Text = "プリンタ名(&P)", Location = new Point(12, 15), Size = new Size(90, 20), TextAlign = ContentAlignment.MiddleLeft };
             this.m_PrinterComboBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(104, 15), Size = new Size(244, 20) };
             this.m_ScaleLabel = new Label { Text = "印刷倍率(&S)", Location = new Point(12, 43), Size = new Size(90, 20), TextAlign = ContentAlignment.MiddleLeft };
-            this.m_ScaleNumericUpDown = new NumericUpDown { Location = new Point(104, 43), Size = new Size(60, 20), Minimum = 10, Maximum = 400, Value = 100, TextAlign = HorizontalAlignment.Right };
+            this.m_ScaleNumericUpDown = new TORMETO.Controls.TormetoNumericUpDown { Location = new Point(104, 43), Size = new Size(60, 20), Minimum = 10, Maximum = 400, Value = 100, TextAlign = HorizontalAlignment.Right };
             this.m_OkButton = new Button { Text = "OK", Location = new Point(192, 76), Size = new Size(75, 23), UseVisualStyleBackColor = true };
             this.m_CancelButton = new Button { Text = "キャンセル", Location = new Point(273, 76), Size = new Size(75, 23), DialogResult = DialogResult.Cancel, UseVisualStyleBackColor = true };
             this.m_OkButton.Click += this.OkButton_Click;

@@ -46,6 +46,7 @@ namespace TORMETO.UITools
             this.ButtonOK.Size = new Size(75, 23);
             this.ButtonOK.Text = this.m_OkText + OkKeyText;
             this.ButtonOK.UseVisualStyleBackColor = true;
+            this.ButtonOK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             this.ButtonOK.TabIndex = 1000;
             this.ButtonOK.Click += this.ButtonOK_Click;
 
@@ -55,6 +56,7 @@ namespace TORMETO.UITools
             this.ButtonCancel.Text = this.m_CancelText;
             this.ButtonCancel.UseVisualStyleBackColor = true;
             this.ButtonCancel.DialogResult = DialogResult.Cancel;
+            this.ButtonCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             this.ButtonCancel.TabIndex = 1001;
 
             this.ButtonHelp = new TormetoButton();
@@ -62,6 +64,7 @@ namespace TORMETO.UITools
             this.ButtonHelp.Size = new Size(75, 23);
             this.ButtonHelp.Text = "ヘルプ";
             this.ButtonHelp.UseVisualStyleBackColor = true;
+            this.ButtonHelp.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             this.ButtonHelp.TabIndex = 1002;
             this.ButtonHelp.Click += this.ButtonHelp_Click;
 

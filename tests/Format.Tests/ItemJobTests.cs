@@ -1,0 +1,252 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using TORMETO.BaseFramework;
+using TORMETO.UITools;
+using Xunit;
+
+namespace TORMETO.Kon.Client.Format.Tests
+{
+    /// <summary>
+    /// Placing and editing items on an open layout (issue 10), through the designer's own handlers:
+    /// the picker's button, the paper's mouse events, the controller's commands and the dialogs' OK.
+    /// </summary>
+    public class ItemJobTests : DataFolderTest
+    {
+        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+        private sealed class Receiver : IClientCallReceiver
+        {
+            public string DataAreaDisplayInfo { get { return string.Empty; } }
+            public void ActivateLauncherMenu() { }
+        }
+
+        private static object Call(object target, string name, params object[] args)
+        {
+            for (Type type = target.GetType(); type != null; type = type.BaseType)
+            {
+                MethodInfo method = type.GetMethods(Any | BindingFlags.DeclaredOnly).FirstOrDefault(m => m.Name == name
+                    && m.GetParameters().Length == args.Length
+                    && m.GetParameters().Select((p, i) => p.ParameterType.IsInstanceOfType(args[i])).All(ok => ok));
+                if (method != null)
+                {
+                    return method.Invoke(target, args);
+                }
+            }
+            throw new MissingMethodException(name);
+        }
+
+        private static Controller ControllerOf(FormatFormBase form)
+        {
+            return (Controller)typeof(FormatFormBase).GetField("m_Controller", Any).GetValue(form);
+        }
+
+        /// <summary>Shows the designer as the start does and creates layout 1 (66 rows, 10 detail rows from row 20).</summary>
+        private static FormatFormBase Open(FormatFormBase form)
+        {
+            form.CallerId = "TEST";
+            form.CallReceiver = new Receiver();
+            form.Show();
+            var page = (PageSettingsBase)Call(form, "CreatePageSettings");
+            page.LayoutNumber = 1;
+            page.PaperName = "test";
+            page.RowCount = 66;
+            page.DetailCount = 10;
+            page.DetailStartY = 20;
+            page.DetailRowCount = 1;
+            Assert.True(ControllerOf(form).CreateCore(page));
+            form.SetPageSettings(page);
+            return form;
+        }
+
+        private static void Mouse(FormatFormBase form, string handler, MouseButtons button, int x, int y)
+        {
+            object paper = typeof(FormatFormBase).GetField("PictureBoxPaper", Any).GetValue(form);
+            Call(form, "PictureBoxPaper_" + handler, paper, new MouseEventArgs(button, button == MouseButtons.None ? 0 : 1, x, y, 0));
+        }
+
+        /// <summary>Presses at one pixel, drags to another and releases there.</summary>
+        private static void Drag(FormatFormBase form, int x1, int y1, int x2, int y2)
+        {
+            Mouse(form, "MouseMove", MouseButtons.None, x1, y1);
+            Mouse(form, "MouseDown", MouseButtons.Left, x1, y1);
+            Mouse(form, "MouseMove", MouseButtons.Left, x2, y2);
+            Mouse(form, "MouseUp", MouseButtons.Left, x2, y2);
+        }
+
+        /// <summary>Presses a field's button in the item picker, then clicks the paper.</summary>
+        private static void PlaceField(FormatFormBase form, int revNo, int x, int y)
+        {
+            Call(form, "ItemSelectButtonClickCore", new CustomButton(revNo, string.Empty));
+            Drag(form, x, y, x, y);
+        }
+
+        /// <summary>Stores the layout (フォームの登録) and reads it back as opening it does.</summary>
+        private static Controller SaveAndReload(FormatFormBase form)
+        {
+            Controller controller = ControllerOf(form);
+            Assert.True(controller.ModifyCore());
+            controller.SelectedPageSettings = controller.ModifiedPaperSettings;
+            controller.LoadData();
+            return controller;
+        }
+
+        [Fact]
+        public void HeaderFieldIsPlacedWhereClickedAndComesBack()
+        {
+            using (FormatFormBase form = Open(new HR100.MainForm()))
+            {
+                Call(form, "ShowItemSelectForm", SelectItemType.Top);
+                PlaceField(form, (int)HR100.NouhinItemHeader.Honjitsu1, 200, 100);
+                var placed = (FormatItemTextBase)ControllerOf(form).SelectedItem;
+                Assert.Equal(0, placed.RevNo);
+
+                FormatItemTextBase stored = SaveAndReload(form).TextItems.Single();
+                Assert.Equal(new Point(placed.StartPointX, placed.StartPointY), new Point(stored.StartPointX, stored.StartPointY));
+            }
+        }
+
+        [Fact]
+        public void ChoosingAPlacedFieldSelectsItInsteadOfPlacingAgain()
+        {
+            using (FormatFormBase form = Open(new HR100.MainForm()))
+            {
+                PlaceField(form, 0, 200, 100);
+                Controller controller = ControllerOf(form);
+                controller.SelectedItem = null;
+                Call(form, "ItemSelectButtonClickCore", new CustomButton(0, string.Empty));
+                Assert.Single(controller.TextItems);
+                Assert.Same(controller.TextItems[0], controller.SelectedItem);
+            }
+        }
+
+        [Fact]
+        public void DetailFieldIsRefusedOutsideTheFirstDetailRow()
+        {
+            using (FormatFormBase form = Open(new HR100.MainForm()))
+            {
+                Controller controller = ControllerOf(form);
+                // The picked field is centred on the cursor; its top must fall in the first detail row.
+                int detailStart = controller.ModifiedPaperSettings.DetailStartY;
+                Func<int, int> rowMiddle = row => (controller.GetPixelsLocationY(row) + controller.GetPixelsLocationY(row + 1)) / 2;
+                int revNo = (int)HR100.NouhinItemDetail.ProductCode;
+                PlaceField(form, revNo, 200, 50);
+                PlaceField(form, revNo, 200, rowMiddle(detailStart + 3));
+                Assert.Empty(controller.TextItems);
+                PlaceField(form, revNo, 200, rowMiddle(detailStart + 1));
+                Assert.Single(controller.TextItems);
+            }
+        }
+
+        [Fact]
+        public void FixedTextKeepsItsWordingAndDeletingClearsTheSlot()
+        {
+            using (FormatFormBase form = Open(new HR100.MainForm()))
+            {
+                PlaceField(form, 300, 200, 100);
+                Controller controller = ControllerOf(form);
+                controller.FixTextData.SetText("御中", 300);
+                Assert.Equal("御中", SaveAndReload(form).FixTextData.GetText(300));
+
+                controller.DeleteItem(controller.TextItems.Single());
+                Assert.Empty(SaveAndReload(form).TextItems);
+                Assert.NotEqual("御中", controller.FixTextData.GetText(300));
+            }
+        }
+
+        [Fact]
+        public void LineIsSnappedToTheLongerAxisAndStored()
+        {
+            using (FormatFormBase form = Open(new HR100.MainForm()))
+            {
+                Controller controller = ControllerOf(form);
+                Call(form, "CreateItem", new FormatItemLine(controller));
+                Drag(form, 100, 100, 300, 120);
+                var line = (FormatItemLine)controller.SelectedItem;
+                Assert.Equal(line.StartPoint.Y, line.EndPoint.Y);
+
+                Assert.IsType<FormatItemLine>(SaveAndReload(form).ItemsCollection.Single());
+            }
+        }
+
+        [Fact]
+        public void BoxCornersAreNormalised()
+        {
+            using (FormatFormBase form = Open(new HR200.MainForm()))
+            {
+                Controller controller = ControllerOf(form);
+                Call(form, "CreateItem", new FormatItemBox(controller));
+                Drag(form, 300, 300, 100, 200);
+                FormatItemBase box = controller.SelectedItem;
+                Assert.True(box.StartPoint.X < box.EndPoint.X && box.StartPoint.Y < box.EndPoint.Y);
+            }
+        }
+
+        [Fact]
+        public void ClickSelectsAndStepsWrapAround()
+        {
+            using (FormatFormBase form = Open(new HR100.MainForm()))
+            {
+                PlaceField(form, 0, 200, 100);
+                PlaceField(form, 1, 200, 200);
+                Controller controller = ControllerOf(form);
+                FormatItemBase first = controller.TextItems.Single(item => item.RevNo == 0);
+                Drag(form, first.StartPoint.X + 2, first.StartPoint.Y + 2, first.StartPoint.X + 2, first.StartPoint.Y + 2);
+                Assert.Same(first, controller.SelectedItem);
+
+                controller.MoveNextItem(true);
+                Assert.Equal(1, controller.SelectedItem.RevNo);
+                controller.MoveNextItem(true);
+                Assert.Same(first, controller.SelectedItem);
+            }
+        }
+
+        [Fact]
+        public void MovingAShapeIsClampedToThePaper()
+        {
+            using (FormatFormBase form = Open(new HR100.MainForm()))
+            {
+                Controller controller = ControllerOf(form);
+                Call(form, "CreateItem", new FormatItemLine(controller));
+                Drag(form, 100, 100, 300, 100);
+                Drag(form, 200, 100, -5000, -5000);
+                FormatItemBase line = controller.SelectedItem;
+                Assert.True(line.StartPoint.X >= 0 && line.StartPoint.Y >= 0, line.StartPoint.ToString());
+            }
+        }
+
+        /// <summary>項目設定 (F9) on a field of each form, closed with OK.</summary>
+        [Theory]
+        [InlineData("HR100")]
+        [InlineData("HR200")]
+        [InlineData("HR300")]
+        [InlineData("HR400")]
+        [InlineData("HR500")]
+        [InlineData("SR100")]
+        [InlineData("SR200")]
+        public void ItemSettingsDialogClosesWithOk(string code)
+        {
+            Type formType = typeof(FormatFormBase).Assembly.GetType("TORMETO.Kon.Client.Format." + code + ".MainForm");
+            using (FormatFormBase form = Open((FormatFormBase)Activator.CreateInstance(formType)))
+            {
+                PlaceField(form, 0, 200, 100);
+                FormatItemBase item = ControllerOf(form).SelectedItem;
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += (sender, e) =>
+                {
+                    TormetoDialog dialog = Application.OpenForms.OfType<TormetoDialog>().LastOrDefault();
+                    if (dialog != null)
+                    {
+                        timer.Stop();
+                        ((Button)typeof(TormetoDialog).GetField("ButtonOK", Any).GetValue(dialog)).PerformClick();
+                    }
+                };
+                timer.Start();
+                Assert.Equal(DialogResult.OK, ItemOperate.ShowConditionDialog(item));
+                timer.Dispose();
+            }
+        }
+    }
+}

@@ -1,0 +1,363 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using TORMETO.BaseFramework;
+using TORMETO.Controls;
+using TORMETO.Kon.BusinessEntity;
+using TORMETO.Kon.ClTools;
+using TORMETO.UITools;
+using Xunit;
+
+namespace TORMETO.Kon.Client.Format.Tests
+{
+    /// <summary>
+    /// フォームの設定 (F8) with 多面式 (F7), 背景 (F8) and 印刷設定 (F11) inside it, through the menu and the
+    /// dialogs' OK paths as the program joins them (issue 11).
+    /// </summary>
+    public class PageSettingJobTests : DataFolderTest
+    {
+        private const string Caller = "TEST";
+        private const BindingFlags All = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly;
+
+        private sealed class Receiver : IClientCallReceiver
+        {
+            public string DataAreaDisplayInfo
+            {
+                get { return "TESTDATA"; }
+            }
+
+            public void ActivateLauncherMenu()
+            {
+            }
+        }
+
+        /// <summary>Opens the designer as Program.cs does.</summary>
+        private static T Open<T>() where T : FormatFormBase, new()
+        {
+            var form = new T();
+            form.ProgramId = typeof(T).Namespace.Split('.').Last();
+            form.CallerId = Caller;
+            form.ClientGuid = Guid.NewGuid();
+            form.CallReceiver = new Receiver();
+            form.Show();
+            return form;
+        }
+
+        private static TValue Field<TValue>(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, All);
+                if (field != null)
+                {
+                    return (TValue)field.GetValue(owner);
+                }
+            }
+            throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        private static Controller ControllerOf(FormatFormBase form)
+        {
+            return Field<Controller>(form, "m_Controller");
+        }
+
+        /// <summary>Runs act on the next visible window of type TForm when it shows (it presses the buttons itself).</summary>
+        private static void When<TForm>(Action<TForm> act) where TForm : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                TForm shown = Application.OpenForms.OfType<TForm>().FirstOrDefault(f => f.Visible && f.GetType().Name != "MessageBoxForm");
+                if (shown == null)
+                {
+                    return;
+                }
+                timer.Stop();
+                timer.Dispose();
+                act(shown);
+            };
+            timer.Start();
+        }
+
+        /// <summary>Answers the next message box with the given button; the text of its question is not read.</summary>
+        private static void AnswerMessage(DialogResult answer, List<string> captions)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+                if (box == null)
+                {
+                    return;
+                }
+                timer.Stop();
+                timer.Dispose();
+                captions.Add(box.Text);
+                box.DialogResult = answer;
+            };
+            timer.Start();
+        }
+
+        /// <summary>The user leaves every field, so each one's Validated handler writes its value.</summary>
+        private static void Leave(Form dialog)
+        {
+            dialog.ValidateChildren();
+        }
+
+        private static void PressOk(Form dialog)
+        {
+            Field<Button>(dialog, "ButtonOK").PerformClick();
+        }
+
+        /// <summary>フォームの選択 with a free number, then the page settings filled in and confirmed.</summary>
+        private static void CreateLayout(FormatFormBase form, int layoutNo, Action<PageSettingDialog> fill)
+        {
+            When<PageSettingDialog>(dialog =>
+            {
+                fill(dialog);
+                Leave(dialog);
+                PressOk(dialog);
+            });
+            When<FormSelectDialog>(dialog =>
+            {
+                ListView list = Field<ListView>(dialog, "ListViewLayout");
+                list.Items.Cast<ListViewItem>().First(row => row.Text == layoutNo.ToString("D2")).Selected = true;
+                PressOk(dialog);
+            });
+            Field<ToolStripMenuItem>(form, "FileItemSelectForm").PerformClick();
+        }
+
+        /// <summary>F8 用紙設定 with the dialog handled by act.</summary>
+        private static void EditSettings(FormatFormBase form, Action<PageSettingDialog> act)
+        {
+            When(act);
+            Field<TormetoFunctionCommand>(form, "FunctionCommandPageSetting").PerformClick();
+        }
+
+        private static void SetName(PageSettingDialog dialog, string name)
+        {
+            Field<TormetoLabeledTextBox>(dialog, "LabeledTextBoxName").Text = name;
+        }
+
+        private static void SetNumber(PageSettingDialog dialog, string field, decimal value)
+        {
+            // Each field is left before the next is typed, as the user tabs on: a field's range follows the ones above it.
+            Field<TormetoLabeledNumericUpDown>(dialog, field).Value = value;
+            Leave(dialog);
+        }
+
+        private static BERAY StoredPage(FormatType type, int layoutNo)
+        {
+            var condition = new BERAYCondition { ray_rayno = (short)layoutNo, ray_raynoOperator = WhereQueryOperator.Equal };
+            return DataController.FindFreeFormatEntities(type, condition, Caller).Target.Single(row => row.ray_flid == 0);
+        }
+
+        private string MakeImage(int width, int height)
+        {
+            string path = Path.Combine(this.DataFolder, "back.png");
+            using (var bitmap = new Bitmap(width, height))
+            {
+                bitmap.SetResolution(96, 96);
+                bitmap.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            return path;
+        }
+
+        [Fact]
+        public void PageSettingsAreEditedRedrawnCountAsAChangeAndAreStored()
+        {
+            using (var form = Open<HR200.MainForm>())
+            {
+                CreateLayout(form, 1, dialog =>
+                {
+                    SetName(dialog, "請求A");
+                    SetNumber(dialog, "LabeledNumericUpDownPaperHeight", 66);
+                });
+                Controller controller = ControllerOf(form);
+                int paperHeight = Field<Control>(form, "PictureBoxPaper").Height;
+
+                EditSettings(form, dialog =>
+                {
+                    SetName(dialog, "請求B");
+                    SetNumber(dialog, "LabeledNumericUpDownPaperHeight", 88);
+                    SetNumber(dialog, "LabeledNumericUpDownDetailCount", 10);
+                    SetNumber(dialog, "LabeledNumericUpDownDetailStartY", 20);
+                    SetNumber(dialog, "LabeledNumericUpDownDetailRowCountInData", 2);
+                    Field<TormetoMultiRadioButton>(dialog, "MultiRadioButtonStyle").SelectedIndex = 1;
+                    Leave(dialog);
+                    PressOk(dialog);
+                });
+
+                Assert.Equal("請求B", controller.ModifiedPaperSettings.PaperName);
+                Assert.Equal(Style.Denpyou, controller.ModifiedPaperSettings.PageStyle);
+                Assert.True(Field<Control>(form, "PictureBoxPaper").Height > paperHeight);
+                Assert.True(controller.CheckInputChanged());
+
+                Field<ToolStripMenuItem>(form, "FileItemRegistForm").PerformClick();
+            }
+
+            BERAY page = StoredPage(FormatType.HR200, 1);
+            Assert.Equal("請求B", page.ray_str0);
+            Assert.Equal(new[] { 88, 10, 20, 1, 1 }, new int[] { page.ray_intg5, page.ray_intg6, page.ray_intg7, page.ray_intg17, page.ray_intg20 });
+        }
+
+        [Fact]
+        public void AMillimetreLayoutTakesItsHeightFromThePresetAndReadsBack()
+        {
+            using (var form = Open<HR300.MainForm>())
+            {
+                CreateLayout(form, 1, dialog =>
+                {
+                    SetName(dialog, "見積A");
+                    Field<TormetoLabeledComboBox>(dialog, "LabeledComboBoxDesignUnit").SelectedIndex = 1;
+                    Leave(dialog);
+                    Field<TormetoLabeledComboBox>(dialog, "LabeledComboBoxPaperHeight").SelectedIndex = 1; // A4（縦）
+                    SetNumber(dialog, "LabeledNumericUpDownDetailHeight", 100);
+                    SetNumber(dialog, "LabeledNumericUpDownDetailStartY", 50);
+                    Field<TormetoMultiRadioButton>(dialog, "MultiRadioButtonTotalRow").SelectedIndex = 1;
+                });
+            }
+
+            BERAY page = StoredPage(FormatType.HR300, 1);
+            Assert.Equal(new[] { 1, 2970, 1, 1000, 500, 1 }, new int[] { page.ray_intg2, page.ray_intg5, page.ray_intg27, page.ray_intg10, page.ray_intg7, page.ray_intg26 });
+            var read = new HR300.PageSettingsMitsumori(page);
+            Assert.Equal(Unit.Milli, read.DesignUnit);
+            Assert.Equal(OutputTotalType.SyncDetail, read.OutputTotal);
+        }
+
+        [Fact]
+        public void ChoosingTheTotalStyleRemovesDetailItemsAfterAskingAndZeroesTheDetailArea()
+        {
+            using (var form = Open<HR200.MainForm>())
+            {
+                CreateLayout(form, 1, dialog =>
+                {
+                    SetName(dialog, "請求A");
+                    SetNumber(dialog, "LabeledNumericUpDownPaperHeight", 66);
+                    SetNumber(dialog, "LabeledNumericUpDownDetailCount", 10);
+                    SetNumber(dialog, "LabeledNumericUpDownDetailStartY", 20);
+                });
+                Controller controller = ControllerOf(form);
+                var detail = new HR200.FormatItemTextSeikyu(controller, 224) { StartPointX = 10, StartPointY = 20 };
+                Assert.True(detail.IsDetailItem);
+                controller.ItemsCollection.Add(detail);
+                var captions = new List<string>();
+
+                EditSettings(form, dialog =>
+                {
+                    Field<TormetoMultiRadioButton>(dialog, "MultiRadioButtonStyle").SelectedIndex = 2;
+                    Leave(dialog);
+                    AnswerMessage(DialogResult.Yes, captions);
+                    PressOk(dialog);
+                });
+
+                Assert.Single(captions);
+                Assert.DoesNotContain(detail, controller.ItemsCollection);
+                Assert.Equal(Style.Total, controller.ModifiedPaperSettings.PageStyle);
+                Assert.Equal(0, controller.ModifiedPaperSettings.DetailCount);
+            }
+        }
+
+        [Fact]
+        public void MultiPartSettingsAreStoredWithThePageAndReadBackInTheUnitThePrintReads()
+        {
+            using (var form = Open<SR100.MainForm>())
+            {
+                CreateLayout(form, 1, dialog =>
+                {
+                    SetName(dialog, "注文A");
+                    SetNumber(dialog, "LabeledNumericUpDownPaperHeight", 66);
+                    When<MultiPageSettingsDialog>(multi =>
+                    {
+                        Field<TormetoLabeledNumericUpDown>(multi, "LabeledNumericUpDownPageCount").Value = 3;
+                        TormetoLabeledNumericUpDown[] distances = Field<TormetoLabeledNumericUpDown[]>(multi, "LabeledNumericUpDownDistances");
+                        distances[0].Value = 22;
+                        distances[1].Value = 44;
+                        distances[2].Value = 60;
+                        PressOk(multi);
+                    });
+                    Field<Button>(dialog, "ButtonMultiPage").PerformClick();
+                });
+                Assert.Equal(3, ControllerOf(form).ModifiedPaperSettings.PageCount);
+            }
+
+            BERAY page = StoredPage(FormatType.SR100, 1);
+            // The fourth part is not used, so its distance is not kept; 0 in intg4 is rows (inch design) to the print layout.
+            Assert.Equal(new[] { 3, 22, 44, 0, 0 }, new int[] { page.ray_intg13, page.ray_intg14, page.ray_intg15, page.ray_intg16, page.ray_intg4 });
+            var read = new SR100.PageSettingsTyumon(page);
+            Assert.Equal(Unit.Inch, read.DistanceUnit);
+            Assert.Equal(44, read.DistanceFromTop_3);
+        }
+
+        [Fact]
+        public void TheBackgroundIsFittedToThePaperShownAndItsPathKeptPerLayout()
+        {
+            string path = this.MakeImage(400, 600);
+            using (var form = Open<HR200.MainForm>())
+            {
+                CreateLayout(form, 1, dialog =>
+                {
+                    SetName(dialog, "請求A");
+                    SetNumber(dialog, "LabeledNumericUpDownPaperHeight", 66);
+                });
+                Controller controller = ControllerOf(form);
+
+                EditSettings(form, dialog =>
+                {
+                    When<BackImageDialog>(back =>
+                    {
+                        Field<TormetoCheckBox>(back, "CheckBoxShowBackImage").Checked = true;
+                        Field<TormetoCodeSet>(back, "CodeSetFileName").CodeText = path;
+                        typeof(BackImageDialog).GetMethod("CodeSetFileName_Leave", All).Invoke(back, new object[] { null, EventArgs.Empty });
+                        Field<Button>(back, "ButtonAdjustPaper").PerformClick();
+                        PressOk(back);
+                    });
+                    Field<Button>(dialog, "ButtonBackImage").PerformClick();
+                    PressOk(dialog);
+                });
+
+                PageSettingsBase settings = controller.ModifiedPaperSettings;
+                // 66 rows at 1/6 inch are 279.4 mm; the width keeps the image's 2:3.
+                Assert.Equal(new[] { 2794, 1863 }, new[] { settings.BackImageHeight, settings.BackImageWidth });
+                Assert.NotNull(settings.BackImage);
+                Assert.True(settings.ShowBackImage);
+                Assert.True(controller.CheckInputChanged());
+
+                Field<ToolStripMenuItem>(form, "FileItemRegistForm").PerformClick();
+                Assert.Equal(path, FFTools.LoadBackImagePath(form, 1, FormatType.HR200));
+            }
+
+            Assert.Equal(new[] { 1, 2794 }, new int[] { StoredPage(FormatType.HR200, 1).ray_intg25, StoredPage(FormatType.HR200, 1).ray_intg24 });
+        }
+
+        [Fact]
+        public void PrintSettingsChosenInTheDialogAreKeptForTheTestPrint()
+        {
+            using (var form = Open<HR400.MainForm>())
+            {
+                CreateLayout(form, 1, dialog =>
+                {
+                    SetName(dialog, "送りA");
+                    SetNumber(dialog, "LabeledNumericUpDownPaperHeight", 66);
+                });
+
+                EditSettings(form, dialog =>
+                {
+                    When<PrintSettingsDialog>(print =>
+                    {
+                        Field<NumericUpDown>(print, "m_ScaleNumericUpDown").Value = 90;
+                        Field<Button>(print, "m_OkButton").PerformClick();
+                    });
+                    Field<Button>(dialog, "ButtonPrintCondition").PerformClick();
+                    PressOk(dialog);
+                });
+
+                Assert.Equal(90, ControllerOf(form).PrintCondition.PrintScale);
+            }
+        }
+    }
+}
