@@ -244,8 +244,12 @@ namespace TORMETO.Kon.Client.Format
             // 
             // ButtonCancel
             // 
-            this.ButtonCancel.Location = new Point(308, 296);
+            this.ButtonCancel.Location = new Point(248, 296);
             this.ButtonCancel.TabIndex = 4;
+            // 
+            // ButtonHelp
+            // 
+            this.ButtonHelp.Location = new Point(329, 296);
             // 
             // ImageRegisterDialog
             // 

@@ -241,6 +241,12 @@ namespace TORMETO.Kon.Client.Format
             this.FlowLayoutGuide.AutoSize = false;
             this.FlowLayoutGuide.Size = new Size(ColumnCount * (ButtonSize.Width + 2), ButtonSize.Height);
             this.ToolStripItems.Items.Add(this.FlowLayoutGuide);
+            // Mono moves a hosted control only when its item changes size, so the guide panel is
+            // put back on its item after each layout (else it lies over the first row of buttons).
+            this.ToolStripItems.LayoutCompleted += delegate
+            {
+                this.FlowLayoutGuide.Control.Location = this.FlowLayoutGuide.Bounds.Location;
+            };
             this.ToolStripItems.Name = "ToolStripItems";
             // 
             // SelectItemForm

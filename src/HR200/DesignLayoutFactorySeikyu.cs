@@ -337,11 +337,11 @@ namespace TORMETO.Kon.Client.Format.HR200
                             return;
 
                         // 伝票
-                        case BEH5100.DataKubunType.Denpyo:
+                        case BEH5100.DataKubunType.UriageMeisai:
                             if (yoshikiType == YoshikiType.Juchuu || yoshikiType == YoshikiType.JuchuuInatsuCop)
                                 break;
 
-                            if (outputEntity.DenpyoSyubetsu == BEH5100.DenpyoSyubetsuType.URIAGEDENPYO)
+                            if (outputEntity.DenpyoSyubetsu == BEH5100.DenpyoSyubetsuType.NYUKINDENPYO)
                             {
                                 if (rowTypesExists("Receipt"))
                                 {
@@ -464,9 +464,9 @@ namespace TORMETO.Kon.Client.Format.HR200
                                     outputTarget.Add(SetEntities(outputEntity));
                                 }
                             }
-                            else if (outputEntity.DenpyoSyubetsu == BEH5100.DenpyoSyubetsuType.SalesReturn && rowTypesExists("Default"))
+                            else if (outputEntity.DenpyoSyubetsu == BEH5100.DenpyoSyubetsuType.URIAGEDENPYO && rowTypesExists("Default"))
                             {
-                                // For sales returns the sale-date field is filled with
+                                // For sales slips the sale-date field is filled with
                                 // TegataKijitsu. A column uses Hizuke instead when its layout item
                                 // has ray_intg5 == 0.
                                 outputEntity.Uriagebi = (IntDate)outputEntity.TegataKijitsu;
@@ -626,7 +626,7 @@ namespace TORMETO.Kon.Client.Format.HR200
                                 int i = outputTarget.FindLastIndex(be =>
                                     be.DataKubun == BEH5100.DataKubunType.SlipTax &&
                                     be.Id == outputEntity.Id &&
-                                    be.DenpyoSyubetsu == BEH5100.DenpyoSyubetsuType.SalesReturn
+                                    be.DenpyoSyubetsu == BEH5100.DenpyoSyubetsuType.URIAGEDENPYO
                                 );
 
                                 // A new Id starts a new slip, so the remembered insertion point is
@@ -737,7 +737,7 @@ namespace TORMETO.Kon.Client.Format.HR200
                             if (yoshikiType == YoshikiType.Juchuu || yoshikiType == YoshikiType.JuchuuInatsuCop)
                                 break;
 
-                            if (outputEntity.DenpyoSyubetsu == BEH5100.DenpyoSyubetsuType.URIAGEDENPYO)
+                            if (outputEntity.DenpyoSyubetsu == BEH5100.DenpyoSyubetsuType.NYUKINDENPYO)
                             {
                                 Action<BEH5100.DataKubunType> addAction = dataKubun =>
                                 {
@@ -763,7 +763,7 @@ namespace TORMETO.Kon.Client.Format.HR200
                                     addAction(BEH5100.DataKubunType.DenpyoSyukei_4);
                                 }
                             }
-                            else if (outputEntity.DenpyoSyubetsu == BEH5100.DenpyoSyubetsuType.SalesReturn)
+                            else if (outputEntity.DenpyoSyubetsu == BEH5100.DenpyoSyubetsuType.URIAGEDENPYO)
                             {
                                 if (rowTypesExists("SalesSummary"))
                                 {
@@ -1192,14 +1192,14 @@ namespace TORMETO.Kon.Client.Format.HR200
 
         /// <summary>
         /// A row takes the default multi-row height only when it is a slip row whose type is
-        /// neither Uriage nor Undefined, such as a SalesReturn slip.
+        /// neither a receipt (NYUKINDENPYO) nor Undefined: a sales slip.
         /// </summary>
         private bool IsDefaultRow(H5100OutputEntityFF target)
         {
-            if (target.DataKubun != BEH5100.DataKubunType.Denpyo)
+            if (target.DataKubun != BEH5100.DataKubunType.UriageMeisai)
                 return false;
 
-            if (target.DenpyoSyubetsu == BEH5100.DenpyoSyubetsuType.URIAGEDENPYO || target.DenpyoSyubetsu == BEH5100.DenpyoSyubetsuType.Undefined)
+            if (target.DenpyoSyubetsu == BEH5100.DenpyoSyubetsuType.NYUKINDENPYO || target.DenpyoSyubetsu == BEH5100.DenpyoSyubetsuType.Undefined)
                 return false;
 
             return true;

@@ -147,6 +147,19 @@ namespace TORMETO.Kon.Client.Format.HR300
 
         #endregion
 
+        /// <summary>
+        /// 見積書の項目はページ(セクション)指定を持たない(ray_intg15～18は別の設定)ため、
+        /// 全項目を唯一のセクションに載る項目として扱う。
+        /// </summary>
+        /// <remarks>
+        /// Without this the base LoadItemLayout drops every item as "in no section" before the
+        /// override below can force it into section 1, and the quotation pages come out blank.
+        /// </remarks>
+        protected override bool IsAutoLayoutItem(int eda)
+        {
+            return true;
+        }
+
         public override OutputItem LoadItemLayout(BERAY ray)
         {
             OutputItem orgItem = base.LoadItemLayout(ray);

@@ -139,7 +139,7 @@ namespace TORMETO.Kon.Client.Format.HR500
 
 			// A stored value of 0 means millimetres; any other value, not just 1, is read as
 			// lines, so the round trip through GetEntityData normalises it to 1.
-			this.DistanceUnit = ( ( beRay.ray_intg4 == 0 ) ? Unit.Milli : Unit.Inch );
+			this.DistanceUnit = ( ( beRay.ray_intg4 == 0 ) ? Unit.Inch : Unit.Milli );
 			this.PageCount = beRay.ray_intg13;
 			this.DistanceFromTop_2 = beRay.ray_intg14;
 			this.DistanceFromTop_3 = beRay.ray_intg15;
@@ -155,7 +155,7 @@ namespace TORMETO.Kon.Client.Format.HR500
 			BERAY beRay = base.GetEntityData();
 
 			// Must mirror SetEntityData: millimetres are written as 0 and every other unit as 1.
-			beRay.ray_intg4 = ( short )( ( DistanceUnit == Unit.Milli ) ? 0 : 1 );
+			beRay.ray_intg4 = ( short )( ( DistanceUnit == Unit.Inch ) ? 0 : 1 );
 			// These casts truncate to short without a check, so values outside -32768 to 32767
 			// wrap silently when saved.
 			beRay.ray_intg13 = ( short )PageCount;

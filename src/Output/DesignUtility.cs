@@ -30,7 +30,9 @@ namespace TORMETO.Kon.Client.Format.Output {
         /// <param name="outputItem">印字項目</param>
         /// <returns>Font</returns>
         public static Font CreateFont(OutputItem outputItem) {
-            return new Font(outputItem.FontName, outputItem.FontSize, outputItem.FontStyle);
+            // The font is measured on a 1/300-inch (Document) page, so it is sized in that unit: the same
+            // size as the point font, which Mono would measure at 96 dpi whatever the page unit.
+            return new Font(outputItem.FontName, outputItem.FontSize * 300f / 72f, outputItem.FontStyle, GraphicsUnit.World);
         }
         #endregion
 

@@ -555,9 +555,10 @@ namespace TORMETO.Kon.Client.Format.Output
 			var format = ray.ray_str0;
 			var koyomi = (KoyomiStyle)ray.ray_intg31;
 			var fillZero = ray.ray_intg32 == 1;
-			// The arguments follow GetFormat's parameter names: condition (intg1) is condition1,
-			// fillZero goes to printZero, dispGengo to dispGengo and dataType (intg5) to dataType.
-			item.Format = GetFormat(item, condition, charWidth, decimalPosition, separateStyle, format, fillZero, decimalDigit, printDecimalPoint, koyomi, dispGengo, dataType);
+			// The arguments are passed by the layout row's fields, not by the local names: the designer stores
+			// the data type in intg1, print condition 1 in intg5, "print zero" in intg11 and "show era" in intg32
+			// (FormatItemTextBase), so fillZero (intg32) is GetFormat's dispGengo and condition (intg1) its dataType.
+			item.Format = GetFormat(item, dataType, charWidth, decimalPosition, separateStyle, format, dispGengo, decimalDigit, printDecimalPoint, koyomi, fillZero, condition);
 
 			if (IsTwoStepItemTop(ray.ray_eda) && dataType == 1)
 			{

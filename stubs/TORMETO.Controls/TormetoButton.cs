@@ -13,6 +13,14 @@ namespace TORMETO.Controls
         private int m_MaxTextLength;
 
         /// <summary>
+        /// 既定の外側の余白です。並べたときに隙間を空けません。
+        /// </summary>
+        protected override Padding DefaultMargin
+        {
+            get { return Padding.Empty; }
+        }
+
+        /// <summary>
         /// ボタンの幅（半角文字数）を取得または設定します。
         /// </summary>
         [DefaultValue(0)]

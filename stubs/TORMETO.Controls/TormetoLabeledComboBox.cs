@@ -38,6 +38,14 @@ namespace TORMETO.Controls
             this.Size = new Size(150, 20);
         }
 
+        /// <summary>
+        /// 既定の外側の余白です。並べたときに隙間を空けません。
+        /// </summary>
+        protected override Padding DefaultMargin
+        {
+            get { return Padding.Empty; }
+        }
+
         /// <summary>選択項目が変わったときに発生します。</summary>
         public event EventHandler SelectedIndexChanged;
 
@@ -62,6 +70,7 @@ namespace TORMETO.Controls
             {
                 this.m_MaxLabelLength = value;
                 this.m_Label.Width = ControlSizeUnit.ToWidth(this, value);
+                this.FitWidth();
             }
         }
 
@@ -70,7 +79,22 @@ namespace TORMETO.Controls
         public int MaxTextLength
         {
             get { return this.m_ComboBox.MaxTextLength; }
-            set { this.m_ComboBox.MaxTextLength = value; }
+            set
+            {
+                this.m_ComboBox.MaxTextLength = value;
+                this.FitWidth();
+            }
+        }
+
+        /// <summary>
+        /// 見出しとコンボボックスの幅がどちらも決まれば、全体の幅をその和にします（後から Size を設定すればそちらが優先します）。
+        /// </summary>
+        private void FitWidth()
+        {
+            if (this.m_MaxLabelLength > 0 && this.m_ComboBox.MaxTextLength > 0)
+            {
+                this.Width = this.m_Label.Width + ControlSizeUnit.ToWidth(this, this.m_ComboBox.MaxTextLength);
+            }
         }
 
         /// <summary>ドロップダウンの幅を取得または設定します。</summary>

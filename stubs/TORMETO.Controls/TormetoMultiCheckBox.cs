@@ -362,12 +362,38 @@ namespace TORMETO.Controls
             int columns = this.m_AutoLayout ? 0 : this.m_FixColumnCount;
             int rows = this.m_AutoLayout ? 0 : this.m_FixRowCount;
             MultiItemLayout.Arrange(this, this.m_CheckBoxes, lengths, this.m_AutoTextSize, columns, rows, this.m_XMargin, this.m_YMargin, this.m_GroupBoxVisible);
+            if (this.IsCaptionBeside)
+            {
+                // The caption takes the left of the row, so the items move up beside it.
+                int left = ControlSizeUnit.ToWidth(this, this.MaxLabelLength);
+                int top = MultiItemLayout.TitleHeight(this);
+                foreach (CheckBox checkBox in this.m_CheckBoxes)
+                {
+                    checkBox.SetBounds(checkBox.Left + left, checkBox.Top - top, checkBox.Width, Math.Min(checkBox.Height, this.ClientSize.Height));
+                }
+            }
+        }
+
+        /// <summary>
+        /// 枠も横線もなく見出しの幅があるときは、見出しを項目の左に置きます。
+        /// </summary>
+        private bool IsCaptionBeside
+        {
+            get { return !this.m_GroupBoxVisible && !this.m_LabeledLineVisible && this.MaxLabelLength > 0; }
         }
 
         /// <summary>見出しを描きます。</summary>
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
+            if (this.IsCaptionBeside)
+            {
+                TextRenderer.DrawText(e.Graphics, this.Text, this.Font,
+                    new Rectangle(0, 0, ControlSizeUnit.ToWidth(this, this.MaxLabelLength), this.ClientSize.Height),
+                    this.Enabled ? this.ForeColor : SystemColors.GrayText,
+                    TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
+                return;
+            }
             MultiItemLayout.PaintTitle(this, e.Graphics, this.Text, this.m_GroupBoxVisible, this.m_LabeledLineVisible);
         }
 

@@ -70,6 +70,17 @@ namespace TORMETO.Controls
         }
 
         /// <summary>
+        /// 値を表示し直します。入力ボックスの次の変更は利用者の入力として扱います。
+        /// </summary>
+        protected override void UpdateEditText()
+        {
+            base.UpdateEditText();
+            // Mono keeps ChangingText set when the text written equals the text shown (no TextChanged
+            // clears it), and then takes the user's next typing for its own, so the typed value was lost.
+            this.ChangingText = false;
+        }
+
+        /// <summary>
         /// 文字数の制限を超える入力を受け付けません。
         /// </summary>
         protected override void OnKeyPress(KeyPressEventArgs e)

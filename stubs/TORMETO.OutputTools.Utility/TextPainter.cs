@@ -57,6 +57,9 @@ namespace TORMETO.OutputTools.Utility
         {
             string[] lines = text.Replace("\r\n", "\n").Split('\n');
             float lineHeight = lines.Length > 1 ? rect.Height / lines.Length : rect.Height;
+            // The font is sized in the page's own unit (1/300 inch) rather than in points: Mono sizes a point
+            // font at 96 dpi whatever the page unit, which printed text at about a third of its size.
+            using (var pageFont = new Font(font.FontFamily, font.SizeInPoints * 300f / 72f, font.Style, GraphicsUnit.World))
             using (var brush = new SolidBrush(color))
             using (var format = new StringFormat(StringFormat.GenericTypographic))
             {
@@ -68,10 +71,10 @@ namespace TORMETO.OutputTools.Utility
                     if (displayDigits <= 0)
                     {
                         format.Alignment = ToStringAlignment(alignment);
-                        graphics.DrawString(lines[i], font, brush, lineRect, format);
+                        graphics.DrawString(lines[i], pageFont, brush, lineRect, format);
                         continue;
                     }
-                    DrawPitched(graphics, lines[i], font, brush, lineRect, displayDigits, alignment, format);
+                    DrawPitched(graphics, lines[i], pageFont, brush, lineRect, displayDigits, alignment, format);
                 }
             }
         }

@@ -82,12 +82,12 @@ namespace TORMETO.OutputTools.Utility
 
         /// <summary>
         /// 表示桁数を超える文字列を切ります。数値は右側（下の桁）を、文字列は先頭側を残します。
-        /// 自動調整の項目は切らずに、描画で文字送りを詰めます。
+        /// 自動調整の項目と日付（年号・区切りは桁数の外）は切らずに、描画で文字送りを詰めます。
         /// </summary>
         private static string Fit(string text, ItemContext item)
         {
             if (item.DisplayDigits <= 0 || item.LengthOverAction == LengthOverAction.AutoAdjust
-                || TextPainter.GetWidth(text) <= item.DisplayDigits)
+                || item.DataType == DataType.DateTime || TextPainter.GetWidth(text) <= item.DisplayDigits)
             {
                 return text;
             }

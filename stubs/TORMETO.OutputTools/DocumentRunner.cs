@@ -228,7 +228,7 @@ namespace TORMETO.OutputTools
                         continue;
                     }
                     RectangleF rect = item.Bounds;
-                    rect.Offset(page.Margin.Left, page.Margin.Top + page.GetSectionTop(section) + top);
+                    rect.Offset(page.Margin.Left + this.GetColumnLeft(item.ColumnType), page.Margin.Top + page.GetSectionTop(section) + top);
                     // A barcode item runs as a BarcodeItem, which the label documents draw themselves.
                     ItemContext itemContext = item.Type == OutputItemType.BarCode
                         ? new tormeto.barcode.BarcodeItem(item, outputClass, section, rect)
@@ -244,6 +244,23 @@ namespace TORMETO.OutputTools
                     this.Document.CallEndItem(this.m_Context);
                 }
             }
+        }
+
+        /// <summary>
+        /// 列タイプの左端（前の列の幅の合計）。列タイプの無い項目は 0 です。
+        /// </summary>
+        private float GetColumnLeft(string columnType)
+        {
+            float left = 0f;
+            foreach (ColumnType column in this.Layout.ColumnTypes)
+            {
+                if (column.TypeName == columnType)
+                {
+                    return left;
+                }
+                left += column.Width;
+            }
+            return 0f;
         }
 
         /// <summary>

@@ -17,8 +17,6 @@ namespace TORMETO.Kon.Client.Format.Tests
     /// </summary>
     public class DocumentPrintTests : DataFolderTest
     {
-        private const string Caller = "TEST";
-
         /// <summary>
         /// Saves a layout the way the designer does: the page settings, fixed texts and captions, then the items.
         /// </summary>
@@ -107,7 +105,7 @@ namespace TORMETO.Kon.Client.Format.Tests
             return mit;
         }
 
-        [Fact(Skip = "Open: the quotation layout comes out with no items (FWLayoutMitsumori), so its pages are blank.")]
+        [Fact]
         public void QuotationsPrintEachSlipFromItsOwnPage()
         {
             var form = new HR300.MainForm();
@@ -120,7 +118,8 @@ namespace TORMETO.Kon.Client.Format.Tests
 
             Assert.Equal(3, engine.Pages.Count);
             Assert.Contains("商品3", Texts(engine, 0));
-            Assert.Equal(new[] { "商品1", "1", "100", "100", "702", "100", "南北物産" }, Texts(engine, 2));
+            // The quotation closes its lines with the "以下余白" (blank below) caption row.
+            Assert.Equal(new[] { "商品1", "1", "100", "100", "以下余白", "702", "100", "南北物産" }, Texts(engine, 2));
         }
 
         [Fact]

@@ -15,40 +15,10 @@ namespace TORMETO.Kon.Client.Format.Tests
     /// </summary>
     public class ItemJobTests : DataFolderTest
     {
-        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-
-        private sealed class Receiver : IClientCallReceiver
-        {
-            public string DataAreaDisplayInfo { get { return string.Empty; } }
-            public void ActivateLauncherMenu() { }
-        }
-
-        private static object Call(object target, string name, params object[] args)
-        {
-            for (Type type = target.GetType(); type != null; type = type.BaseType)
-            {
-                MethodInfo method = type.GetMethods(Any | BindingFlags.DeclaredOnly).FirstOrDefault(m => m.Name == name
-                    && m.GetParameters().Length == args.Length
-                    && m.GetParameters().Select((p, i) => p.ParameterType.IsInstanceOfType(args[i])).All(ok => ok));
-                if (method != null)
-                {
-                    return method.Invoke(target, args);
-                }
-            }
-            throw new MissingMethodException(name);
-        }
-
-        private static Controller ControllerOf(FormatFormBase form)
-        {
-            return (Controller)typeof(FormatFormBase).GetField("m_Controller", Any).GetValue(form);
-        }
-
         /// <summary>Shows the designer as the start does and creates layout 1 (66 rows, 10 detail rows from row 20).</summary>
         private static FormatFormBase Open(FormatFormBase form)
         {
-            form.CallerId = "TEST";
-            form.CallReceiver = new Receiver();
-            form.Show();
+            Start(form);
             var page = (PageSettingsBase)Call(form, "CreatePageSettings");
             page.LayoutNumber = 1;
             page.PaperName = "test";
@@ -63,7 +33,7 @@ namespace TORMETO.Kon.Client.Format.Tests
 
         private static void Mouse(FormatFormBase form, string handler, MouseButtons button, int x, int y)
         {
-            object paper = typeof(FormatFormBase).GetField("PictureBoxPaper", Any).GetValue(form);
+            object paper = Field<object>(form, "PictureBoxPaper");
             Call(form, "PictureBoxPaper_" + handler, paper, new MouseEventArgs(button, button == MouseButtons.None ? 0 : 1, x, y, 0));
         }
 
@@ -233,19 +203,8 @@ namespace TORMETO.Kon.Client.Format.Tests
             {
                 PlaceField(form, 0, 200, 100);
                 FormatItemBase item = ControllerOf(form).SelectedItem;
-                var timer = new Timer { Interval = 200 };
-                timer.Tick += (sender, e) =>
-                {
-                    TormetoDialog dialog = Application.OpenForms.OfType<TormetoDialog>().LastOrDefault();
-                    if (dialog != null)
-                    {
-                        timer.Stop();
-                        ((Button)typeof(TormetoDialog).GetField("ButtonOK", Any).GetValue(dialog)).PerformClick();
-                    }
-                };
-                timer.Start();
+                When<TormetoDialog>(PressOk);
                 Assert.Equal(DialogResult.OK, ItemOperate.ShowConditionDialog(item));
-                timer.Dispose();
             }
         }
     }

@@ -19,12 +19,10 @@ namespace TORMETO.Kon.Client.Format.Tests
     /// </summary>
     public class LabelJobTests : DataFolderTest
     {
-        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
         /// <summary>Opens the designer with a new label layout 1, as the form selection does.</summary>
         private static Controller OpenNewLabel(MainForm form, PageSettingsBarCode page)
         {
-            var controller = (Controller)typeof(FormatFormBase).GetField("m_Controller", Any).GetValue(form);
+            Controller controller = ControllerOf(form);
             controller.LoadInitialData();
             page.LayoutNumber = 1;
             page.PaperName = "LABEL";
@@ -35,16 +33,6 @@ namespace TORMETO.Kon.Client.Format.Tests
         private static FormatItemBarCode NewBarcode(Controller controller, KonBarCodeType type)
         {
             return new FormatItemBarCode(controller) { StartPointX = 20, StartPointY = 20, EndPointX = 420, EndPointY = 220, BarCodeType = type };
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, Any).GetValue(owner);
-        }
-
-        private static object Call(object owner, string name, params object[] args)
-        {
-            return owner.GetType().GetMethod(name, Any).Invoke(owner, args);
         }
 
         /// <summary>Reads the first barcode drawn on the picture.</summary>

@@ -17,75 +17,14 @@ namespace TORMETO.Kon.Client.Format.Tests
     /// </summary>
     public class LayoutJobTests : DataFolderTest
     {
-        private const string Caller = "TEST";
-        private const string DataArea = "TESTDATA";
-
-        /// <summary>The host's side of the screen: only the data area's name is shown.</summary>
-        private sealed class Receiver : IClientCallReceiver
-        {
-            public string DataAreaDisplayInfo
-            {
-                get { return DataArea; }
-            }
-
-            public void ActivateLauncherMenu()
-            {
-            }
-        }
-
-        /// <summary>Opens the designer as Program.cs does.</summary>
-        private static T Open<T>() where T : FormatFormBase, new()
-        {
-            var form = new T();
-            form.ProgramId = typeof(T).Namespace.Split('.').Last();
-            form.CallerId = Caller;
-            form.ClientGuid = Guid.NewGuid();
-            form.CallReceiver = new Receiver();
-            form.Show();
-            return form;
-        }
-
-        private static TValue Field<TValue>(object owner, string name)
-        {
-            for (Type type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-                if (field != null)
-                {
-                    return (TValue)field.GetValue(owner);
-                }
-            }
-            throw new MissingFieldException(owner.GetType().Name, name);
-        }
-
-        private static Controller ControllerOf(FormatFormBase form)
-        {
-            return Field<Controller>(form, "m_Controller");
-        }
-
-        /// <summary>Chooses a menu command as the user does.</summary>
-        private static void Choose(FormatFormBase form, string menuItem)
-        {
-            Field<ToolStripMenuItem>(form, menuItem).PerformClick();
-        }
-
         /// <summary>Answers the next dialog of type TDialog when it shows, then presses its OK button.</summary>
         private static void Answer<TDialog>(Action<TDialog> fill) where TDialog : TormetoDialog
         {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
+            When<TDialog>(dialog =>
             {
-                TDialog dialog = Application.OpenForms.OfType<TDialog>().FirstOrDefault(d => d.Visible);
-                if (dialog == null)
-                {
-                    return;
-                }
-                timer.Stop();
-                timer.Dispose();
                 fill(dialog);
-                Field<Button>(dialog, "ButtonOK").PerformClick();
-            };
-            timer.Start();
+                PressOk(dialog);
+            });
         }
 
         /// <summary>フォームの選択 with the row of the given number chosen.</summary>
@@ -110,12 +49,6 @@ namespace TORMETO.Kon.Client.Format.Tests
                 dialog.ValidateChildren();
             });
             SelectLayout(form, layoutNo);
-        }
-
-        private static List<BERAY> StoredRows(FormatType type, int layoutNo)
-        {
-            var condition = new BERAYCondition { ray_rayno = (short)layoutNo, ray_raynoOperator = WhereQueryOperator.Equal };
-            return DataController.FindFreeFormatEntities(type, condition, Caller).Target;
         }
 
         private static FormatItemLine AddLine(Controller controller)

@@ -20,97 +20,12 @@ namespace TORMETO.Kon.Client.Format.Tests
     /// </summary>
     public class PageSettingJobTests : DataFolderTest
     {
-        private const string Caller = "TEST";
         private const BindingFlags All = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly;
-
-        private sealed class Receiver : IClientCallReceiver
-        {
-            public string DataAreaDisplayInfo
-            {
-                get { return "TESTDATA"; }
-            }
-
-            public void ActivateLauncherMenu()
-            {
-            }
-        }
-
-        /// <summary>Opens the designer as Program.cs does.</summary>
-        private static T Open<T>() where T : FormatFormBase, new()
-        {
-            var form = new T();
-            form.ProgramId = typeof(T).Namespace.Split('.').Last();
-            form.CallerId = Caller;
-            form.ClientGuid = Guid.NewGuid();
-            form.CallReceiver = new Receiver();
-            form.Show();
-            return form;
-        }
-
-        private static TValue Field<TValue>(object owner, string name)
-        {
-            for (Type type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, All);
-                if (field != null)
-                {
-                    return (TValue)field.GetValue(owner);
-                }
-            }
-            throw new MissingFieldException(owner.GetType().Name, name);
-        }
-
-        private static Controller ControllerOf(FormatFormBase form)
-        {
-            return Field<Controller>(form, "m_Controller");
-        }
-
-        /// <summary>Runs act on the next visible window of type TForm when it shows (it presses the buttons itself).</summary>
-        private static void When<TForm>(Action<TForm> act) where TForm : Form
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                TForm shown = Application.OpenForms.OfType<TForm>().FirstOrDefault(f => f.Visible && f.GetType().Name != "MessageBoxForm");
-                if (shown == null)
-                {
-                    return;
-                }
-                timer.Stop();
-                timer.Dispose();
-                act(shown);
-            };
-            timer.Start();
-        }
-
-        /// <summary>Answers the next message box with the given button; the text of its question is not read.</summary>
-        private static void AnswerMessage(DialogResult answer, List<string> captions)
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
-                if (box == null)
-                {
-                    return;
-                }
-                timer.Stop();
-                timer.Dispose();
-                captions.Add(box.Text);
-                box.DialogResult = answer;
-            };
-            timer.Start();
-        }
 
         /// <summary>The user leaves every field, so each one's Validated handler writes its value.</summary>
         private static void Leave(Form dialog)
         {
             dialog.ValidateChildren();
-        }
-
-        private static void PressOk(Form dialog)
-        {
-            Field<Button>(dialog, "ButtonOK").PerformClick();
         }
 
         /// <summary>フォームの選択 with a free number, then the page settings filled in and confirmed.</summary>
@@ -128,14 +43,14 @@ namespace TORMETO.Kon.Client.Format.Tests
                 list.Items.Cast<ListViewItem>().First(row => row.Text == layoutNo.ToString("D2")).Selected = true;
                 PressOk(dialog);
             });
-            Field<ToolStripMenuItem>(form, "FileItemSelectForm").PerformClick();
+            Choose(form, "FileItemSelectForm");
         }
 
         /// <summary>F8 用紙設定 with the dialog handled by act.</summary>
         private static void EditSettings(FormatFormBase form, Action<PageSettingDialog> act)
         {
             When(act);
-            Field<TormetoFunctionCommand>(form, "FunctionCommandPageSetting").PerformClick();
+            Press(form, "FunctionCommandPageSetting");
         }
 
         private static void SetName(PageSettingDialog dialog, string name)
@@ -152,8 +67,7 @@ namespace TORMETO.Kon.Client.Format.Tests
 
         private static BERAY StoredPage(FormatType type, int layoutNo)
         {
-            var condition = new BERAYCondition { ray_rayno = (short)layoutNo, ray_raynoOperator = WhereQueryOperator.Equal };
-            return DataController.FindFreeFormatEntities(type, condition, Caller).Target.Single(row => row.ray_flid == 0);
+            return StoredRows(type, layoutNo).Single(row => row.ray_flid == 0);
         }
 
         private string MakeImage(int width, int height)
@@ -197,7 +111,7 @@ namespace TORMETO.Kon.Client.Format.Tests
                 Assert.True(Field<Control>(form, "PictureBoxPaper").Height > paperHeight);
                 Assert.True(controller.CheckInputChanged());
 
-                Field<ToolStripMenuItem>(form, "FileItemRegistForm").PerformClick();
+                Choose(form, "FileItemRegistForm");
             }
 
             BERAY page = StoredPage(FormatType.HR200, 1);
@@ -327,7 +241,7 @@ namespace TORMETO.Kon.Client.Format.Tests
                 Assert.True(settings.ShowBackImage);
                 Assert.True(controller.CheckInputChanged());
 
-                Field<ToolStripMenuItem>(form, "FileItemRegistForm").PerformClick();
+                Choose(form, "FileItemRegistForm");
                 Assert.Equal(path, FFTools.LoadBackImagePath(form, 1, FormatType.HR200));
             }
 

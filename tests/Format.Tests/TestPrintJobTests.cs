@@ -30,7 +30,7 @@ namespace TORMETO.Kon.Client.Format.Tests
             FormatFormBase form = CreateLayoutWithItems(code);
             try
             {
-                Controller controller = GetController(form);
+                Controller controller = ControllerOf(form);
                 RunWithDialogs(() => controller.ShowOutputConditionDialog(form, OutputMethodType.TestPrint), pages);
 
                 Bitmap page = Assert.Single(pages);
@@ -48,15 +48,10 @@ namespace TORMETO.Kon.Client.Format.Tests
         /// <summary>A new layout of the form (number 1, five detail rows) with three items of each section and a box, made as the designer makes them.</summary>
         private static FormatFormBase CreateLayoutWithItems(string code)
         {
-            var form = (FormatFormBase)Activator.CreateInstance(typeof(FormatFormBase).Assembly.GetType("TORMETO.Kon.Client.Format." + code + ".MainForm"));
-            form.ProgramId = code;
-            form.CallerId = "test";
-            form.ClientGuid = Guid.NewGuid();
-            form.CallReceiver = new CallReceiver();
-            form.Show();
+            FormatFormBase form = Start((FormatFormBase)Activator.CreateInstance(typeof(FormatFormBase).Assembly.GetType("TORMETO.Kon.Client.Format." + code + ".MainForm")));
             Application.DoEvents();
 
-            Controller controller = GetController(form);
+            Controller controller = ControllerOf(form);
             var settings = (PageSettingsBase)form.GetType().GetMethod("CreatePageSettings", All, null, Type.EmptyTypes, null).Invoke(form, null);
             settings.LayoutNumber = 1;
             settings.PaperName = "TP";
@@ -92,36 +87,17 @@ namespace TORMETO.Kon.Client.Format.Tests
         /// <summary>Runs the job, answering the output-condition dialog with Preview/OK and closing the preview after copying its pages.</summary>
         private static void RunWithDialogs(Action job, List<Bitmap> pages)
         {
-            using (var timer = new Timer { Interval = 200 })
+            When<TormetoOutputConditionDialog>(condition =>
             {
-                timer.Tick += (sender, e) =>
-                {
-                    foreach (Form open in new List<Form>(EnumerateForms()))
-                    {
-                        var condition = open as TormetoOutputConditionDialog;
-                        if (condition != null && condition.Visible)
-                        {
-                            condition.SelectedOutputMethodType = OutputMethodType.Preview;
-                            condition.DialogResult = DialogResult.OK;
-                        }
-                        else if (open.GetType().Name == "PreviewForm" && open.Visible)
-                        {
-                            CollectPages(open, pages);
-                            open.Close();
-                        }
-                    }
-                };
-                timer.Start();
-                job();
-            }
-        }
-
-        private static IEnumerable<Form> EnumerateForms()
-        {
-            foreach (Form form in Application.OpenForms)
+                condition.SelectedOutputMethodType = OutputMethodType.Preview;
+                condition.DialogResult = DialogResult.OK;
+            });
+            When<Form>(preview =>
             {
-                yield return form;
-            }
+                CollectPages(preview, pages);
+                preview.Close();
+            }, "PreviewForm");
+            job();
         }
 
         private static void CollectPages(Control parent, List<Bitmap> pages)
@@ -156,23 +132,6 @@ namespace TORMETO.Kon.Client.Format.Tests
         private static int Mm(float mm)
         {
             return (int)(mm / 25.4f * 96f);
-        }
-
-        private static Controller GetController(FormatFormBase form)
-        {
-            return (Controller)typeof(FormatFormBase).GetField("m_Controller", All).GetValue(form);
-        }
-
-        private sealed class CallReceiver : IClientCallReceiver
-        {
-            public string DataAreaDisplayInfo
-            {
-                get { return string.Empty; }
-            }
-
-            public void ActivateLauncherMenu()
-            {
-            }
         }
     }
 }

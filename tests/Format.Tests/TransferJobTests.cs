@@ -16,8 +16,6 @@ namespace TORMETO.Kon.Client.Format.Tests
     /// </summary>
     public class TransferJobTests : DataFolderTest
     {
-        private const string Caller = "TEST";
-
         /// <summary>Saves a layout as the designer does: page settings, fixed texts and captions, then text items placed by their numbers.</summary>
         private static Controller SaveLayout(FormatFormBase form, PageSettingsBase page, Func<Controller, int, FormatItemTextBase> newItem,
             int layoutNo, params int[] revNos)
@@ -43,17 +41,11 @@ namespace TORMETO.Kon.Client.Format.Tests
             return controller;
         }
 
-        private static List<BERAY> Find(FormatType type, int layoutNo)
-        {
-            var condition = new BERAYCondition { ray_rayno = (short)layoutNo, ray_raynoOperator = WhereQueryOperator.Equal };
-            return DataController.FindFreeFormatEntities(type, condition, Caller).Target;
-        }
-
         /// <summary>Exports a stored layout to a file as the dialog's 実行 does.</summary>
         private string Export(FormatType type, int layoutNo, Func<List<BERAY>, List<BERAY>> change = null)
         {
             string path = Path.Combine(this.DataFolder, "layout" + layoutNo + ".csv");
-            List<BERAY> rows = Find(type, layoutNo);
+            List<BERAY> rows = StoredRows(type, layoutNo);
             DataTransferDialog.WriteLayout(path, change == null ? rows : change(rows));
             return path;
         }
@@ -92,11 +84,11 @@ namespace TORMETO.Kon.Client.Format.Tests
             Assert.Null(DataTransferDialog.ReadLayout(importer, path, 1, 7, out rows));
             Assert.Equal(BusinessStatus.Ok, DataController.BatchCreate(FormatType.HR100, Caller, rows).Status);
 
-            BERAY paper = Find(FormatType.HR100, 7).Single(row => row.ray_flid == 0);
+            BERAY paper = StoredRows(FormatType.HR100, 7).Single(row => row.ray_flid == 0);
             Assert.Equal("様式1", paper.ray_str0);
             List<string> items = OpenItems(new HR100.MainForm(), new HR100.PageSettingsNouhin(paper));
             Assert.Equal(new[] { "100@0,10", "108@8,18", "10@10,10", "16@16,16" }, items);
-            Assert.Equal(Find(FormatType.HR100, 1).Count, Find(FormatType.HR100, 7).Count);
+            Assert.Equal(StoredRows(FormatType.HR100, 1).Count, StoredRows(FormatType.HR100, 7).Count);
         }
 
         [Fact]
@@ -111,10 +103,10 @@ namespace TORMETO.Kon.Client.Format.Tests
             // The answer "yes" to フォーム 02 は既に登録されています。置き換えてよろしいですか？
             Assert.Equal(BusinessStatus.Ok, DataController.BatchModify(FormatType.HR300, Caller, rows).Status);
 
-            List<BERAY> stored = Find(FormatType.HR300, 2);
+            List<BERAY> stored = StoredRows(FormatType.HR300, 2);
             Assert.Equal(new short[] { 10 }, stored.Where(row => row.ray_flid == 2).Select(row => row.ray_eda));
             Assert.Equal("様式1", stored.Single(row => row.ray_flid == 0).ray_str0);
-            Assert.Equal(Find(FormatType.HR300, 1).Count, stored.Count);
+            Assert.Equal(StoredRows(FormatType.HR300, 1).Count, stored.Count);
         }
 
         [Theory]

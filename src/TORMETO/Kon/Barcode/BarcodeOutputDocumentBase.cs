@@ -116,6 +116,11 @@ namespace TORMETO.Kon.Barcode
             {
                 SetDisplayValue(itemEntity, context);
             }
+            else if (context.Record is BarcodeOutputRecord<TEntity>)
+            {
+                // ラベルのない位置（開始位置より前、最後の段の残り）には何も出力しない
+                context.Item.Cancel = true;
+            }
         }
 
         /// <summary>

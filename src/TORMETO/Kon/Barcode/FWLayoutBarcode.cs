@@ -141,24 +141,25 @@ namespace TORMETO.Kon.Barcode
 
 
         /// <summary>
-        /// The stored value is in tenths of a millimetre. For example, 500 gives 50 mm, which is
-        /// then converted for the designer.
+        /// ラベルの縦サイズ。保存値は 0.1mm 単位（500 は 50mm）で、出力の単位（1/300 インチ）へは
+        /// 項目の位置・大きさ（CreateObjectItem）と同じ換算をします。
         /// </summary>
-        private float PageHeight
+        internal float PageHeight
         {
             get
             {
-                var value = PageRay.ray_intg2 / 10f;
-                return BarcodeDesignTools.MilliToDesignerInch(value);
+                return DesignUtility.ToHeight(this.PageRay.ray_intg2, DesignUnit.Milli, null);
             }
         }
 
-        private float PageWidth
+        /// <summary>
+        /// ラベルの横サイズ（出力の単位 1/300 インチ）
+        /// </summary>
+        internal float PageWidth
         {
             get
             {
-                var value = this.PageRay.ray_intg1 / 10f;
-                return BarcodeDesignTools.MilliToDesignerInch(value);
+                return DesignUtility.ToWidth(this.PageRay.ray_intg1, DesignUnit.Milli);
             }
         }
 
@@ -189,6 +190,14 @@ namespace TORMETO.Kon.Barcode
         }
 
         protected override FormatType ModuleType { get { return FormatType.C1B00; } }
+
+        /// <summary>
+        /// ラベルには複写（セクション）がないので、項目はセクションの指定によらずすべて印字します。
+        /// </summary>
+        protected override bool IsAutoLayoutItem(int eda)
+        {
+            return true;
+        }
 
         #region 桁指定等
 
