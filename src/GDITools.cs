@@ -116,8 +116,9 @@ namespace TORMETO.Kon.Client.Format
         /// <param name="width">枠線の太さ</param>
         /// <param name="foreColor">枠線と網掛けの色</param>
         /// <param name="fill">塗りつぶすか</param>
-        /// <param name="backColor">塗りつぶしの地の色</param>
-        /// <param name="hatch">塗りつぶしの網掛け</param>
+        /// <param name="backColor">塗りつぶしの色</param>
+        /// <param name="hatch">網掛け。Horizontal～DiagonalCross の 6 種だけを描き、それ以外（呼び出し側が
+        /// 網掛けなしの意味で渡す DarkDownwardDiagonal・DashedVertical など）は網掛けなしです。</param>
         /// <param name="xor">true のとき枠線を反転描画</param>
         public static void DrawRectangle(Graphics g, Point leftTop, Point rightBottom, bool framed, DashStyle style, int width,
             Color foreColor, bool fill, Color backColor, HatchStyle hatch, bool xor)
@@ -125,7 +126,14 @@ namespace TORMETO.Kon.Client.Format
             Rectangle rect = ToRectangle(leftTop, rightBottom);
             if (fill)
             {
-                using (HatchBrush brush = new HatchBrush(hatch, foreColor, backColor))
+                using (SolidBrush brush = new SolidBrush(backColor))
+                {
+                    g.FillRectangle(brush, rect);
+                }
+            }
+            if (hatch >= HatchStyle.Horizontal && hatch <= HatchStyle.DiagonalCross)
+            {
+                using (HatchBrush brush = new HatchBrush(hatch, foreColor, Color.Transparent))
                 {
                     g.FillRectangle(brush, rect);
                 }

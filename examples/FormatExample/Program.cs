@@ -27,7 +27,7 @@ namespace FormatExample
         {
             if (args.Length != 3)
             {
-                Console.Error.WriteLine("usage: FormatExample <HR100|HR200|HR300|HR400|HR500|SR100> <layout no.> <data file>");
+                Console.Error.WriteLine("usage: FormatExample <HR100|HR200|HR300|HR400|HR500|SR100|SR200> <layout no.> <data file>");
                 return 2;
             }
             Application.EnableVisualStyles();
@@ -71,6 +71,9 @@ namespace FormatExample
                     var tyumon = new TORMETO.Kon.Client.Format.SR100.DesignLayoutFactoryTyumon(CallerId, layoutNo, sysInfo, null, new BEOrderCondition());
                     printed = Prepare(tyumon, engine, form);
                     if (printed) tyumon.SetPrintEntity(engine, slips.Select(ToPurchaseOrder).ToList(), false);
+                    break;
+                case "SR200":
+                    printed = PrintPaymentStatements(engine, layoutNo, sysInfo, slips);
                     break;
                 default:
                     Console.Error.WriteLine("unknown form: " + form);
@@ -211,6 +214,59 @@ namespace FormatExample
                     SyohinMei = line.Name,
                     Suryo = line.Quantity,
                     Tanka = line.Price,
+                    Genkin = line.Amount,
+                    CalcKingakuZeinuki = line.Amount,
+                }).ToList();
+                if (!factory.AddEntityListFF(engine, rows))
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// 支払明細書：支払先ごとに支払先リストへ加えてから明細を渡します（ファクトリが支払先ごとに出力します）。
+        /// </summary>
+        private static bool PrintPaymentStatements(OutputEngine engine, int layoutNo, BESysInfo sysInfo, List<Slip> slips)
+        {
+            var condition = new BES5100Condition { SysInfo = sysInfo, MeisaisyoYoshikiType = YoshikiType.Seikyusho, PageStartNo = 1, BlockCount = 1 };
+            var factory = new TORMETO.Kon.Client.Format.SR200.DesignLayoutFactoryShiharai(CallerId, layoutNo, condition, null);
+            if (!Prepare(factory, engine, "支払明細書"))
+            {
+                return false;
+            }
+            var document = (TORMETO.Kon.Client.Format.SR200.OutputDocumentShiharai)engine.Document;
+            document.Global = new List<BES5100Condition> { condition };
+            document.ShiharaisakiList = new List<BES5100Header>();
+            document.NonOutputShiharaisakiList = new List<BES5100Header>();
+            document.BeS5100PrintProp = new BES5100PrintProp();
+            document.MeisaisyoYoshiMei = "支払明細書";
+            document.CallerId = CallerId;
+            document.OutputMethod = OutputMethodType.Preview;
+            document.PrintSettings = engine.PrintSettings;
+            document.FixRowCount = engine.DesignLayout.Page.FixRowCount;
+            document.ShireMeisaiRow = 1;
+            foreach (Slip slip in slips)
+            {
+                var header = new BES5100Header();
+                header.S5100ShiharaisakiInfo.ShiresakiCode = slip.Code;
+                document.ShiharaisakiList.Add(header);
+                var rows = slip.Lines.Select(line => new BES5100
+                {
+                    Id = slip.No,
+                    DenpyoNo = slip.No,
+                    DataKubun = BES5100.DataKubunType.MeisaiGyo,
+                    DenpyoSyubetsu = BES5100.DenpyoSyubetsuType.Shire,
+                    ShiharaisakiCode = slip.Code,
+                    ShiresakiCode = slip.Code,
+                    ShiresakiMei1 = slip.Name,
+                    NyukasakiCode = "",
+                    SyohinCode = line.Code,
+                    SyohinMei = line.Name,
+                    Suryo = line.Quantity,
+                    Tanka = line.Price,
+                    Genkin = line.Amount,
                     CalcKingakuZeinuki = line.Amount,
                 }).ToList();
                 if (!factory.AddEntityListFF(engine, rows))

@@ -252,11 +252,11 @@ namespace TORMETO.Kon.Client.Format.SR200
                                 }
                                 break;
                             }
-                        case BES5100.DataKubunType.Default:
+                        case BES5100.DataKubunType.MeisaiGyo:
                             {
                                 if (yoshikiType != YoshikiType.AgeSanjuMei)
                                 {
-                                    if (outputEntity.DenpyoSyubetsu == BES5100.DenpyoSyubetsuType.Stocking_LabelRow
+                                    if (outputEntity.DenpyoSyubetsu == BES5100.DenpyoSyubetsuType.Seikyu
                                      && rowTypesExists("Payment"))
                                     {
                                         // Each date flag is compared against the last date kept
@@ -438,7 +438,7 @@ namespace TORMETO.Kon.Client.Format.SR200
 
                                         outputTarget.Add(this.SetEntities(outputEntity));
                                     }
-                                    else if (outputEntity.DenpyoSyubetsu == BES5100.DenpyoSyubetsuType.DenpyoIchiran_MeisaiRow
+                                    else if (outputEntity.DenpyoSyubetsu == BES5100.DenpyoSyubetsuType.Shire
                                      && rowTypesExists("Default"))
                                     {
                                         // Shirebi is overwritten with the bill due date before it
@@ -713,7 +713,7 @@ namespace TORMETO.Kon.Client.Format.SR200
                                         // it, so that one slip's tax rows stay next to each other.
                                         var totalKeiDenpyoIndex = outputTarget.FindLastIndex(be => be.DataKubun == BES5100.DataKubunType.SlipTax_TaxRow
                                                                                               && be.Id == outputEntity.Id
-                                                                                              && be.DenpyoSyubetsu == BES5100.DenpyoSyubetsuType.DenpyoIchiran_MeisaiRow);
+                                                                                              && be.DenpyoSyubetsu == BES5100.DenpyoSyubetsuType.Shire);
                                         // A new slip Id resets the saved insertion point, so tax
                                         // rows for a different slip are never inserted at the
                                         // previous slip's position.
@@ -817,7 +817,7 @@ namespace TORMETO.Kon.Client.Format.SR200
                             {
                                 if (yoshikiType != YoshikiType.AgeSanjuMei)
                                 {
-                                    if (outputEntity.DenpyoSyubetsu == BES5100.DenpyoSyubetsuType.Stocking_LabelRow)
+                                    if (outputEntity.DenpyoSyubetsu == BES5100.DenpyoSyubetsuType.Seikyu)
                                     {
                                         if (rowTypesExists("PaymentSummary_1") == true)
                                         {
@@ -844,7 +844,7 @@ namespace TORMETO.Kon.Client.Format.SR200
                                             outputTarget.Add(this.SetEntities(addrow));
                                         }
                                     }
-                                    else if (outputEntity.DenpyoSyubetsu == BES5100.DenpyoSyubetsuType.DenpyoIchiran_MeisaiRow)
+                                    else if (outputEntity.DenpyoSyubetsu == BES5100.DenpyoSyubetsuType.Shire)
                                     {
                                         if (rowTypesExists("StockingSummary") == true)
                                         {
@@ -1374,11 +1374,11 @@ namespace TORMETO.Kon.Client.Format.SR200
 
         private bool IsDefaultRow(S5100OutputEntityFF target)
         {
-            if (target.DataKubun != BES5100.DataKubunType.Default)
+            if (target.DataKubun != BES5100.DataKubunType.MeisaiGyo)
             {
                 return false;
             }
-            if (target.DenpyoSyubetsu == BES5100.DenpyoSyubetsuType.Stocking_LabelRow ||
+            if (target.DenpyoSyubetsu == BES5100.DenpyoSyubetsuType.Seikyu ||
                 target.DenpyoSyubetsu == BES5100.DenpyoSyubetsuType.PageHeaderLabel_LabelRow)
             {
               

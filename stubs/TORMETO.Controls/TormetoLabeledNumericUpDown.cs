@@ -38,6 +38,14 @@ namespace TORMETO.Controls
         }
 
         /// <summary>
+        /// 既定の外側の余白です。並べたときに隙間を空けません。
+        /// </summary>
+        protected override Padding DefaultMargin
+        {
+            get { return Padding.Empty; }
+        }
+
+        /// <summary>
         /// 呼び出し元のクライアントを取得または設定します。
         /// </summary>
         [DefaultValue(null)]

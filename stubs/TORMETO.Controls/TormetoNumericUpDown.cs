@@ -2,6 +2,7 @@
 // width in half-width characters and a limit on the digits typed.
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace TORMETO.Controls
@@ -70,14 +71,19 @@ namespace TORMETO.Controls
         }
 
         /// <summary>
-        /// 値を表示し直します。入力ボックスの次の変更は利用者の入力として扱います。
+        /// 入力ボックスの文字が変わったとき、値と違う文字は利用者の入力として扱います。
         /// </summary>
-        protected override void UpdateEditText()
+        protected override void OnTextBoxTextChanged(object source, EventArgs e)
         {
-            base.UpdateEditText();
-            // Mono keeps ChangingText set when the text written equals the text shown (no TextChanged
-            // clears it), and then takes the user's next typing for its own, so the typed value was lost.
-            this.ChangingText = false;
+            base.OnTextBoxTextChanged(source, e);
+            // Mono keeps ChangingText set when the program writes the text already shown (no
+            // TextChanged clears it) and then takes the user's next typing for its own, so the typed
+            // value was lost. Text that differs from the value, typed into the focused box, is an edit.
+            if (!this.UserEdit && this.ContainsFocus
+                && this.Text != this.Value.ToString((this.ThousandsSeparator ? "N" : "F") + this.DecimalPlaces, CultureInfo.CurrentCulture))
+            {
+                this.UserEdit = true;
+            }
         }
 
         /// <summary>

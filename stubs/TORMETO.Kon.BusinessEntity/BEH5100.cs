@@ -13,7 +13,6 @@ namespace TORMETO.Kon.BusinessEntity
         {
             Tokuisaki,
             Nounyusaki,
-            Denpyo,
             UriageMeisai,
             UriageMeigiRow,
             SlipTax,
@@ -96,7 +95,6 @@ namespace TORMETO.Kon.BusinessEntity
         {
             Undefined,
             URIAGEDENPYO,
-            SalesReturn,
             NYUKINDENPYO,
         }
 
@@ -390,6 +388,17 @@ namespace TORMETO.Kon.BusinessEntity
             target.UchiZeiGokei = this.UchiZeiGokei;
             target.Hoseigaku = this.Hoseigaku;
             target.UchiZeiHoseigaku = this.UchiZeiHoseigaku;
+            // 写し元も出力用クラス（target と同じ型）なら、そのクラスで足した値も写す。
+            if (this.GetType() != typeof(BEH5100) && this.GetType() == target.GetType())
+            {
+                foreach (System.Reflection.PropertyInfo property in this.GetType().GetProperties())
+                {
+                    if (property.DeclaringType != typeof(BEH5100) && property.CanRead && property.CanWrite && property.GetIndexParameters().Length == 0)
+                    {
+                        property.SetValue(target, property.GetValue(this, null), null);
+                    }
+                }
+            }
         }
     }
 }

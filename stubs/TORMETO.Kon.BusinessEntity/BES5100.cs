@@ -11,7 +11,7 @@ namespace TORMETO.Kon.BusinessEntity
         /// <summary>データ区分(行の種類)</summary>
         public enum DataKubunType
         {
-            Default,
+            /// <summary>明細行</summary>
             MeisaiGyo,
             MeisaiGyo1,
             MeisaiGyo2,
@@ -90,9 +90,7 @@ namespace TORMETO.Kon.BusinessEntity
         {
             Shire,
             Seikyu,
-            DenpyoIchiran_MeisaiRow,
             PageHeaderLabel_LabelRow,
-            Stocking_LabelRow,
         }
 
         /// <summary>コンストラクタ</summary>
@@ -358,6 +356,17 @@ namespace TORMETO.Kon.BusinessEntity
             target.UchiZeiGokei = this.UchiZeiGokei;
             target.Hoseigaku = this.Hoseigaku;
             target.UchiZeiHoseigaku = this.UchiZeiHoseigaku;
+            // 写し元も出力用クラス（target と同じ型）なら、そのクラスで足した値も写す。
+            if (this.GetType() != typeof(BES5100) && this.GetType() == target.GetType())
+            {
+                foreach (System.Reflection.PropertyInfo property in this.GetType().GetProperties())
+                {
+                    if (property.DeclaringType != typeof(BES5100) && property.CanRead && property.CanWrite && property.GetIndexParameters().Length == 0)
+                    {
+                        property.SetValue(target, property.GetValue(this, null), null);
+                    }
+                }
+            }
         }
     }
 }

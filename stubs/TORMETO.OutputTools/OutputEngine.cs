@@ -20,6 +20,8 @@ namespace TORMETO.OutputTools
     {
         private readonly List<ImageType> m_ImageTypes = new List<ImageType>();
         private readonly List<OutputPage> m_Pages = new List<OutputPage>();
+        /// <summary>実行したレコード（実行ごと）。プレビューから印刷するときにプリンタ向けにもう一度実行します。</summary>
+        private readonly List<List<object>> m_Runs = new List<List<object>>();
         private readonly string m_Title;
         private IWin32Window m_Owner;
         private bool m_Executed;
@@ -69,6 +71,7 @@ namespace TORMETO.OutputTools
         {
             this.m_Owner = owner;
             this.m_Pages.Clear();
+            this.m_Runs.Clear();
             this.m_Executed = false;
             if (this.DesignLayout == null || this.Document == null)
             {
@@ -89,6 +92,7 @@ namespace TORMETO.OutputTools
         {
             try
             {
+                this.m_Runs.Add(new List<object>(this.Document.Records));
                 var runner = new DocumentRunner(this.Document, this.DesignLayout, this.m_ImageTypes, this.OutputType, this.m_Pages.Count + 1);
                 runner.Run();
                 this.m_Pages.AddRange(runner.Pages);
@@ -109,6 +113,7 @@ namespace TORMETO.OutputTools
         {
             if (!this.m_Executed || this.Document.Records.Count > 0)
             {
+                this.m_Runs.Add(new List<object>(this.Document.Records));
                 var runner = new DocumentRunner(this.Document, this.DesignLayout, this.m_ImageTypes, this.OutputType, this.m_Pages.Count + 1);
                 runner.Run();
                 this.m_Pages.AddRange(runner.Pages);
@@ -137,11 +142,36 @@ namespace TORMETO.OutputTools
         }
 
         /// <summary>
+        /// プレビュー画面の印刷ボタン：ドキュメントをプリンタ向けにもう一度実行して（ドキュメントは印刷の
+        /// 記録をこの実行でします）、そのページを印刷します。プリンタが使えないときはメッセージを表示します。
+        /// </summary>
+        private void PrintFromPreview()
+        {
+            using (PrintDocument printDocument = this.CreatePrintDocument())
+            {
+                if (!printDocument.PrinterSettings.IsValid)
+                {
+                    TORMETO.UITools.TormetoMessageBox.ShowExclamation(this.m_Owner, "プリンタが見つかりません。", this.m_Title);
+                    return;
+                }
+            }
+            this.m_Pages.Clear();
+            foreach (List<object> records in this.m_Runs)
+            {
+                this.Document.Records.AddRange(records);
+                var runner = new DocumentRunner(this.Document, this.DesignLayout, this.m_ImageTypes, OutputType.Printer, this.m_Pages.Count + 1);
+                runner.Run();
+                this.m_Pages.AddRange(runner.Pages);
+            }
+            this.Print();
+        }
+
+        /// <summary>
         /// 作成したページをプレビュー画面に表示します。画面から印刷もできます。
         /// </summary>
         public void ShowPreviewDailog()
         {
-            using (var dialog = new PreviewForm(this.m_Title, this.m_Pages, this.DesignLayout.Page.PaperSize, this.Print))
+            using (var dialog = new PreviewForm(this.m_Title, this.m_Pages, this.DesignLayout.Page.PaperSize, this.PrintFromPreview))
             {
                 dialog.ShowDialog(this.m_Owner);
             }

@@ -203,6 +203,23 @@ namespace TORMETO.UITools
             }
         }
 
+        /// <summary>
+        /// ダイアログは設計した寸法で表示します。派生クラスの InitializeComponent が
+        /// AutoScaleDimensions を設定し直すたびに、実行環境のフォントの寸法に合わせて
+        /// 拡大縮小し直すことはしません。
+        /// </summary>
+        protected override bool ScaleChildren
+        {
+            get { return false; }
+        }
+
+        /// <summary>
+        /// ダイアログ自身の寸法も設計した寸法のままにします。
+        /// </summary>
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+        }
+
         private void ButtonOK_Click(object sender, EventArgs e)
         {
             try

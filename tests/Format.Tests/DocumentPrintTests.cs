@@ -214,6 +214,159 @@ namespace TORMETO.Kon.Client.Format.Tests
             Assert.Equal(new[] { "商品1", "1", "100", "100", "100", "南北物産" }, Texts(engine, 2));
         }
 
+        /// <summary>
+        /// The invoice caller's part (as the example program does it): the document's lists, then one
+        /// AddEntityListFF a customer; each customer's lines are run at once.
+        /// </summary>
+        private static OutputEngine PrintInvoices(BESysInfo sysInfo, IWin32Window owner, OutputType outputType, params int[] lineCounts)
+        {
+            var condition = new BEH5100Condition { SysInfo = sysInfo, SeikyuYoshikiType = YoshikiType.Seikyusho, PageStartNo = 1, BlockCount = 1 };
+            var factory = new HR200.DesignLayoutFactorySeikyu(Caller, 1, condition, owner);
+            Assert.True(factory.CheckPrintEnabled(false, "請求書"));
+            OutputEngine engine = NewEngine();
+            engine.DocumentHeader.OutputType = outputType;
+            engine.DesignLayout = factory.CreateOutputDesignLayout(false);
+            engine.Document = factory.CreateOutputDocument();
+            var document = (HR200.OutputDocumentSeikyu)engine.Document;
+            document.Global = new List<BEH5100Condition> { condition };
+            document.SeikyusakiList = new List<BEH5100Header>();
+            document.NonOutputSeikyusakiList = new List<BEH5100Header>();
+            document.BeH5100PrintProp = new BEH5100PrintProp();
+            document.SeikyuYoshiMei = "請求書";
+            document.CallerId = Caller;
+            document.OutputMethod = OutputMethodType.Preview;
+            document.PrintSettings = engine.PrintSettings;
+            document.FixRowCount = engine.DesignLayout.Page.FixRowCount;
+            document.UriageMeisaiRow = 1;
+            for (int n = 0; n < lineCounts.Length; n++)
+            {
+                string code = "C" + (n + 1);
+                var header = new BEH5100Header();
+                header.H5100SeikyusakiInfo.TokuisakiCode = code;
+                document.SeikyusakiList.Add(header);
+                Assert.True(factory.AddEntityListFF(engine, Enumerable.Range(1, lineCounts[n]).Select(i => new BEH5100
+                {
+                    Id = n + 1, DenpyoNo = n + 1, DataKubun = BEH5100.DataKubunType.UriageMeisai,
+                    DenpyoSyubetsu = BEH5100.DenpyoSyubetsuType.URIAGEDENPYO, SeikyusakiCode = code, TokuisakiCode = code,
+                    TokuisakiMei1 = "得意先" + (n + 1), NonyusakiCode = "", ChokusosakiMei1 = "", ChokusosakiMei2 = "",
+                    SyohinMei = "商品" + i, Suryo = i, Tanka = 100, Genkin = 100 * i, CalcKingakuZeinuki = 100 * i,
+                }).ToList()));
+            }
+            return engine;
+        }
+
+        [Fact]
+        public void InvoicesPrintEachCustomerFromItsOwnPageAndRecordOnlyTheRealPrint()
+        {
+            var form = new HR200.MainForm();
+            // customer name, product name, unit price, sales amount (the line's amount comes in Genkin)
+            BESysInfo sysInfo = SaveLayout(form, new HR200.PageSettingsSeikyu { DetailRowCountInSaleData = 1 }, (c, rev) => new HR200.FormatItemTextSeikyu(c, rev), 1, 3,
+                new[] { 13, 10, 4 }, new[] { 225, 30, 10 }, new[] { 233, 100, 10 }, new[] { 234, 120, 10 });
+
+            OutputEngine preview = PrintInvoices(sysInfo, form, OutputType.Preview, 4, 1);
+            preview.FinalizeDocument();
+            Assert.Equal(3, preview.Pages.Count);
+            Assert.Equal(new[] { "商品1", "100", "100", "商品2", "100", "200", "商品3", "100", "300", "得意先1" }, Texts(preview, 0));
+            Assert.Equal(new[] { "商品1", "100", "100", "得意先2" }, Texts(preview, 2));
+            Assert.Empty(ClientProxy.FileStore.Load<ClientProxy.PrintedRecord>("H5100PRINTED"));
+
+            // The run for the printer (as the preview's print button makes it) records the printed customers.
+            PrintInvoices(sysInfo, form, OutputType.Printer, 4, 1);
+            Assert.Equal(new[] { "C1", "C2" }, ClientProxy.FileStore.Load<ClientProxy.PrintedRecord>("H5100PRINTED").Select(r => r.Code).ToArray());
+            Assert.Equal("請求書", Assert.Single(ClientProxy.FileStore.Load<ClientProxy.PrintNameRecord>("H5100SMBR")).Name);
+        }
+
+        /// <summary>The payment statement caller's part: the document's lists, then one AddEntityListFF a supplier.</summary>
+        private static OutputEngine PrintPaymentStatements(BESysInfo sysInfo, IWin32Window owner, OutputType outputType, params int[] lineCounts)
+        {
+            var condition = new BES5100Condition { SysInfo = sysInfo, MeisaisyoYoshikiType = YoshikiType.Seikyusho, PageStartNo = 1, BlockCount = 1 };
+            var factory = new SR200.DesignLayoutFactoryShiharai(Caller, 1, condition, owner);
+            Assert.True(factory.CheckPrintEnabled(false, "支払明細書"));
+            OutputEngine engine = NewEngine();
+            engine.DocumentHeader.OutputType = outputType;
+            engine.DesignLayout = factory.CreateOutputDesignLayout(false);
+            engine.Document = factory.CreateOutputDocument();
+            var document = (SR200.OutputDocumentShiharai)engine.Document;
+            document.Global = new List<BES5100Condition> { condition };
+            document.ShiharaisakiList = new List<BES5100Header>();
+            document.NonOutputShiharaisakiList = new List<BES5100Header>();
+            document.BeS5100PrintProp = new BES5100PrintProp();
+            document.MeisaisyoYoshiMei = "支払明細書";
+            document.CallerId = Caller;
+            document.OutputMethod = OutputMethodType.Preview;
+            document.PrintSettings = engine.PrintSettings;
+            document.FixRowCount = engine.DesignLayout.Page.FixRowCount;
+            document.ShireMeisaiRow = 1;
+            for (int n = 0; n < lineCounts.Length; n++)
+            {
+                string code = "S" + (n + 1);
+                var header = new BES5100Header();
+                header.S5100ShiharaisakiInfo.ShiresakiCode = code;
+                document.ShiharaisakiList.Add(header);
+                Assert.True(factory.AddEntityListFF(engine, Enumerable.Range(1, lineCounts[n]).Select(i => new BES5100
+                {
+                    Id = n + 1, DenpyoNo = n + 1, DataKubun = BES5100.DataKubunType.MeisaiGyo, DenpyoSyubetsu = BES5100.DenpyoSyubetsuType.Shire,
+                    ShiharaisakiCode = code, ShiresakiCode = code, ShiresakiMei1 = "仕入先" + (n + 1), NyukasakiCode = "",
+                    SyohinMei = "商品" + i, Suryo = i, Tanka = 100, Genkin = 100 * i, CalcKingakuZeinuki = 100 * i,
+                }).ToList()));
+            }
+            return engine;
+        }
+
+        [Fact]
+        public void PaymentStatementsPrintEachSupplierFromItsOwnPageAndRecordOnlyTheRealPrint()
+        {
+            var form = new SR200.MainForm();
+            // supplier name, product name, unit price, purchase amount
+            BESysInfo sysInfo = SaveLayout(form, new SR200.PageSettingsShiharai { DetailRowCountInStockData = 1 }, (c, rev) => new SR200.FormatItemTextShiharai(c, rev), 1, 3,
+                new[] { 13, 10, 4 }, new[] { 225, 30, 10 }, new[] { 233, 100, 10 }, new[] { 234, 120, 10 });
+
+            OutputEngine preview = PrintPaymentStatements(sysInfo, form, OutputType.Preview, 4, 1);
+            preview.FinalizeDocument();
+            Assert.Equal(3, preview.Pages.Count);
+            Assert.Equal(new[] { "商品1", "100", "100", "商品2", "100", "200", "商品3", "100", "300", "仕入先1" }, Texts(preview, 0));
+            Assert.Equal(new[] { "商品1", "100", "100", "仕入先2" }, Texts(preview, 2));
+            Assert.Empty(ClientProxy.FileStore.Load<ClientProxy.PrintedRecord>("S5100PRINTED"));
+
+            // The run for the printer (as the preview's print button makes it) records the printed suppliers.
+            PrintPaymentStatements(sysInfo, form, OutputType.Printer, 4, 1);
+            Assert.Equal(new[] { "S1", "S2" }, ClientProxy.FileStore.Load<ClientProxy.PrintedRecord>("S5100PRINTED").Select(r => r.Code).ToArray());
+            Assert.Equal("支払明細書", Assert.Single(ClientProxy.FileStore.Load<ClientProxy.PrintNameRecord>("S5100SMBR")).Name);
+        }
+
+        [Fact]
+        public void ALayoutThatCannotPrintGivesTheClientsMessageInsteadOfPages()
+        {
+            var form = new HR100.MainForm();
+            // Layout 1 has items; layout 2 is saved with none.
+            BESysInfo sysInfo = SaveLayout(form, new HR100.PageSettingsNouhin(), (c, rev) => new HR100.FormatItemTextNouhin(c, rev), 1, 3, new[] { 101, 30, 10 });
+            SaveLayout(new HR100.MainForm(), new HR100.PageSettingsNouhin(), (c, rev) => new HR100.FormatItemTextNouhin(c, rev), 2, 3);
+            var captions = new List<string>();
+
+            // No layout with this number.
+            AnswerMessage(DialogResult.OK, captions);
+            Assert.False(new HR100.DesignLayoutFactoryNouhin(Caller, 3, sysInfo, null).CheckPrintEnabled(false, "納品書"));
+            // A layout without items cannot print slips, but its test print can.
+            AnswerMessage(DialogResult.OK, captions);
+            Assert.False(new HR100.DesignLayoutFactoryNouhin(Caller, 2, sysInfo, null).CheckPrintEnabled(false, "納品書"));
+            Assert.True(new HR100.DesignLayoutFactoryNouhin(Caller, 2, sysInfo, null).CheckPrintEnabled(true, "納品書"));
+
+            Assert.Equal(new[] { "納品書", "納品書" }, captions);
+        }
+
+        [Fact]
+        public void ASlipThatFillsItsPageExactlyTakesOnePage()
+        {
+            var form = new HR100.MainForm();
+            BESysInfo sysInfo = SaveLayout(form, new HR100.PageSettingsNouhin(), (c, rev) => new HR100.FormatItemTextNouhin(c, rev), 1, 3,
+                new[] { 16, 10, 4 }, new[] { 101, 30, 10 }, new[] { 202, 120, 14 });
+            var factory = new HR100.DesignLayoutFactoryNouhin(Caller, 1, sysInfo, form);
+            OutputEngine engine = Print(factory, form, e => factory.SetPrintEntity(e, new List<BEInputSYKPrint> { NewDeliverySlip(501, "東西商事", 3), NewDeliverySlip(502, "南北物産", 1) }));
+
+            Assert.Equal(2, engine.Pages.Count);
+            Assert.Equal(new[] { "商品1", "商品2", "商品3", "600", "東西商事" }, Texts(engine, 0));
+        }
+
         /// <summary>Runs the document as a calling program does, into preview pages.</summary>
         private static OutputEngine NewEngine()
         {
@@ -242,6 +395,42 @@ namespace TORMETO.Kon.Client.Format.Tests
             // In the order drawn, detail rows by their place on the row.
             return engine.Pages[page].Texts.OrderBy(text => text.Key.Top >= 500 && text.Key.Top < 700 ? text.Key.Top : 10000)
                 .ThenBy(text => text.Key.Top >= 500 && text.Key.Top < 700 ? text.Key.Left : 0).Select(text => text.Value.Trim()).ToList();
+        }
+
+        [Fact]
+        public void LabelsPrintAcrossTheSheetFromTheStartPosition()
+        {
+            var form = new C1B00.MainForm { CallerId = Caller };
+            var controller = new Controller(form);
+            controller.LoadInitialData();
+            Assert.True(controller.CreateCore(new C1B00.PageSettingsBarCode { LayoutNumber = 1, PaperName = "LABEL" }));
+            controller.ItemsCollection.Add(new C1B00.FormatItemBarCode(controller) { StartPointX = 20, StartPointY = 20, EndPointX = 420, EndPointY = 200, BarCodeType = C1B00.KonBarCodeType.JAN });
+            controller.ItemsCollection.Add(new C1B00.FormatItemTextBarCode(controller, 1) { StartPointX = 20, StartPointY = 240 });
+            Assert.True(controller.ModifyCore());
+            // 2 x 2 labels a sheet, 5 mm apart, the first label at the second column.
+            var condition = new TORMETO.Kon.Barcode.BarcodeCondition();
+            condition.SetCondition(new BEC2B00Condition { MaisuYoko = 2, MaisuTate = 2, KankakuYoko = 50, PrintStartColumn = 2, PrintStartRow = 1 }, null);
+            var labels = Enumerable.Range(1, 5).Select(i => new TORMETO.Kon.Barcode.BEC2B00Output
+            {
+                TargetCode = "490123456789", SyohinCode = "P" + i, MasterKubun = MasterType.Common, BarcodeType = TORMETO.Kon.Barcode.BarcodeType.JAN13,
+            }).ToList();
+
+            var factory = new TORMETO.Kon.Barcode.DesignLayoutFactoryBarcode(Caller, 1, controller.BaseSetting.BESysInfo, form, condition);
+            OutputEngine engine = Print(factory, form, e => e.Document.AddRecords(
+                TORMETO.Kon.Barcode.BarcodeOutputRecord<TORMETO.Kon.Barcode.BEC2B00Output>.GetBlockList(labels, condition)));
+
+            // Labels 1-3 fill the first sheet after the used position, 4 and 5 start the second.
+            Assert.Equal(2, engine.Pages.Count);
+            var codes = engine.Pages.Select(page => page.Texts.Where(text => text.Value.Trim().StartsWith("P"))
+                .OrderBy(text => text.Key.Top).ThenBy(text => text.Key.Left).ToList()).ToList();
+            Assert.Equal(new[] { "P1", "P2", "P3" }, codes[0].Select(text => text.Value.Trim()));
+            Assert.Equal(new[] { "P4", "P5" }, codes[1].Select(text => text.Value.Trim()));
+            // Each column is offset by the label width (50 mm) and the gap (5 mm); rows by the label height.
+            float column = codes[0][2].Key.Left - codes[0][1].Key.Left;
+            Assert.InRange(column, 640f, 660f);
+            Assert.Equal(codes[0][0].Key.Left, codes[0][2].Key.Left);
+            Assert.InRange(codes[0][1].Key.Top - codes[0][0].Key.Top, 345f, 360f);
+            Assert.Equal(new[] { codes[0][0].Key.Top, codes[0][1].Key.Left }, new[] { codes[1][0].Key.Top, codes[1][0].Key.Left });
         }
     }
 }

@@ -187,6 +187,161 @@ namespace TORMETO.Kon.Client.Format.Tests
             }
         }
 
+        [Fact]
+        public void SlashKeepsBothEndsAsDrawnAndIsStored()
+        {
+            using (FormatFormBase form = Open(new SR200.MainForm()))
+            {
+                Controller controller = ControllerOf(form);
+                Call(form, "CreateItem", new FormatItemSlash(controller));
+                Drag(form, 100, 100, 300, 160);
+                FormatItemBase slash = controller.SelectedItem;
+                Assert.True(slash.StartPoint.Y != slash.EndPoint.Y && slash.StartPoint.X != slash.EndPoint.X);
+
+                FormatItemBase stored = SaveAndReload(form).ItemsCollection.Single();
+                Assert.IsType<FormatItemSlash>(stored);
+                Assert.Equal(slash.EndPoint, stored.EndPoint);
+            }
+        }
+
+        /// <summary>The image is chosen in the image dialog when its area is drawn; cancelling places nothing.</summary>
+        [Fact]
+        public void ImageIsPlacedWithTheChosenImageAndCancellingPlacesNothing()
+        {
+            using (FormatFormBase form = Open(new HR100.MainForm()))
+            using (var bitmap = new Bitmap(20, 10))
+            using (var png = new System.IO.MemoryStream())
+            {
+                Controller controller = ControllerOf(form);
+                bitmap.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                var image = DataController.CreateImage(Caller, new TORMETO.Kon.BusinessEntity.BEIMAGE { image_data = png.ToArray() }).Target;
+                controller.ImageList.Add(image);
+
+                Call(form, "CreateItem", new FormatItemImage(controller));
+                When<ImageRegisterDialog>(d => d.DialogResult = DialogResult.Cancel);
+                Drag(form, 100, 100, 200, 160);
+                Assert.Empty(controller.ItemsCollection);
+
+                Call(form, "CreateItem", new FormatItemImage(controller));
+                When<ImageRegisterDialog>(d => { Field<ListBox>(d, "ListBoxImages").SelectedIndex = 0; PressOk(d); });
+                Drag(form, 100, 100, 200, 160);
+                var placed = (FormatItemImage)SaveAndReload(form).ItemsCollection.Single();
+                Assert.Equal(image.image_id, placed.ImageId);
+            }
+        }
+
+        /// <summary>The colour dialog (F8 in the box dialog) sets a hatch without fill, and the paper then shows the hatch.</summary>
+        [Fact]
+        public void ColourDialogHatchIsDrawnOnABoxWithoutFill()
+        {
+            using (FormatFormBase form = Open(new HR100.MainForm()))
+            {
+                Controller controller = ControllerOf(form);
+                Call(form, "CreateItem", new FormatItemBox(controller));
+                Drag(form, 100, 100, 300, 200);
+                var box = (FormatItemBox)controller.SelectedItem;
+                When<ConditionDialogSlash>(d =>
+                {
+                    When<ConditionDialogColor>(c =>
+                    {
+                        Field<TORMETO.Controls.TormetoLabeledComboBox>(c, "LabeledComboBoxHatchStyle").SelectedIndex = 6;
+                        Field<TORMETO.Controls.TormetoLabeledComboBox>(c, "LabeledComboBoxFill").SelectedIndex = 1;
+                        PressOk(c);
+                    });
+                    Field<Button>(d, "ButtonColor").PerformClick();
+                    PressOk(d);
+                });
+                Assert.Equal(DialogResult.OK, ItemOperate.ShowConditionDialog(box));
+                box = (FormatItemBox)controller.ItemsCollection.Single();
+                Assert.Equal(HatchStyleBox.DiagonalCross, box.FillLineStyle);
+                Assert.False(box.Fill);
+
+                using (var paper = new Bitmap(400, 300))
+                using (Graphics g = Graphics.FromImage(paper))
+                {
+                    g.Clear(Color.White);
+                    box.Selected = false;
+                    ItemPaint.Box.PaintBox(box, g);
+                    int inked = 0;
+                    for (int x = box.LeftTop.X + 5; x < box.RightBottom.X - 5; x++)
+                    {
+                        inked += paper.GetPixel(x, (box.LeftTop.Y + box.RightBottom.Y) / 2).R < 128 ? 1 : 0;
+                    }
+                    Assert.True(inked > 5, "hatch pixels on the middle row: " + inked);
+                }
+            }
+        }
+
+        [Fact]
+        public void ResizingABoxByItsCornerHandleMovesOnlyThatCorner()
+        {
+            using (FormatFormBase form = Open(new HR200.MainForm()))
+            {
+                Controller controller = ControllerOf(form);
+                Call(form, "CreateItem", new FormatItemBox(controller));
+                Drag(form, 100, 100, 200, 160);
+                FormatItemBase box = controller.SelectedItem;
+                Point leftTop = box.StartPoint, rightBottom = box.EndPoint;
+                Drag(form, rightBottom.X, rightBottom.Y, rightBottom.X + 80, rightBottom.Y + 40);
+                Assert.Equal(leftTop, box.StartPoint);
+                Assert.True(box.EndPoint.X > rightBottom.X + 40 && box.EndPoint.Y > rightBottom.Y + 20, box.EndPoint.ToString());
+            }
+        }
+
+        /// <summary>複写 with a count of 3 downwards: three copies, each one interval further than the last.</summary>
+        [Fact]
+        public void RepeatCopyPlacesCountCopiesAtEqualSteps()
+        {
+            using (FormatFormBase form = Open(new HR100.MainForm()))
+            {
+                Controller controller = ControllerOf(form);
+                Call(form, "CreateItem", new FormatItemLine(controller));
+                Drag(form, 100, 100, 300, 100);
+                FormatItemBase line = controller.SelectedItem;
+                When<CopySettingDialog>(d =>
+                {
+                    Field<TORMETO.Controls.TormetoLabeledNumericUpDown>(d, "LabeledNumericUpDownCount").Value = 3;
+                    PressOk(d);
+                });
+                Call(form, "ShowCopyItemDialog");
+
+                int[] offsets = controller.ItemsCollection.Where(item => item != line)
+                    .Select(item => item.StartPoint.Y - line.StartPoint.Y).OrderBy(y => y).ToArray();
+                Assert.Equal(3, offsets.Length);
+                Assert.True(offsets[0] > 0);
+                Assert.Equal(new[] { offsets[0], offsets[0] * 2, offsets[0] * 3 }, offsets);
+                Assert.Equal(4, SaveAndReload(form).ItemsCollection.Count);
+            }
+        }
+
+        /// <summary>見出しの設定: the tax-line captions dialog of the amount field (HR100), closed with OK, stores its row.</summary>
+        [Fact]
+        public void CaptionsDialogOkStoresTheTitleRow()
+        {
+            using (FormatFormBase form = Open(new HR100.MainForm()))
+            {
+                Controller controller = ControllerOf(form);
+                int detailRow = controller.ModifiedPaperSettings.DetailStartY + 1;
+                PlaceField(form, (int)HR100.NouhinItemDetail.UriagePrice, 200,
+                    (controller.GetPixelsLocationY(detailRow) + controller.GetPixelsLocationY(detailRow + 1)) / 2);
+                FormatItemBase amount = controller.SelectedItem;
+                int eda = ItemTools.TitleRecord.NohinJuchuChumon.GetTitleEda(1);
+                bool print = !controller.TitleRecordData.GetTitleRecord(eda).Print;
+                When<TormetoDialog>(d =>
+                {
+                    When<ConditionDialogTitle>(t =>
+                    {
+                        Field<System.Collections.Generic.List<TitleConditionSetter>>(t, "m_TitleConditionSetterList")[0].Print = print;
+                        PressOk(t);
+                    });
+                    Field<Button>(d, "ButtonTax").PerformClick();
+                    PressOk(d);
+                });
+                Assert.Equal(DialogResult.OK, ItemOperate.ShowConditionDialog(amount));
+                Assert.Equal(print, SaveAndReload(form).TitleRecordData.GetTitleRecord(eda).Print);
+            }
+        }
+
         /// <summary>項目設定 (F9) on a field of each form, closed with OK.</summary>
         [Theory]
         [InlineData("HR100")]

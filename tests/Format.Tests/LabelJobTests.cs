@@ -128,6 +128,7 @@ namespace TORMETO.Kon.Client.Format.Tests
             {
                 Controller controller = OpenNewLabel(form, new PageSettingsBarCode());
                 controller.ItemsCollection.Add(NewBarcode(controller, KonBarCodeType.JAN));
+                controller.ItemsCollection.Add(new FormatItemTextBarCode(controller, 1) { StartPointX = 20, StartPointY = 240 });
                 // The steps of Controller.ExecuteOutput's barcode branch, without the preview window.
                 var factory = (DesignLayoutFactoryBarcode)form.CreateDesignLayoutFactory();
                 factory.SysInfo = controller.BaseSetting.BESysInfo;
@@ -146,14 +147,16 @@ namespace TORMETO.Kon.Client.Format.Tests
                 engine.FinalizeDocument();
 
                 Assert.Single(engine.Pages);
-                using (var bitmap = new Bitmap(1000, 600))
-                using (Graphics g = Graphics.FromImage(bitmap))
+                // The page is the label (50 x 30 mm) and the margins (0.2 in), in 1/100 in; the bars are inside it,
+                // as the preview shows it.
+                System.Drawing.Printing.PaperSize paper = engine.DesignLayout.Page.PaperSize;
+                Assert.Equal(new[] { 237, 158 }, new[] { paper.Width, paper.Height });
+                using (Bitmap bitmap = PreviewForm.RenderPage(engine.Pages[0], paper))
                 {
-                    g.Clear(Color.White);
-                    g.PageUnit = GraphicsUnit.Document;
-                    engine.Pages[0].Play(g);
                     Assert.Equal("9999999999994", Scan(bitmap, BarcodeFormat.EAN_13));
                 }
+                // The product code item under the bars prints the test data's code.
+                Assert.Contains(engine.Pages[0].Texts, text => text.Value.Contains("9999999999999"));
             }
         }
 

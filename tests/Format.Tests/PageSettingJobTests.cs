@@ -119,6 +119,50 @@ namespace TORMETO.Kon.Client.Format.Tests
             Assert.Equal(new[] { 88, 10, 20, 1, 1 }, new int[] { page.ray_intg5, page.ray_intg6, page.ray_intg7, page.ray_intg17, page.ray_intg20 });
         }
 
+        /// <summary>Presses OK, which must warn and keep the dialog open; the warning's text is kept.</summary>
+        private static void PressOkRefused(PageSettingDialog dialog, List<string> warnings)
+        {
+            When<Form>(box =>
+            {
+                warnings.Add(Field<string>(box, "msgbox_text"));
+                box.DialogResult = DialogResult.OK;
+            }, "MessageBoxForm");
+            PressOk(dialog);
+            Assert.True(dialog.Visible);
+            Assert.Equal(DialogResult.None, dialog.DialogResult);
+        }
+
+        [Fact]
+        public void ANewLayoutWithoutANameOrWithItsDetailAreaPastThePaperIsRefused()
+        {
+            var warnings = new List<string>();
+            using (var form = Open<HR200.MainForm>())
+            {
+                When<PageSettingDialog>(dialog =>
+                {
+                    SetName(dialog, "   ");
+                    SetNumber(dialog, "LabeledNumericUpDownPaperHeight", 66);
+                    PressOkRefused(dialog, warnings);
+
+                    SetName(dialog, "請求A");
+                    SetNumber(dialog, "LabeledNumericUpDownDetailCount", 10);
+                    // 10 details of one row from row 57 end on row 66, the last; from row 58 they pass it.
+                    SetNumber(dialog, "LabeledNumericUpDownDetailStartY", 58);
+                    PressOkRefused(dialog, warnings);
+                    dialog.DialogResult = DialogResult.Cancel;
+                });
+                When<FormSelectDialog>(dialog =>
+                {
+                    Field<ListView>(dialog, "ListViewLayout").Items.Cast<ListViewItem>().First(row => row.Text == "01").Selected = true;
+                    PressOk(dialog);
+                });
+                Choose(form, "FileItemSelectForm");
+            }
+
+            Assert.Equal(new[] { "用紙の名称が未入力です。", "明細部が用紙からはみ出してます。" }, warnings);
+            Assert.Empty(StoredRows(FormatType.HR200, 1));
+        }
+
         [Fact]
         public void AMillimetreLayoutTakesItsHeightFromThePresetAndReadsBack()
         {

@@ -109,6 +109,35 @@ namespace TORMETO.Kon.Client.Format.Tests
             Assert.Equal(StoredRows(FormatType.HR300, 1).Count, stored.Count);
         }
 
+        [Fact]
+        public void Version92LayoutIsConvertedToTheCurrentHeaderAndStored()
+        {
+            // A Ver 9.2 受注 file: the header, then the fixed captions (1/0–59) and titles (3/0–35) the import requires.
+            // A row is 区分, 番号, 枝番, intg0–20, lng0–4, the text and an empty last item.
+            int[] header = new int[26];
+            header[5] = 40;
+            header[17] = 7;
+            header[23] = 3;     // lng2
+            var lines = new List<string> { "0,3,0," + string.Join(",", header) + ",\"旧受注\"," };
+            lines.AddRange(Enumerable.Range(0, 60).Select(eda => "1,3," + eda + "," + string.Join(",", new int[26]) + ",\"F\","));
+            lines.AddRange(Enumerable.Range(0, 36).Select(eda => "3,3," + eda + "," + string.Join(",", new int[26]) + ",\"T\","));
+            string path = Path.Combine(this.DataFolder, "old92.csv");
+            File.WriteAllLines(path, lines, System.Text.Encoding.GetEncoding("shift_jis"));
+
+            ImportBase importer = DataTransferDialog.CreateImporter(FormatType.HR500, DataVersion.NineVersion2);
+            List<BERAY> headers;
+            Assert.Null(DataTransferDialog.ReadLayouts(importer, path, out headers));
+            Assert.Equal(new[] { "3 旧受注" }, headers.Select(h => h.ray_rayno + " " + h.ray_str0));
+            List<BERAY> rows;
+            Assert.Null(DataTransferDialog.ReadLayout(importer, path, 3, 2, out rows));
+            Assert.Equal(BusinessStatus.Ok, DataController.BatchCreate(FormatType.HR500, Caller, rows).Status);
+
+            BERAY paper = StoredRows(FormatType.HR500, 2).Single(row => row.ray_flid == 0);
+            // 受注 keeps the old intg17 in intg21 and lng2 in intg25.
+            Assert.Equal(new object[] { "旧受注", (short)40, (short)7, (short)0, (short)3 },
+                new object[] { paper.ray_str0, paper.ray_intg5, paper.ray_intg21, paper.ray_intg17, paper.ray_intg25 });
+        }
+
         [Theory]
         [InlineData("fixed caption 59 missing")]
         [InlineData("second header")]
