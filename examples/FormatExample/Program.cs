@@ -27,7 +27,7 @@ namespace FormatExample
         {
             if (args.Length != 3)
             {
-                Console.Error.WriteLine("usage: FormatExample <HR100|HR200|HR300|HR400|HR500|SR100|SR200> <layout no.> <data file>");
+                Console.Error.WriteLine("usage: FormatExample <C1B00|HR100|HR200|HR300|HR400|HR500|SR100|SR200> <layout no.> <data file>");
                 return 2;
             }
             Application.EnableVisualStyles();
@@ -44,6 +44,9 @@ namespace FormatExample
             bool printed;
             switch (form)
             {
+                case "C1B00":
+                    printed = PrintLabels(engine, layoutNo, sysInfo, slips);
+                    break;
                 case "HR100":
                     var nouhin = new TORMETO.Kon.Client.Format.HR100.DesignLayoutFactoryNouhin(CallerId, layoutNo, sysInfo, null);
                     printed = Prepare(nouhin, engine, form);
@@ -98,6 +101,38 @@ namespace FormatExample
             engine.DesignLayout = factory.CreateOutputDesignLayout(false);
             engine.Document = factory.CreateOutputDocument();
             return engine.PrepareDocument(null, null);
+        }
+
+        /// <summary>
+        /// バーコードラベル：3 x 4 枚のシートへ、明細一行を数量の枚数だけラベルにします（コードは JAN 12 桁、チェックデジットはファクトリが付けます）。
+        /// </summary>
+        private static bool PrintLabels(OutputEngine engine, int layoutNo, BESysInfo sysInfo, List<Slip> slips)
+        {
+            var condition = new TORMETO.Kon.Barcode.BarcodeCondition();
+            condition.SetCondition(new BEC2B00Condition { MaisuYoko = 3, MaisuTate = 4, KankakuYoko = 20, KankakuTate = 20, PrintStartColumn = 1, PrintStartRow = 1, BasePrintCount = 1 }, null);
+            var factory = new TORMETO.Kon.Barcode.DesignLayoutFactoryBarcode(CallerId, layoutNo, sysInfo, null, condition);
+            if (!Prepare(factory, engine, "バーコードラベル"))
+            {
+                return false;
+            }
+            var labels = new List<TORMETO.Kon.Barcode.BEC2B00Output>();
+            foreach (SlipLine line in slips.SelectMany(slip => slip.Lines))
+            {
+                for (int copy = 0; copy < line.Quantity; copy++)
+                {
+                    labels.Add(new TORMETO.Kon.Barcode.BEC2B00Output
+                    {
+                        TargetCode = line.Code,
+                        BarcodeType = TORMETO.Kon.Barcode.BarcodeType.JAN13,
+                        MasterKubun = MasterType.Common,
+                        SyohinCode = line.Code,
+                        SyohinMei = line.Name,
+                        Baika1Komi = line.Price,
+                    });
+                }
+            }
+            engine.Document.AddRecords(TORMETO.Kon.Barcode.BarcodeOutputRecord<TORMETO.Kon.Barcode.BEC2B00Output>.GetBlockList(labels, condition));
+            return true;
         }
 
         private static BEInputSYKPrint ToDeliveryNote(Slip slip)
