@@ -26,15 +26,7 @@ namespace TORMETO.Kon.Client.Format.Tests
         private static BESysInfo SaveLayout(FormatFormBase form, PageSettingsBase page, Func<Controller, int, FormatItemTextBase> newItem,
             int layoutNo, int detailCount, params int[][] items)
         {
-            form.CallerId = Caller;
-            var controller = new Controller(form);
-            controller.LoadInitialData();
-            page.LayoutNumber = layoutNo;
-            page.RowCount = 40;
-            page.DetailCount = detailCount;
-            page.DetailStartY = 10;
-            page.DetailRowCount = 1;
-            Assert.True(controller.CreateCore(page));
+            Controller controller = CreateStoredLayout(form, page, layoutNo, detailCount);
             foreach (int[] spec in items)
             {
                 FormatItemTextBase item = newItem(controller, spec[0]);

@@ -140,6 +140,21 @@ namespace TORMETO.Kon.Client.Format.Tests
             throw new MissingMethodException(name);
         }
 
+        /// <summary>Stores a new layout of 40 rows (detail from row 10, one row a detail) as the designer's new-layout OK does.</summary>
+        protected static Controller CreateStoredLayout(FormatFormBase form, PageSettingsBase page, int layoutNo, int detailCount)
+        {
+            form.CallerId = Caller;
+            var controller = new Controller(form);
+            controller.LoadInitialData();
+            page.LayoutNumber = layoutNo;
+            page.RowCount = 40;
+            page.DetailCount = detailCount;
+            page.DetailStartY = 10;
+            page.DetailRowCount = 1;
+            Assert.True(controller.CreateCore(page));
+            return controller;
+        }
+
         protected static Controller ControllerOf(FormatFormBase form)
         {
             return Field<Controller>(form, "m_Controller");

@@ -20,16 +20,8 @@ namespace TORMETO.Kon.Client.Format.Tests
         private static Controller SaveLayout(FormatFormBase form, PageSettingsBase page, Func<Controller, int, FormatItemTextBase> newItem,
             int layoutNo, params int[] revNos)
         {
-            form.CallerId = Caller;
-            var controller = new Controller(form);
-            controller.LoadInitialData();
-            page.LayoutNumber = layoutNo;
             page.PaperName = "様式" + layoutNo;
-            page.RowCount = 40;
-            page.DetailCount = 5;
-            page.DetailStartY = 10;
-            page.DetailRowCount = 1;
-            Assert.True(controller.CreateCore(page));
+            Controller controller = CreateStoredLayout(form, page, layoutNo, 5);
             foreach (int revNo in revNos)
             {
                 FormatItemTextBase item = newItem(controller, revNo);
