@@ -179,22 +179,11 @@ namespace TORMETO.Controls
         /// <summary>フォーカスをコード入力に移します。</summary>
         protected override void OnEnter(EventArgs e)
         {
-            // Mono raises Enter again from inside Select; the nested call is ignored so that it
-            // does not recurse.
-            if (this.m_Entering)
-            {
-                return;
-            }
-            this.m_Entering = true;
-            try
+            InnerFocus.Enter(ref this.m_Entering, () =>
             {
                 base.OnEnter(e);
                 this.m_CodeTextBox.Select();
-            }
-            finally
-            {
-                this.m_Entering = false;
-            }
+            });
         }
     }
 }

@@ -186,22 +186,11 @@ namespace TORMETO.Controls
         /// </summary>
         protected override void OnEnter(EventArgs e)
         {
-            // Mono raises Enter again from inside Select (the inner box is itself a container);
-            // the nested call is ignored so that it does not recurse.
-            if (this.m_Entering)
-            {
-                return;
-            }
-            this.m_Entering = true;
-            try
+            InnerFocus.Enter(ref this.m_Entering, () =>
             {
                 base.OnEnter(e);
                 this.m_NumericUpDown.Select();
-            }
-            finally
-            {
-                this.m_Entering = false;
-            }
+            });
         }
     }
 }

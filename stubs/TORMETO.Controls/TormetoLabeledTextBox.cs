@@ -97,21 +97,7 @@ namespace TORMETO.Controls
         protected override void OnEnter(EventArgs e)
         {
             base.OnEnter(e);
-            // Selecting the box enters this control again (Mono fires Enter on the way), so the
-            // nested call does nothing.
-            if (this.m_Entering)
-            {
-                return;
-            }
-            this.m_Entering = true;
-            try
-            {
-                this.m_TextBox.Select();
-            }
-            finally
-            {
-                this.m_Entering = false;
-            }
+            InnerFocus.Enter(ref this.m_Entering, () => this.m_TextBox.Select());
         }
     }
 }
