@@ -626,6 +626,8 @@ namespace TORMETO.Kon.Client.Format
 				return false;
 			}
 
+			FFTools.SaveBackImagePath(this.m_MainForm, pageSetting.LayoutNumber, this.m_MainForm.Type, pageSetting.BackImagePath);
+
 			// The selection is set only after a successful create, and it clears the items; the
 			// cache is set after it so the setter cannot wipe it.
 			this.SelectedPageSettings = pageSetting;
@@ -685,6 +687,9 @@ namespace TORMETO.Kon.Client.Format
 			}
 
 			FFTools.SaveBackImagePath(this.m_MainForm, this.m_ModifiedPageSettings.LayoutNumber, this.m_MainForm.Type, this.m_ModifiedPageSettings.BackImagePath);
+			// The saved settings are what later changes are compared with and reverted to; the field
+			// is set so the items are kept.
+			this.m_SelectedPageSettings = this.m_ModifiedPageSettings.Clone();
 
 			return true;
 		}
@@ -1836,6 +1841,15 @@ namespace TORMETO.Kon.Client.Format
 			{
 				base.PrintSettingsDialog.FormalPrintItemFlags |= PrintSettingItemFlags.BlankUsePreOutputDisable | PrintSettingItemFlags.IgnoreBlankPagePrintDisable | PrintSettingItemFlags.PagePrintOneDisable;
 			}
+		}
+
+		/// <summary>
+		/// 印刷設定で選んだ印刷条件をレイアウトの印刷条件として保存する。
+		/// </summary>
+		/// <param name="layoutNo">レイアウト番号。</param>
+		public void SavePrintCondition(int layoutNo)
+		{
+			FFTools.SavePrintCondition(m_MainForm, layoutNo, m_MainForm.Type, this.PrintCondition);
 		}
 
 		protected override TormetoConditionDialog ConditionDialog

@@ -20,6 +20,9 @@ namespace TORMETO.Kon.Client.Format
         /// <summary>プリンタ名の項目名</summary>
         private const string EntryPrinterName = "PrinterName";
 
+        /// <summary>印刷倍率の項目名</summary>
+        private const string EntryPrintScale = "PrintScale";
+
         /// <summary>
         /// レイアウトの設定を保存するセクション名（帳票種別とレイアウト番号）を作成します。
         /// </summary>
@@ -61,7 +64,7 @@ namespace TORMETO.Kon.Client.Format
         }
 
         /// <summary>
-        /// レイアウトの印刷条件を取得します。プロファイルに保存されたプリンタ名を設定します。
+        /// レイアウトの印刷条件を取得します。プロファイルに保存されたプリンタ名と印刷倍率を設定します。
         /// </summary>
         /// <param name="owner">画面（呼出元の情報を持ちます）</param>
         /// <param name="layoutNo">レイアウト番号</param>
@@ -71,10 +74,29 @@ namespace TORMETO.Kon.Client.Format
             TORMETO.UITools.PrintCondition condition = new TORMETO.UITools.PrintCondition();
             using (ProfileSettings profile = ProfileSettings.CreateRoamingUserProfile(CreateClientInfo(owner)))
             {
-                condition.PrinterName = profile.Sections[CreateSectionName(layoutNo, type) + SectionSuffixPrintCondition]
-                    .Entries[EntryPrinterName].GetString(string.Empty);
+                ProfileSection section = profile.Sections[CreateSectionName(layoutNo, type) + SectionSuffixPrintCondition];
+                condition.PrinterName = section.Entries[EntryPrinterName].GetString(string.Empty);
+                condition.PrintScale = section.Entries[EntryPrintScale].GetInt(condition.PrintScale);
             }
             return condition;
+        }
+
+        /// <summary>
+        /// レイアウトの印刷条件（印刷設定で選んだプリンタ名と印刷倍率）を保存します。
+        /// </summary>
+        /// <param name="owner">画面（呼出元の情報を持ちます）</param>
+        /// <param name="layoutNo">レイアウト番号</param>
+        /// <param name="type">帳票種別</param>
+        /// <param name="condition">印刷条件</param>
+        internal static void SavePrintCondition(IClientProcess owner, int layoutNo, FormatType type, TORMETO.UITools.PrintCondition condition)
+        {
+            using (ProfileSettings profile = ProfileSettings.CreateRoamingUserProfile(CreateClientInfo(owner)))
+            {
+                ProfileSection section = profile.Sections[CreateSectionName(layoutNo, type) + SectionSuffixPrintCondition];
+                section.Entries[EntryPrinterName].SetString(condition.PrinterName);
+                section.Entries[EntryPrintScale].SetInt(condition.PrintScale);
+                profile.Save();
+            }
         }
 
         /// <summary>

@@ -1561,6 +1561,7 @@ namespace TORMETO.Kon.Client.Format
                 // "OK"をクリックした場合
                 if (printSetttingsDialog.ShowDialog(this) == DialogResult.OK)
                 {
+                    m_Controller.SavePrintCondition(m_SelectedPageSettings.LayoutNumber);
                     LabelPrinterName.Text = m_Controller.PrintCondition.PrinterName;
                 }
             }

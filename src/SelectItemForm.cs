@@ -92,6 +92,8 @@ namespace TORMETO.Kon.Client.Format
             }
 
             int count = 0;
+            // A row is as high as a button with its own margin above and below.
+            int rowHeight = ButtonSize.Height;
             if (enumType != null)
             {
                 foreach (object value in System.Enum.GetValues(enumType))
@@ -103,6 +105,7 @@ namespace TORMETO.Kon.Client.Format
                     button.Checked = textItems.Exists(item => item.RevNo == revNo)
                         || (this.UseBarcode && revNo == 0 && type == SelectItemType.Top && mainForm is C1B00.MainForm);
                     button.Click += m_ItemSelectButtonClick;
+                    rowHeight = ButtonSize.Height + button.Margin.Vertical;
                     this.ToolStripItems.Items.Add(button);
                     count++;
                 }
@@ -113,7 +116,7 @@ namespace TORMETO.Kon.Client.Format
             int rows = Math.Max(1, (count + ColumnCount - 1) / ColumnCount);
             this.ClientSize = new Size(
                 ColumnCount * (ButtonSize.Width + 2) + 4,
-                this.FlowLayoutGuide.Height + rows * (ButtonSize.Height + 2) + 8);
+                this.FlowLayoutGuide.Height + rows * rowHeight + 8);
         }
 
         /// <summary>

@@ -136,6 +136,7 @@ namespace TORMETO.Kon.Client.Format.C1B00
                 // the displayed name as it was.
                 if (form.ShowDialog(this) == DialogResult.OK)
                 {
+                    m_Controller.SavePrintCondition(m_SelectedPageSettings.LayoutNumber);
                     // プリンタ名を画面に設定
                     this.LabelPrinterName.Text = m_Controller.PrintCondition.PrinterName;
                 }

@@ -43,7 +43,8 @@ namespace TORMETO.Controls
         }
 
         /// <summary>
-        /// 入力できる最大文字数（符号・小数点を含む）を取得または設定します。0 は制限なしです。
+        /// 入力できる整数部の桁数を取得または設定します。小数点と小数部、負の値をとれるときの符号は
+        /// この桁数とは別に入力できます。0 は制限なしです。
         /// </summary>
         [DefaultValue(0)]
         public int LimitLength
@@ -95,7 +96,10 @@ namespace TORMETO.Controls
             {
                 TextBox edit = this.FindEdit();
                 int length = edit == null ? this.Text.Length : edit.TextLength - edit.SelectionLength;
-                if (length >= this.m_LimitLength)
+                int limit = this.m_LimitLength
+                    + (this.DecimalPlaces > 0 ? this.DecimalPlaces + 1 : 0)
+                    + (this.Minimum < 0 ? 1 : 0);
+                if (length >= limit)
                 {
                     e.Handled = true;
                     return;

@@ -14,6 +14,11 @@ namespace TORMETO.Kon.ClientProxy
     public class CPRAYProxy
     {
         /// <summary>
+        /// 図形・画像の行の区分
+        /// </summary>
+        private const short ShapeFlid = 4;
+
+        /// <summary>
         /// テーブル名
         /// </summary>
         private readonly string m_TableName;
@@ -67,6 +72,7 @@ namespace TORMETO.Kon.ClientProxy
 
         /// <summary>
         /// レイアウトの行を、渡した行で置き換えます（渡さなかった行は削除されます）。
+        /// 図形・画像の行（区分 4）は、レイアウトごとに渡した順で枝番を 0 から振り直します。
         /// </summary>
         /// <param name="callerId">呼出元ID</param>
         /// <param name="rows">保存するレイアウトの全行</param>
@@ -76,11 +82,21 @@ namespace TORMETO.Kon.ClientProxy
             return FileStore.Update<BERAY, BusinessEntityResult<List<BERAY>>>(this.m_TableName, stored =>
             {
                 HashSet<short> layoutNumbers = new HashSet<short>(rows.Select(row => row.ray_rayno));
+                List<BERAY> saved = rows.ConvertAll(row => row.Copy());
+
+                foreach (IGrouping<short, BERAY> shapes in saved.Where(row => row.ray_flid == ShapeFlid).GroupBy(row => row.ray_rayno))
+                {
+                    short eda = 0;
+                    foreach (BERAY shape in shapes)
+                    {
+                        shape.ray_eda = eda++;
+                    }
+                }
 
                 stored.RemoveAll(row => layoutNumbers.Contains(row.ray_rayno));
-                stored.AddRange(rows);
+                stored.AddRange(saved);
 
-                return new BusinessEntityResult<List<BERAY>> { Status = BusinessStatus.Ok, Target = rows.ConvertAll(row => row.Copy()) };
+                return new BusinessEntityResult<List<BERAY>> { Status = BusinessStatus.Ok, Target = saved.ConvertAll(row => row.Copy()) };
             });
         }
 

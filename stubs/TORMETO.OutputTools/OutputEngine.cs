@@ -41,7 +41,7 @@ namespace TORMETO.OutputTools
         public OutputDocument Document { get; set; }
         /// <summary>出力先などの設定</summary>
         public TORMETO.UITools.OutputDocumentHeader DocumentHeader { get; set; }
-        /// <summary>印刷条件（プリンタ、ページ範囲）</summary>
+        /// <summary>印刷条件（プリンタ、印刷倍率、ページ範囲）</summary>
         public TORMETO.UITools.PrintCondition PrintSettings { get; set; }
         /// <summary>印刷設定画面</summary>
         public TORMETO.UITools.PrintSettingsDialog PrintSettingsDialog { get; set; }
@@ -215,6 +215,11 @@ namespace TORMETO.OutputTools
                 {
                     // A printer's origin is its printable area, while pages are laid out from the paper corner.
                     graphics.TranslateTransform(-e.PageSettings.HardMarginX * 3f, -e.PageSettings.HardMarginY * 3f);
+                }
+                if (this.PrintSettings != null && this.PrintSettings.PrintScale > 0)
+                {
+                    // The print scale shrinks or enlarges the page from the paper corner.
+                    graphics.ScaleTransform(this.PrintSettings.PrintScale / 100f, this.PrintSettings.PrintScale / 100f);
                 }
                 this.m_Pages[pageIndex].Play(graphics);
                 pageIndex++;

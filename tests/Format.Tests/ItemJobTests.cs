@@ -69,6 +69,9 @@ namespace TORMETO.Kon.Client.Format.Tests
             using (FormatFormBase form = Open(new HR100.MainForm()))
             {
                 Call(form, "ShowItemSelectForm", SelectItemType.Top);
+                // Every button of the picker shows whole, the last row too.
+                ToolStrip buttons = Field<ToolStrip>(Field<SelectItemForm>(form, "m_SelectItemForm"), "ToolStripItems");
+                Assert.All(buttons.Items.OfType<CustomButton>(), button => Assert.True(button.Bounds.Bottom <= buttons.ClientSize.Height, button.Text));
                 PlaceField(form, (int)HR100.NouhinItemHeader.Honjitsu1, 200, 100);
                 var placed = (FormatItemTextBase)ControllerOf(form).SelectedItem;
                 Assert.Equal(0, placed.RevNo);
@@ -151,6 +154,30 @@ namespace TORMETO.Kon.Client.Format.Tests
                 Drag(form, 300, 300, 100, 200);
                 FormatItemBase box = controller.SelectedItem;
                 Assert.True(box.StartPoint.X < box.EndPoint.X && box.StartPoint.Y < box.EndPoint.Y);
+            }
+        }
+
+        [Fact]
+        public void AfterDeletingASavedShapeANewShapeIsDeletedAlone()
+        {
+            using (FormatFormBase form = Open(new HR200.MainForm()))
+            {
+                Controller controller = ControllerOf(form);
+                for (int i = 0; i < 3; i++)
+                {
+                    Call(form, "CreateItem", new FormatItemBox(controller));
+                    Drag(form, 100, 100 + 50 * i, 300, 130 + 50 * i);
+                }
+                controller.DeleteItem(controller.ItemsCollection[1]);
+                Assert.True(controller.ModifyCore());
+                Assert.False(controller.CheckInputChanged());
+
+                SaveAndReload(form);
+                Call(form, "CreateItem", new FormatItemBox(controller));
+                Drag(form, 100, 300, 300, 330);
+                controller.DeleteItem(controller.SelectedItem);
+
+                Assert.Equal(2, controller.ItemsCollection.Count);
             }
         }
 

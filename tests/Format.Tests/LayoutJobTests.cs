@@ -224,6 +224,7 @@ namespace TORMETO.Kon.Client.Format.Tests
                 CreateLayout(form, 1, "納品A");
                 Controller controller = ControllerOf(form);
                 AddLine(controller);
+                controller.ModifiedPaperSettings.PaperName = "納品B";
                 Choose(form, "FileItemRegistForm");
                 controller.ItemsCollection.Clear();
                 AddLine(controller).EndPointX = 600;
@@ -235,6 +236,7 @@ namespace TORMETO.Kon.Client.Format.Tests
                 controller.UnDoAllCore();
 
                 Assert.Equal(900, Assert.IsType<FormatItemLine>(Assert.Single(controller.ItemsCollection)).EndPointX);
+                Assert.Equal("納品B", controller.ModifiedPaperSettings.PaperName);
                 Assert.False(controller.CheckInputChanged());
             }
         }

@@ -37,6 +37,12 @@ namespace TORMETO.Kon.Client.Format.Tests
                 Leave(dialog);
                 PressOk(dialog);
             });
+            SelectLayout(form, layoutNo);
+        }
+
+        /// <summary>フォームの選択 with the row of the given number chosen.</summary>
+        private static void SelectLayout(FormatFormBase form, int layoutNo)
+        {
             When<FormSelectDialog>(dialog =>
             {
                 ListView list = Field<ListView>(dialog, "ListViewLayout");
@@ -63,6 +69,39 @@ namespace TORMETO.Kon.Client.Format.Tests
             // Each field is left before the next is typed, as the user tabs on: a field's range follows the ones above it.
             Field<TormetoLabeledNumericUpDown>(dialog, field).Value = value;
             Leave(dialog);
+        }
+
+        /// <summary>Types into a number field key by key, as the user does, and leaves it.</summary>
+        private static void TypeNumber(PageSettingDialog dialog, string field, string text)
+        {
+            TormetoNumericUpDown box = Field<TormetoNumericUpDown>(Field<TormetoLabeledNumericUpDown>(dialog, field), "m_NumericUpDown");
+            TextBox edit = box.Controls.OfType<TextBox>().Single();
+            box.Focus();
+            edit.SelectAll();
+            foreach (char key in text)
+            {
+                var press = new KeyPressEventArgs(key);
+                box.GetType().GetMethod("OnKeyPress", All).Invoke(box, new object[] { press });
+                if (!press.Handled)
+                {
+                    edit.SelectedText = key.ToString();
+                }
+            }
+            Leave(dialog);
+        }
+
+        /// <summary>背景 (F8) with the image chosen, shown and fitted to the paper.</summary>
+        private static void ChooseBackground(PageSettingDialog dialog, string path)
+        {
+            When<BackImageDialog>(back =>
+            {
+                Field<TormetoCheckBox>(back, "CheckBoxShowBackImage").Checked = true;
+                Field<TormetoCodeSet>(back, "CodeSetFileName").CodeText = path;
+                typeof(BackImageDialog).GetMethod("CodeSetFileName_Leave", All).Invoke(back, new object[] { null, EventArgs.Empty });
+                Field<Button>(back, "ButtonAdjustPaper").PerformClick();
+                PressOk(back);
+            });
+            Field<Button>(dialog, "ButtonBackImage").PerformClick();
         }
 
         private static BERAY StoredPage(FormatType type, int layoutNo)
@@ -175,13 +214,13 @@ namespace TORMETO.Kon.Client.Format.Tests
                     Leave(dialog);
                     Field<TormetoLabeledComboBox>(dialog, "LabeledComboBoxPaperHeight").SelectedIndex = 1; // A4（縦）
                     SetNumber(dialog, "LabeledNumericUpDownDetailHeight", 100);
-                    SetNumber(dialog, "LabeledNumericUpDownDetailStartY", 50);
+                    TypeNumber(dialog, "LabeledNumericUpDownDetailStartY", "50.5");
                     Field<TormetoMultiRadioButton>(dialog, "MultiRadioButtonTotalRow").SelectedIndex = 1;
                 });
             }
 
             BERAY page = StoredPage(FormatType.HR300, 1);
-            Assert.Equal(new[] { 1, 2970, 1, 1000, 500, 1 }, new int[] { page.ray_intg2, page.ray_intg5, page.ray_intg27, page.ray_intg10, page.ray_intg7, page.ray_intg26 });
+            Assert.Equal(new[] { 1, 2970, 1, 1000, 505, 1 }, new int[] { page.ray_intg2, page.ray_intg5, page.ray_intg27, page.ray_intg10, page.ray_intg7, page.ray_intg26 });
             var read = new HR300.PageSettingsMitsumori(page);
             Assert.Equal(Unit.Milli, read.DesignUnit);
             Assert.Equal(OutputTotalType.SyncDetail, read.OutputTotal);
@@ -266,15 +305,7 @@ namespace TORMETO.Kon.Client.Format.Tests
 
                 EditSettings(form, dialog =>
                 {
-                    When<BackImageDialog>(back =>
-                    {
-                        Field<TormetoCheckBox>(back, "CheckBoxShowBackImage").Checked = true;
-                        Field<TormetoCodeSet>(back, "CodeSetFileName").CodeText = path;
-                        typeof(BackImageDialog).GetMethod("CodeSetFileName_Leave", All).Invoke(back, new object[] { null, EventArgs.Empty });
-                        Field<Button>(back, "ButtonAdjustPaper").PerformClick();
-                        PressOk(back);
-                    });
-                    Field<Button>(dialog, "ButtonBackImage").PerformClick();
+                    ChooseBackground(dialog, path);
                     PressOk(dialog);
                 });
 
@@ -287,13 +318,31 @@ namespace TORMETO.Kon.Client.Format.Tests
 
                 Choose(form, "FileItemRegistForm");
                 Assert.Equal(path, FFTools.LoadBackImagePath(form, 1, FormatType.HR200));
+                Assert.False(controller.CheckInputChanged());
             }
 
             Assert.Equal(new[] { 1, 2794 }, new int[] { StoredPage(FormatType.HR200, 1).ray_intg25, StoredPage(FormatType.HR200, 1).ray_intg24 });
         }
 
         [Fact]
-        public void PrintSettingsChosenInTheDialogAreKeptForTheTestPrint()
+        public void ABackgroundChosenForANewLayoutIsKept()
+        {
+            string path = this.MakeImage(400, 600);
+            using (var form = Open<HR200.MainForm>())
+            {
+                CreateLayout(form, 1, dialog =>
+                {
+                    SetName(dialog, "請求A");
+                    SetNumber(dialog, "LabeledNumericUpDownPaperHeight", 66);
+                    ChooseBackground(dialog, path);
+                });
+
+                Assert.Equal(path, FFTools.LoadBackImagePath(form, 1, FormatType.HR200));
+            }
+        }
+
+        [Fact]
+        public void PrintSettingsChosenInTheDialogAreKeptForTheLayout()
         {
             using (var form = Open<HR400.MainForm>())
             {
@@ -307,14 +356,32 @@ namespace TORMETO.Kon.Client.Format.Tests
                 {
                     When<PrintSettingsDialog>(print =>
                     {
-                        Field<NumericUpDown>(print, "m_ScaleNumericUpDown").Value = 90;
+                        Field<NumericUpDown>(print, "m_ScaleNumericUpDown").Value = 85;
                         Field<Button>(print, "m_OkButton").PerformClick();
                     });
                     Field<Button>(dialog, "ButtonPrintCondition").PerformClick();
                     PressOk(dialog);
                 });
+                Choose(form, "FileItemRegistForm");
+            }
 
-                Assert.Equal(90, ControllerOf(form).PrintCondition.PrintScale);
+            using (var form = Open<HR400.MainForm>())
+            {
+                SelectLayout(form, 1);
+                Assert.Equal(85, ControllerOf(form).PrintCondition.PrintScale);
+
+                decimal shown = 0;
+                EditSettings(form, dialog =>
+                {
+                    When<PrintSettingsDialog>(print =>
+                    {
+                        shown = Field<NumericUpDown>(print, "m_ScaleNumericUpDown").Value;
+                        print.DialogResult = DialogResult.Cancel;
+                    });
+                    Field<Button>(dialog, "ButtonPrintCondition").PerformClick();
+                    dialog.DialogResult = DialogResult.Cancel;
+                });
+                Assert.Equal(85, shown);
             }
         }
     }
