@@ -8,9 +8,6 @@ namespace TORMETO.Kon.Client.Format.SR100
 	/// </summary>
 	public class PageSettingDialogTyumon : PageSettingDialog
 	{
-		/// <summary>必要なデザイナ変数</summary>
-		private System.ComponentModel.IContainer components;
-
 		#region コンストラクタ
 		/// <summary>
 		/// 注文データ書式設定ダイアログクラス　コンストラクタ
@@ -40,37 +37,6 @@ namespace TORMETO.Kon.Client.Format.SR100
 
 			//1ページ最大行数
 			m_SelectedPageSettings.DetailRowCount = m_ModifiedPageSettings.DetailRowCount;
-		}
-		#endregion
-
-		#region デザイナ
-		/// <summary>
-		/// 使用中のリソースをすべてクリーンアップします。
-		/// </summary>
-		/// <param name="disposing">マネージ リソースが破棄される場合 true</param>
-		protected override void Dispose(bool disposing)
-		{
-			// The components container exists only when InitializeComponent ran, so it can be null
-			// here and is disposed only on an explicit dispose, not from the finalizer.
-			if (disposing && components != null)
-			{
-				// Releases designer-created components before the base form tears down its own
-				// resources.
-				components.Dispose();
-			}
-			// Always called last so the base dialog releases its resources even when no components
-			// exist.
-			base.Dispose(disposing);
-		}
-
-		/// <summary>
-		/// デザイナ サポートに必要なメソッド
-		/// </summary>
-		private void InitializeComponent()
-		{
-			components = new System.ComponentModel.Container();
-			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			this.Text = "PageSettingDialogTyumon";
 		}
 		#endregion
 	}
