@@ -150,6 +150,7 @@ namespace TORMETO.Kon.Client.Format
                         setter3.TitleKind = TitleKind.Total;
                         m_TitleConditionSetterList.Add(setter3);
                         FlowLayoutPanelBase.Controls.Add(setter3);
+                        FlowLayoutPanelBase.SetFlowBreak(setter3, true);
 
                         CheckBoxPrintYen = new TormetoCheckBox();
                         CheckBoxPrintYen.Text = "￥の印字を行う(&O)";

@@ -190,7 +190,7 @@ namespace TORMETO.Kon.Client.Format
             // CheckBoxPrint
             // 
             this.CheckBoxPrint.Name = "CheckBoxPrint";
-            this.CheckBoxPrint.Size = new Size(100, 20);
+            this.CheckBoxPrint.Size = new Size(86, 20);
             this.CheckBoxPrint.TabIndex = 0;
             // 
             // TextBoxTitle
@@ -252,8 +252,8 @@ namespace TORMETO.Kon.Client.Format
             this.FlowLayoutPanel.Controls.Add(this.TextBoxTitle2);
             this.FlowLayoutPanel.Controls.Add(this.LabelTitle3);
             this.FlowLayoutPanel.Controls.Add(this.TextBoxTitle3);
+            this.FlowLayoutPanel.SetFlowBreak(this.LabeledNumericUpDownLocationX, true);
             this.FlowLayoutPanel.Location = new Point(0, 0);
-            this.FlowLayoutPanel.MaximumSize = new Size(444, 0);
             this.FlowLayoutPanel.Name = "FlowLayoutPanel";
             this.FlowLayoutPanel.TabIndex = 0;
             // 

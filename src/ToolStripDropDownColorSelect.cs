@@ -126,6 +126,7 @@ namespace TORMETO.Kon.Client.Format
             {
                 var layout = new ToolStripFlowLayout();
                 layout.BackColor = Color.WhiteSmoke;
+                layout.FlowLayout.WrapContents = false;
 
                 for (int j = 0; j < m_ColumnCount; j++)
                 {
@@ -146,6 +147,7 @@ namespace TORMETO.Kon.Client.Format
                 }
                 Items.Add(layout);
             }
+            this.PerformLayout();
 
             var windowTextLayout = new ToolStripFlowLayout();
             windowTextLayout.BackColor = Color.WhiteSmoke;

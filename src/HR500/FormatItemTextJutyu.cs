@@ -177,7 +177,7 @@ namespace TORMETO.Kon.Client.Format.HR500
                 {
                     return true;
                 }
-                if ((this.ItemType == JutyuItemType.Detail && this.GetItemRevNo() == 112))
+                if ((this.ItemType == JutyuItemType.Detail && this.GetItemRevNo() == (int)JutyuItemDetail.Zeiritsu))
                 {
                     return true;
                 }

@@ -211,7 +211,7 @@ namespace TORMETO.Kon.Client.Format.SR100
             get
             {
                 return (ItemType == TyumonItemType.Header && this.GetItemRevNo() == (int)TyumonItemHeader.Title)
-                    || (ItemType == TyumonItemType.Detail && this.GetItemRevNo() == (int)TyumonItemDetail.Price);
+                    || (ItemType == TyumonItemType.Detail && this.GetItemRevNo() == (int)TyumonItemDetail.Zeiritsu);
             }
         }
 

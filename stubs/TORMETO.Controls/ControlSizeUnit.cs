@@ -27,9 +27,10 @@ namespace TORMETO.Controls
         /// </summary>
         internal static Size CalculateSize(Font font)
         {
-            int height = font.Height;
-            // A full-width character is as wide as the line is high; a half-width one is half of it.
-            return new Size(Math.Max(1, (height + 1) / 2), height);
+            // A full-width character is one em wide (the font's size in pixels, not its line height);
+            // a half-width one is half of it.
+            int em = (int)Math.Round(font.SizeInPoints * 96f / 72f);
+            return new Size(Math.Max(1, (em + 1) / 2), font.Height);
         }
 
         /// <summary>

@@ -82,7 +82,7 @@ namespace TORMETO.Controls
             {
                 this.m_MaxLabelLength = value;
                 this.m_Label.Width = ControlSizeUnit.ToWidth(this, value);
-                this.Width = this.Width;
+                this.FitWidth();
             }
         }
 
@@ -94,7 +94,7 @@ namespace TORMETO.Controls
             set
             {
                 this.m_NumericUpDown.MaxTextLength = value;
-                this.Width = this.Width;
+                this.FitWidth();
             }
         }
 
@@ -158,17 +158,27 @@ namespace TORMETO.Controls
         }
 
         /// <summary>
-        /// 入力ボックスの幅が決まっているとき、幅を見出しと入力ボックスの合計にします。
+        /// 見出しと入力ボックスの幅がどちらも決まれば、全体の幅をその和にします（後から Size を設定すればそちらが優先します）。
         /// </summary>
-        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        private void FitWidth()
+        {
+            if (this.m_MaxLabelLength > 0 && this.m_NumericUpDown.MaxTextLength > 0)
+            {
+                this.Width = ControlSizeUnit.ToWidth(this, this.m_MaxLabelLength) + ControlSizeUnit.ToWidth(this.m_NumericUpDown, this.m_NumericUpDown.MaxTextLength);
+            }
+        }
+
+        /// <summary>
+        /// 入力ボックスの幅が決まっているとき、与えられた幅のうち入力ボックスの残りを見出しにします。
+        /// </summary>
+        protected override void OnSizeChanged(EventArgs e)
         {
             if (this.m_NumericUpDown != null && this.m_NumericUpDown.MaxTextLength > 0)
             {
-                width = this.m_Label.Width + ControlSizeUnit.ToWidth(this.m_NumericUpDown, this.m_NumericUpDown.MaxTextLength)
-                        + SystemInformation.VerticalScrollBarWidth;
+                this.m_Label.Width = Math.Max(0, this.Width - ControlSizeUnit.ToWidth(this.m_NumericUpDown, this.m_NumericUpDown.MaxTextLength));
             }
 
-            base.SetBoundsCore(x, y, width, height, specified);
+            base.OnSizeChanged(e);
         }
 
         /// <summary>

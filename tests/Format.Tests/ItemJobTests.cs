@@ -53,6 +53,42 @@ namespace TORMETO.Kon.Client.Format.Tests
             Drag(form, x, y, x, y);
         }
 
+        /// <summary>Whether the control lies whole inside each of its parents up to the window, so none of it is cut off.</summary>
+        private static bool ShowsWhole(Control control)
+        {
+            Rectangle bounds = control.Bounds;
+            for (Control parent = control.Parent; parent != null; parent = parent.Parent)
+            {
+                if (!parent.ClientRectangle.Contains(bounds))
+                {
+                    return false;
+                }
+                bounds.Offset(parent.Location);
+            }
+            return true;
+        }
+
+        /// <summary>Registers a 20 × 10 picture as the image list of the designer holds it.</summary>
+        private static TORMETO.Kon.BusinessEntity.BEIMAGE AddImage(Controller controller)
+        {
+            using (var bitmap = new Bitmap(20, 10))
+            using (var png = new System.IO.MemoryStream())
+            {
+                bitmap.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                var image = DataController.CreateImage(Caller, new TORMETO.Kon.BusinessEntity.BEIMAGE { image_data = png.ToArray() }).Target;
+                controller.ImageList.Add(image);
+                return image;
+            }
+        }
+
+        /// <summary>画像: the area drawn and the first registered image chosen in the image dialog.</summary>
+        private static void PlaceImage(FormatFormBase form)
+        {
+            Call(form, "CreateItem", new FormatItemImage(ControllerOf(form)));
+            When<ImageRegisterDialog>(d => { Field<ListBox>(d, "ListBoxImages").SelectedIndex = 0; PressOk(d); });
+            Drag(form, 100, 100, 200, 160);
+        }
+
         /// <summary>Stores the layout (フォームの登録) and reads it back as opening it does.</summary>
         private static Controller SaveAndReload(FormatFormBase form)
         {
@@ -236,22 +272,16 @@ namespace TORMETO.Kon.Client.Format.Tests
         public void ImageIsPlacedWithTheChosenImageAndCancellingPlacesNothing()
         {
             using (FormatFormBase form = Open(new HR100.MainForm()))
-            using (var bitmap = new Bitmap(20, 10))
-            using (var png = new System.IO.MemoryStream())
             {
                 Controller controller = ControllerOf(form);
-                bitmap.Save(png, System.Drawing.Imaging.ImageFormat.Png);
-                var image = DataController.CreateImage(Caller, new TORMETO.Kon.BusinessEntity.BEIMAGE { image_data = png.ToArray() }).Target;
-                controller.ImageList.Add(image);
+                var image = AddImage(controller);
 
                 Call(form, "CreateItem", new FormatItemImage(controller));
                 When<ImageRegisterDialog>(d => d.DialogResult = DialogResult.Cancel);
                 Drag(form, 100, 100, 200, 160);
                 Assert.Empty(controller.ItemsCollection);
 
-                Call(form, "CreateItem", new FormatItemImage(controller));
-                When<ImageRegisterDialog>(d => { Field<ListBox>(d, "ListBoxImages").SelectedIndex = 0; PressOk(d); });
-                Drag(form, 100, 100, 200, 160);
+                PlaceImage(form);
                 var placed = (FormatItemImage)SaveAndReload(form).ItemsCollection.Single();
                 Assert.Equal(image.image_id, placed.ImageId);
             }
@@ -341,15 +371,19 @@ namespace TORMETO.Kon.Client.Format.Tests
             }
         }
 
-        /// <summary>見出しの設定: the tax-line captions dialog of the amount field (HR100), closed with OK, stores its row.</summary>
-        [Fact]
-        public void CaptionsDialogOkStoresTheTitleRow()
+        /// <summary>見出しの設定: the tax-line captions dialog of the field that has the 消費税行 button, closed with OK, stores its row.</summary>
+        [Theory]
+        [InlineData("HR100", (int)HR100.NouhinItemDetail.UriagePrice)]
+        [InlineData("HR500", (int)HR500.JutyuItemDetail.Zeiritsu)]
+        [InlineData("SR100", (int)SR100.TyumonItemDetail.Zeiritsu)]
+        public void CaptionsDialogOkStoresTheTitleRow(string code, int revNo)
         {
-            using (FormatFormBase form = Open(new HR100.MainForm()))
+            Type formType = typeof(FormatFormBase).Assembly.GetType("TORMETO.Kon.Client.Format." + code + ".MainForm");
+            using (FormatFormBase form = Open((FormatFormBase)Activator.CreateInstance(formType)))
             {
                 Controller controller = ControllerOf(form);
                 int detailRow = controller.ModifiedPaperSettings.DetailStartY + 1;
-                PlaceField(form, (int)HR100.NouhinItemDetail.UriagePrice, 200,
+                PlaceField(form, revNo, 200,
                     (controller.GetPixelsLocationY(detailRow) + controller.GetPixelsLocationY(detailRow + 1)) / 2);
                 FormatItemBase amount = controller.SelectedItem;
                 int eda = ItemTools.TitleRecord.NohinJuchuChumon.GetTitleEda(1);
@@ -366,6 +400,68 @@ namespace TORMETO.Kon.Client.Format.Tests
                 });
                 Assert.Equal(DialogResult.OK, ItemOperate.ShowConditionDialog(amount));
                 Assert.Equal(print, SaveAndReload(form).TitleRecordData.GetTitleRecord(eda).Print);
+            }
+        }
+
+        /// <summary>見出しの設定 (HR300 金額 › 小計行): the check box, title and 位置 of the row all show.</summary>
+        [Fact]
+        public void CaptionsDialogShowsEveryFieldOfItsRow()
+        {
+            using (FormatFormBase form = Open(new HR300.MainForm()))
+            {
+                Controller controller = ControllerOf(form);
+                int detailRow = controller.ModifiedPaperSettings.DetailStartY + 1;
+                PlaceField(form, (int)HR300.MitsumoriItemDetail.Price, 200,
+                    (controller.GetPixelsLocationY(detailRow) + controller.GetPixelsLocationY(detailRow + 1)) / 2);
+                bool[] shown = null;
+                When<TormetoDialog>(d =>
+                {
+                    When<ConditionDialogTitle>(t =>
+                    {
+                        Control row = Field<System.Collections.Generic.List<TitleConditionSetter>>(t, "m_TitleConditionSetterList")[0].Controls[0];
+                        shown = row.Controls.Cast<Control>().Where(c => c.Visible).Select(ShowsWhole).ToArray();
+                        t.DialogResult = DialogResult.Cancel;
+                    });
+                    Field<Button>(d, "ButtonSubTotal").PerformClick();
+                    d.DialogResult = DialogResult.Cancel;
+                });
+                ItemOperate.ShowConditionDialog(controller.SelectedItem);
+                Assert.Equal(new[] { true, true, true }, shown);
+            }
+        }
+
+        /// <summary>The image's 項目設定 shows its 画像変更 and 実寸に戻す buttons whole.</summary>
+        [Fact]
+        public void ImageDialogShowsItsButtons()
+        {
+            using (FormatFormBase form = Open(new HR100.MainForm()))
+            {
+                Controller controller = ControllerOf(form);
+                AddImage(controller);
+                PlaceImage(form);
+                bool[] shown = null;
+                When<ConditionDialogImage>(d =>
+                {
+                    shown = new[] { "ButtonChangeImage", "ButtonOriginalSize" }.Select(name => ShowsWhole(Field<Button>(d, name))).ToArray();
+                    d.DialogResult = DialogResult.Cancel;
+                });
+                ItemOperate.ShowConditionDialog(controller.SelectedItem);
+                Assert.Equal(new[] { true, true }, shown);
+            }
+        }
+
+        /// <summary>色設定's drop-down: 自動 and その他の色 as wide as their text, the swatches eight to a line.</summary>
+        [Fact]
+        public void ColourDropDownShowsEveryChoice()
+        {
+            using (FormatFormBase form = Open(new HR100.MainForm()))
+            {
+                ToolStripDropDown dropDown = Field<ToolStripSplitButton>(form, "SplitButtonColor").DropDown;
+                Control[] rows = dropDown.Items.Cast<ToolStripControlHost>().Select(host => host.Control).ToArray();
+                Assert.Equal(new[] { 1, 8, 8, 8, 8, 8, 1 }, rows.Select(row => row.Controls.Count));
+                Assert.All(rows, row => Assert.Single(row.Controls.Cast<Control>().Select(button => button.Top).Distinct()));
+                Assert.All(new[] { rows[0], rows[6] }.Select(row => row.Controls[0]),
+                    button => Assert.True(button.Width > TextRenderer.MeasureText(button.Text, button.Font).Width));
             }
         }
 
