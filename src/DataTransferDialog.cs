@@ -590,8 +590,13 @@ namespace TORMETO.Kon.Client.Format
             // 
             // ButtonCancel
             // 
-            this.ButtonCancel.Location = new Point(228, 308);
+            this.ButtonCancel.Location = new Point(168, 308);
             this.ButtonCancel.TabIndex = 6;
+            // 
+            // ButtonHelp
+            // 
+            this.ButtonHelp.Location = new Point(249, 308);
+            this.ButtonHelp.TabIndex = 7;
             // 
             // DataTransferDialog
             // 

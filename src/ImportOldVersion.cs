@@ -1396,11 +1396,11 @@ namespace TORMETO.Kon.Client.Format
             newRAY.ray_lng1 = old.lng1;
             newRAY.ray_lng2 = old.lng2;
             // For item records, str holds two 20-character parts: the first becomes ray_str0 and
-            // the next becomes ray_font.
+            // the next becomes ray_font, each without the spaces that pad it to 20.
             string ray0str = StringTool.GetStartSubString(old.str, 20);
             string fontstr = StringTool.GetSubString(old.str, 20, 20);
-            newRAY.ray_str0 = ray0str;
-            newRAY.ray_font = fontstr;
+            newRAY.ray_str0 = ray0str.TrimEnd();
+            newRAY.ray_font = fontstr.TrimEnd();
 
             switch (m_FormatType)
             {

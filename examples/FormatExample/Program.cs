@@ -104,9 +104,9 @@ namespace FormatExample
         }
 
         /// <summary>
-        /// バーコードラベル：3 x 4 枚のシートへ、明細一行を数量の枚数だけラベルにします（コードは JAN 12 桁、チェックデジットはファクトリが付けます）。
+        /// バーコードラベル：3 x 4 枚のシートへ、明細一行を数量の枚数だけラベルにします（コードは 8 桁以下なら JAN-8、ほかは JAN-13 の 12 桁、チェックデジットはファクトリが付けます）。
         /// </summary>
-        private static bool PrintLabels(OutputEngine engine, int layoutNo, BESysInfo sysInfo, List<Slip> slips)
+        internal static bool PrintLabels(OutputEngine engine, int layoutNo, BESysInfo sysInfo, List<Slip> slips)
         {
             var condition = new TORMETO.Kon.Barcode.BarcodeCondition();
             condition.SetCondition(new BEC2B00Condition { MaisuYoko = 3, MaisuTate = 4, KankakuYoko = 20, KankakuTate = 20, PrintStartColumn = 1, PrintStartRow = 1, BasePrintCount = 1 }, null);
@@ -123,7 +123,7 @@ namespace FormatExample
                     labels.Add(new TORMETO.Kon.Barcode.BEC2B00Output
                     {
                         TargetCode = line.Code,
-                        BarcodeType = TORMETO.Kon.Barcode.BarcodeType.JAN13,
+                        BarcodeType = line.Code.Length <= 8 ? TORMETO.Kon.Barcode.BarcodeType.JAN8 : TORMETO.Kon.Barcode.BarcodeType.JAN13,
                         MasterKubun = MasterType.Common,
                         SyohinCode = line.Code,
                         SyohinMei = line.Name,
@@ -164,7 +164,7 @@ namespace FormatExample
             return mit;
         }
 
-        private static BEInvoice ToShippingSlip(Slip slip)
+        internal static BEInvoice ToShippingSlip(Slip slip)
         {
             var invoice = new BEInvoice();
             invoice.Header.Id = slip.No;
@@ -175,6 +175,7 @@ namespace FormatExample
                 invoice.AllDetailList.Add(detail);
                 invoice.GeneralDetailList.Add(detail);
             }
+            invoice.Header.SuryoGokei = slip.Lines.Sum(line => line.Quantity);
             return invoice;
         }
 
@@ -209,7 +210,7 @@ namespace FormatExample
         /// <summary>
         /// 請求書：請求先ごとに請求先リストへ加えてから明細を渡します（ファクトリが請求先ごとに出力します）。
         /// </summary>
-        private static bool PrintInvoices(OutputEngine engine, int layoutNo, BESysInfo sysInfo, List<Slip> slips)
+        internal static bool PrintInvoices(OutputEngine engine, int layoutNo, BESysInfo sysInfo, List<Slip> slips)
         {
             var condition = new BEH5100Condition { SysInfo = sysInfo, SeikyuYoshikiType = YoshikiType.Seikyusho, PageStartNo = 1, BlockCount = 1 };
             var factory = new TORMETO.Kon.Client.Format.HR200.DesignLayoutFactorySeikyu(CallerId, layoutNo, condition, null);
@@ -232,6 +233,8 @@ namespace FormatExample
             {
                 var header = new BEH5100Header();
                 header.H5100SeikyusakiInfo.TokuisakiCode = slip.Code;
+                header.H5100SYKInfo.KikanUriageDenpyosu = 1;
+                header.H5100SYKInfo.KikanUriageZeikomi = slip.Lines.Sum(line => line.Amount);
                 document.SeikyusakiList.Add(header);
                 var rows = slip.Lines.Select(line => new BEH5100
                 {
@@ -252,6 +255,8 @@ namespace FormatExample
                     Genkin = line.Amount,
                     CalcKingakuZeinuki = line.Amount,
                 }).ToList();
+                // 伝票番号は伝票の最初の行に印字します
+                rows[0].IsDenpyoNoInji = true;
                 if (!factory.AddEntityListFF(engine, rows))
                 {
                     return false;
@@ -263,7 +268,7 @@ namespace FormatExample
         /// <summary>
         /// 支払明細書：支払先ごとに支払先リストへ加えてから明細を渡します（ファクトリが支払先ごとに出力します）。
         /// </summary>
-        private static bool PrintPaymentStatements(OutputEngine engine, int layoutNo, BESysInfo sysInfo, List<Slip> slips)
+        internal static bool PrintPaymentStatements(OutputEngine engine, int layoutNo, BESysInfo sysInfo, List<Slip> slips)
         {
             var condition = new BES5100Condition { SysInfo = sysInfo, MeisaisyoYoshikiType = YoshikiType.Seikyusho, PageStartNo = 1, BlockCount = 1 };
             var factory = new TORMETO.Kon.Client.Format.SR200.DesignLayoutFactoryShiharai(CallerId, layoutNo, condition, null);
@@ -286,6 +291,8 @@ namespace FormatExample
             {
                 var header = new BES5100Header();
                 header.S5100ShiharaisakiInfo.ShiresakiCode = slip.Code;
+                header.S5100NYKInfo.KikanShireDenpyosu = 1;
+                header.S5100NYKInfo.KikanShireZeikomi = slip.Lines.Sum(line => line.Amount);
                 document.ShiharaisakiList.Add(header);
                 var rows = slip.Lines.Select(line => new BES5100
                 {
@@ -304,6 +311,7 @@ namespace FormatExample
                     Genkin = line.Amount,
                     CalcKingakuZeinuki = line.Amount,
                 }).ToList();
+                rows[0].IsDenpyoNoInji = true;
                 if (!factory.AddEntityListFF(engine, rows))
                 {
                     return false;

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Linq;
 using System.Windows.Forms;
 using TORMETO.BaseFramework;
 
@@ -107,7 +108,7 @@ namespace TORMETO.OutputTools
         }
 
         /// <summary>
-        /// 残りのレコードでドキュメントを実行し、プリンタ出力ならここで印刷します。
+        /// 残りのレコードでドキュメントを実行し、出力できなかった項目があれば知らせ、プリンタ出力ならここで印刷します。
         /// </summary>
         public void FinalizeDocument()
         {
@@ -118,6 +119,13 @@ namespace TORMETO.OutputTools
                 runner.Run();
                 this.m_Pages.AddRange(runner.Pages);
                 this.m_Executed = true;
+            }
+            if (this.Document.Problems.Count > 0)
+            {
+                // 出力できなかった項目（印字できないバーコードなど）を知らせます
+                TORMETO.UITools.TormetoMessageBox.ShowExclamation(this.m_Owner,
+                    string.Join(Environment.NewLine, this.Document.Problems.Select(problem => problem.Message).Distinct()), this.m_Title);
+                this.Document.Problems.Clear();
             }
             if (this.OutputType == OutputType.Printer)
             {

@@ -122,26 +122,14 @@ namespace TORMETO.Kon.Client.Format.Tests
             BESysInfo sysInfo = SaveLayout(form, new HR400.PageSettingsOkuri(), (c, rev) => new HR400.FormatItemTextOkuri(c, rev), 1, 3,
                 new[] { 8, 10, 4 }, new[] { 101, 30, 10 }, new[] { 107, 80, 10 }, new[] { 39, 80, 14 });
             var factory = new HR400.DesignLayoutFactoryOkuri(Caller, 1, sysInfo, form);
-            var slips = new List<BEInvoice>();
-            foreach (int no in new[] { 801, 802 })
-            {
-                var invoice = new BEInvoice();
-                invoice.Header.Id = no;
-                invoice.Header.TokuisakiMei1 = no == 801 ? "東西商事" : "南北物産";
-                for (int i = 1; i <= (no == 801 ? 4 : 1); i++)
-                {
-                    var detail = new BEInvoiceDetail { HeaderId = no, SyohinCode = "P" + i, SyohinMei = "商品" + i, Suryo = i };
-                    invoice.AllDetailList.Add(detail);
-                    invoice.GeneralDetailList.Add(detail);
-                }
-                slips.Add(invoice);
-            }
+            // The slips as the example program (the caller's part) makes them.
+            List<BEInvoice> slips = ExampleSlips("C", "得意先", 4, 1).Select(FormatExample.Program.ToShippingSlip).ToList();
             OutputEngine engine = Print(factory, form, e => factory.SetPrintEntity(e, slips, 2));
 
-            // Each slip is one page printed twice; rows past the layout's detail count are left off.
+            // Each slip is one page printed twice; rows past the layout's detail count are left off, the total counts them.
             Assert.Equal(4, engine.Pages.Count);
-            Assert.Equal(new[] { "商品1", "1", "商品2", "2", "商品3", "3", "東西商事" }, Texts(engine, 1));
-            Assert.Equal(new[] { "商品1", "1", "南北物産" }, Texts(engine, 3));
+            Assert.Equal(new[] { "商品1", "1", "商品2", "2", "商品3", "3", "10", "得意先1" }, Texts(engine, 1));
+            Assert.Equal(new[] { "商品1", "1", "1", "得意先2" }, Texts(engine, 3));
         }
 
         [Fact]
@@ -389,16 +377,23 @@ namespace TORMETO.Kon.Client.Format.Tests
                 .ThenBy(text => text.Key.Top >= 500 && text.Key.Top < 700 ? text.Key.Left : 0).Select(text => text.Value.Trim()).ToList();
         }
 
-        [Fact]
-        public void LabelsPrintAcrossTheSheetFromTheStartPosition()
+        /// <summary>Saves label layout 1: a JAN barcode with the product code under it.</summary>
+        private static Controller SaveLabelLayout(C1B00.MainForm form)
         {
-            var form = new C1B00.MainForm { CallerId = Caller };
             var controller = new Controller(form);
             controller.LoadInitialData();
             Assert.True(controller.CreateCore(new C1B00.PageSettingsBarCode { LayoutNumber = 1, PaperName = "LABEL" }));
             controller.ItemsCollection.Add(new C1B00.FormatItemBarCode(controller) { StartPointX = 20, StartPointY = 20, EndPointX = 420, EndPointY = 200, BarCodeType = C1B00.KonBarCodeType.JAN });
             controller.ItemsCollection.Add(new C1B00.FormatItemTextBarCode(controller, 1) { StartPointX = 20, StartPointY = 240 });
             Assert.True(controller.ModifyCore());
+            return controller;
+        }
+
+        [Fact]
+        public void LabelsPrintAcrossTheSheetFromTheStartPosition()
+        {
+            var form = new C1B00.MainForm { CallerId = Caller };
+            Controller controller = SaveLabelLayout(form);
             // 2 x 2 labels a sheet, 5 mm apart, the first label at the second column.
             var condition = new TORMETO.Kon.Barcode.BarcodeCondition();
             condition.SetCondition(new BEC2B00Condition { MaisuYoko = 2, MaisuTate = 2, KankakuYoko = 50, PrintStartColumn = 2, PrintStartRow = 1 }, null);
@@ -423,6 +418,56 @@ namespace TORMETO.Kon.Client.Format.Tests
             Assert.Equal(codes[0][0].Key.Left, codes[0][2].Key.Left);
             Assert.InRange(codes[0][1].Key.Top - codes[0][0].Key.Top, 345f, 360f);
             Assert.Equal(new[] { codes[0][0].Key.Top, codes[0][1].Key.Left }, new[] { codes[1][0].Key.Top, codes[1][0].Key.Left });
+        }
+            /// <summary>A label whose 8-character code has letters: the example makes it a JAN-8 label, which cannot hold them, and the print says so.</summary>
+        [Fact]
+        public void ALabelWhoseCodeTheBarcodeCannotEncodeIsReported()
+        {
+            var form = new C1B00.MainForm { CallerId = Caller };
+            BESysInfo sysInfo = SaveLabelLayout(form).BaseSetting.BESysInfo;
+            var captions = new List<string>();
+            AnswerMessage(DialogResult.OK, captions);
+
+            OutputEngine engine = NewEngine();
+            Assert.True(FormatExample.Program.PrintLabels(engine, 1, sysInfo, ExampleSlips("L", "ラベル", 1)));
+            engine.FinalizeDocument();
+
+            Assert.Equal(new[] { "test" }, captions);
+        }
+
+        /// <summary>The example program's invoices and payment statements (its caller's part) fill the totals and mark the slip number.</summary>
+        [Fact]
+        public void TheExampleProgramsInvoicesAndPaymentStatementsPrintTheirTotalsAndSlipNumbers()
+        {
+            BESysInfo sysInfo = SaveLayout(new HR200.MainForm(), new HR200.PageSettingsSeikyu { DetailRowCountInSaleData = 1 }, (c, rev) => new HR200.FormatItemTextSeikyu(c, rev), 1, 3,
+                new[] { (int)HR200.SeikyuItemMirror.Kaiage1, 10, 4 }, new[] { (int)HR200.SeikyuItemMirror.Seikyu, 60, 4 },
+                new[] { (int)HR200.SeikyuItemDetail.UriageDenpyouNo, 10, 10 }, new[] { 234, 120, 10 });
+            OutputEngine invoices = NewEngine();
+            Assert.True(FormatExample.Program.PrintInvoices(invoices, 1, sysInfo, ExampleSlips("C", "得意先", 2)));
+            invoices.FinalizeDocument();
+            // The slip number on its first line, the line amounts, then the period's sales and the amount charged.
+            Assert.Equal(new[] { "1", "100", "200", "300", "300" }, Texts(invoices, 0));
+
+            sysInfo = SaveLayout(new SR200.MainForm(), new SR200.PageSettingsShiharai { DetailRowCountInStockData = 1 }, (c, rev) => new SR200.FormatItemTextShiharai(c, rev), 1, 3,
+                new[] { (int)SR200.ShiharaiItemMirror.Shiire1, 10, 4 }, new[] { (int)SR200.ShiharaiItemMirror.Touzan, 60, 4 },
+                new[] { (int)SR200.ShiharaiItemDetail.ShiireDenpyouNo, 10, 10 }, new[] { 234, 120, 10 });
+            OutputEngine payments = NewEngine();
+            Assert.True(FormatExample.Program.PrintPaymentStatements(payments, 1, sysInfo, ExampleSlips("S", "仕入先", 2)));
+            payments.FinalizeDocument();
+            // The slip number, the line amounts, then the period's purchases and the balance.
+            Assert.Equal(new[] { "1", "100", "200", "300", "300" }, Texts(payments, 0));
+        }
+
+        /// <summary>The example program's slips: slip n (from 1) has the code prefix + n, the name + n and the given count of lines;
+        /// line i is code 12345ABi, 商品i, i pieces at 100.</summary>
+        private static List<FormatExample.Slip> ExampleSlips(string code, string name, params int[] lineCounts)
+        {
+            return lineCounts.Select((count, n) =>
+            {
+                var slip = new FormatExample.Slip { No = n + 1, Code = code + (n + 1), Name = name + (n + 1) };
+                slip.Lines.AddRange(Enumerable.Range(1, count).Select(i => new FormatExample.SlipLine { Code = "12345AB" + i, Name = "商品" + i, Quantity = i, Price = 100 }));
+                return slip;
+            }).ToList();
         }
     }
 }

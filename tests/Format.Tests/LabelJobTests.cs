@@ -129,6 +129,9 @@ namespace TORMETO.Kon.Client.Format.Tests
                 Controller controller = OpenNewLabel(form, new PageSettingsBarCode());
                 controller.ItemsCollection.Add(NewBarcode(controller, KonBarCodeType.JAN));
                 controller.ItemsCollection.Add(new FormatItemTextBarCode(controller, 1) { StartPointX = 20, StartPointY = 240 });
+                controller.ItemsCollection.Add(new FormatItemTextBarCode(controller, (int)BarCodeItem.SyohinMei) { StartPointX = 20, StartPointY = 270 });
+                controller.ItemsCollection.Add(new FormatItemTextBarCode(controller, (int)BarCodeItem.Baika1Komi) { StartPointX = 250, StartPointY = 270 });
+                controller.ItemsCollection.Add(new FormatItemTextBarCode(controller, (int)ItemFixText.FixText1) { StartPointX = 250, StartPointY = 240 });
                 // The steps of Controller.ExecuteOutput's barcode branch, without the preview window.
                 var factory = (DesignLayoutFactoryBarcode)form.CreateDesignLayoutFactory();
                 factory.SysInfo = controller.BaseSetting.BESysInfo;
@@ -155,8 +158,12 @@ namespace TORMETO.Kon.Client.Format.Tests
                 {
                     Assert.Equal("9999999999994", Scan(bitmap, BarcodeFormat.EAN_13));
                 }
-                // The product code item under the bars prints the test data's code.
+                // The product code item under the bars prints the test data's code, the name and the price their
+                // sample values, and the fixed text its own words.
                 Assert.Contains(engine.Pages[0].Texts, text => text.Value.Contains("9999999999999"));
+                Assert.Contains(engine.Pages[0].Texts, text => text.Value.StartsWith("XXXX"));
+                Assert.Contains(engine.Pages[0].Texts, text => text.Value.EndsWith("999"));
+                Assert.Contains(engine.Pages[0].Texts, text => text.Value == controller.FixTextData.GetText((int)ItemFixText.FixText1));
             }
         }
 

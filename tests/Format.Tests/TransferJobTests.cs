@@ -102,7 +102,7 @@ namespace TORMETO.Kon.Client.Format.Tests
         }
 
         [Fact]
-        public void Version92LayoutIsConvertedToTheCurrentHeaderAndStored()
+        public void Version92LayoutIsConvertedToTheCurrentHeaderAndItemsAndStored()
         {
             // A Ver 9.2 受注 file: the header, then the fixed captions (1/0–59) and titles (3/0–35) the import requires.
             // A row is 区分, 番号, 枝番, intg0–20, lng0–4, the text and an empty last item.
@@ -113,6 +113,8 @@ namespace TORMETO.Kon.Client.Format.Tests
             var lines = new List<string> { "0,3,0," + string.Join(",", header) + ",\"旧受注\"," };
             lines.AddRange(Enumerable.Range(0, 60).Select(eda => "1,3," + eda + "," + string.Join(",", new int[26]) + ",\"F\","));
             lines.AddRange(Enumerable.Range(0, 36).Select(eda => "3,3," + eda + "," + string.Join(",", new int[26]) + ",\"T\","));
+            // An item: its text is the edit format and the font, each padded to 20 characters.
+            lines.Add("2,3,1," + string.Join(",", new int[26]) + ",\"ZZZZZ9              MS Gothic\",");
             string path = Path.Combine(this.DataFolder, "old92.csv");
             File.WriteAllLines(path, lines, System.Text.Encoding.GetEncoding("shift_jis"));
 
@@ -128,6 +130,8 @@ namespace TORMETO.Kon.Client.Format.Tests
             // 受注 keeps the old intg17 in intg21 and lng2 in intg25.
             Assert.Equal(new object[] { "旧受注", (short)40, (short)7, (short)0, (short)3 },
                 new object[] { paper.ray_str0, paper.ray_intg5, paper.ray_intg21, paper.ray_intg17, paper.ray_intg25 });
+            BERAY item = StoredRows(FormatType.HR500, 2).Single(row => row.ray_flid == 2);
+            Assert.Equal(new[] { "ZZZZZ9", "MS Gothic" }, new[] { item.ray_str0, item.ray_font });
         }
 
         [Theory]
@@ -186,6 +190,18 @@ namespace TORMETO.Kon.Client.Format.Tests
             BERAY total = x.Single(row => row.ray_flid == 3 && row.ray_eda == 4);   // ToRev410
             Assert.Equal(new[] { "税込合計", "合　　計" }, new[] { total.ray_str1, total.ray_str2 });
             Assert.All(current.Where(row => row.ray_flid == 3 && (row.ray_eda == 4 || row.ray_eda == 5)), row => Assert.Equal("旧", row.ray_str1));
+        }
+            /// <summary>The transfer dialog's ヘルプ sits on the buttons' row, clear of every other control.</summary>
+        [Fact]
+        public void TransferDialogPlacesHelpOnTheButtonsRow()
+        {
+            using (var dialog = new DataTransferDialog(TransferType.Import, FormatType.HR100))
+            {
+                dialog.Show();
+                System.Windows.Forms.Control help = Field<System.Windows.Forms.Control>(dialog, "ButtonHelp");
+                Assert.Equal(Field<System.Windows.Forms.Control>(dialog, "ButtonOK").Top, help.Top);
+                Assert.DoesNotContain(dialog.Controls.Cast<System.Windows.Forms.Control>(), c => c != help && c.Visible && c.Bounds.IntersectsWith(help.Bounds));
+            }
         }
     }
 }

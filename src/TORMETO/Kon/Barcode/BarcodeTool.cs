@@ -3,6 +3,7 @@ namespace TORMETO.Kon.Barcode
     using System;
     using TORMETO.Kon.BusinessEntity;
     using TORMETO.Kon.Client.Format.C1B00;
+    using TORMETO.Kon.Client.Format.Output;
 
     /// <summary>
     /// バーコードラベルの共通処理
@@ -64,6 +65,17 @@ namespace TORMETO.Kon.Barcode
             output.TargetCode = targetCode;
             output.SyohinCode = new string('9', syohinKeta);
             output.MasterKubun = MasterType.Common;
+
+            // ほかの項目は、文字は 'X'、数値は '9' を並べた見本の値です（印字時に項目の桁数で切ります）
+            string text = TestOutputTool.HalfX;
+            output.SyohinCode2 = output.SyohinCode3 = text;
+            output.SyohinMei = output.SyohinMei2 = output.KikakuKataban = output.Color = output.Size = output.Tani = text;
+            output.SyohinKubun1 = output.SyohinKubun2 = output.SyohinKubun3 = output.SyohinKubun4 = output.SyohinKubun5 = text;
+            decimal number = 9999999999.99999m;
+            output.Irisu = output.SyohinKomoku1 = output.SyohinKomoku2 = output.SyohinKomoku3 = number;
+            output.Baika1Komi = output.Baika1Nuki = output.Baika2Komi = output.Baika2Nuki = output.Baika3Komi = output.Baika3Nuki = number;
+            output.Baika4Komi = output.Baika4Nuki = output.Baika5Komi = output.Baika5Nuki = number;
+            output.GenkaKomi = output.GenkaNuki = output.HyojunKakakuKomi = output.HyojunKakakuNuki = output.ShireTankaKomi = output.ShireTankaNuki = number;
             return output;
         }
 

@@ -286,11 +286,11 @@ namespace TORMETO.Kon.Barcode
 
 		/// <summary>
 		/// 項目のレイアウト情報（項目設定の行）を探し、3引数の SetDisplayValue を呼びます。
-		/// レイアウト情報のない項目（固定印字項目など）には何もしません。
+		/// 固定印字項目とレイアウト情報のない項目には何もしません。
 		/// </summary>
 		protected override void SetDisplayValue(BEC2B00Output entity, DocumentContext context)
 		{
-			if (entity == null || this.m_BERAYCollection == null)
+			if (entity == null || this.m_BERAYCollection == null || context.Item.Type == OutputItemType.FixText)
 			{
 				return;
 			}
