@@ -214,10 +214,12 @@ namespace FormatExample
         {
             var condition = new BEH5100Condition { SysInfo = sysInfo, SeikyuYoshikiType = YoshikiType.Seikyusho, PageStartNo = 1, BlockCount = 1 };
             var factory = new TORMETO.Kon.Client.Format.HR200.DesignLayoutFactorySeikyu(CallerId, layoutNo, condition, null);
-            if (!Prepare(factory, engine, "請求書"))
-            {
-                return false;
-            }
+            return Prepare(factory, engine, "請求書") && AddInvoices(engine, factory, condition, slips);
+        }
+
+        /// <summary>請求書の文書に請求先リストなどを設定し、請求先ごとに明細を渡します。</summary>
+        internal static bool AddInvoices(OutputEngine engine, TORMETO.Kon.Client.Format.HR200.DesignLayoutFactorySeikyu factory, BEH5100Condition condition, List<Slip> slips)
+        {
             var document = (TORMETO.Kon.Client.Format.HR200.OutputDocumentSeikyu)engine.Document;
             document.Global = new List<BEH5100Condition> { condition };
             document.SeikyusakiList = new List<BEH5100Header>();
@@ -272,10 +274,12 @@ namespace FormatExample
         {
             var condition = new BES5100Condition { SysInfo = sysInfo, MeisaisyoYoshikiType = YoshikiType.Seikyusho, PageStartNo = 1, BlockCount = 1 };
             var factory = new TORMETO.Kon.Client.Format.SR200.DesignLayoutFactoryShiharai(CallerId, layoutNo, condition, null);
-            if (!Prepare(factory, engine, "支払明細書"))
-            {
-                return false;
-            }
+            return Prepare(factory, engine, "支払明細書") && AddPaymentStatements(engine, factory, condition, slips);
+        }
+
+        /// <summary>支払明細書の文書に支払先リストなどを設定し、支払先ごとに明細を渡します。</summary>
+        internal static bool AddPaymentStatements(OutputEngine engine, TORMETO.Kon.Client.Format.SR200.DesignLayoutFactoryShiharai factory, BES5100Condition condition, List<Slip> slips)
+        {
             var document = (TORMETO.Kon.Client.Format.SR200.OutputDocumentShiharai)engine.Document;
             document.Global = new List<BES5100Condition> { condition };
             document.ShiharaisakiList = new List<BES5100Header>();

@@ -195,8 +195,8 @@ namespace TORMETO.Kon.Client.Format.Tests
         }
 
         /// <summary>
-        /// The invoice caller's part (as the example program does it): the document's lists, then one
-        /// AddEntityListFF a customer; each customer's lines are run at once.
+        /// The invoice caller's part, the example program's own: the document's lists, then one AddEntityListFF a
+        /// customer; each customer's lines are run at once. The engine is set up without asking for a printer.
         /// </summary>
         private static OutputEngine PrintInvoices(BESysInfo sysInfo, IWin32Window owner, OutputType outputType, params int[] lineCounts)
         {
@@ -207,31 +207,7 @@ namespace TORMETO.Kon.Client.Format.Tests
             engine.DocumentHeader.OutputType = outputType;
             engine.DesignLayout = factory.CreateOutputDesignLayout(false);
             engine.Document = factory.CreateOutputDocument();
-            var document = (HR200.OutputDocumentSeikyu)engine.Document;
-            document.Global = new List<BEH5100Condition> { condition };
-            document.SeikyusakiList = new List<BEH5100Header>();
-            document.NonOutputSeikyusakiList = new List<BEH5100Header>();
-            document.BeH5100PrintProp = new BEH5100PrintProp();
-            document.SeikyuYoshiMei = "請求書";
-            document.CallerId = Caller;
-            document.OutputMethod = OutputMethodType.Preview;
-            document.PrintSettings = engine.PrintSettings;
-            document.FixRowCount = engine.DesignLayout.Page.FixRowCount;
-            document.UriageMeisaiRow = 1;
-            for (int n = 0; n < lineCounts.Length; n++)
-            {
-                string code = "C" + (n + 1);
-                var header = new BEH5100Header();
-                header.H5100SeikyusakiInfo.TokuisakiCode = code;
-                document.SeikyusakiList.Add(header);
-                Assert.True(factory.AddEntityListFF(engine, Enumerable.Range(1, lineCounts[n]).Select(i => new BEH5100
-                {
-                    Id = n + 1, DenpyoNo = n + 1, DataKubun = BEH5100.DataKubunType.UriageMeisai,
-                    DenpyoSyubetsu = BEH5100.DenpyoSyubetsuType.URIAGEDENPYO, SeikyusakiCode = code, TokuisakiCode = code,
-                    TokuisakiMei1 = "得意先" + (n + 1), NonyusakiCode = "", ChokusosakiMei1 = "", ChokusosakiMei2 = "",
-                    SyohinMei = "商品" + i, Suryo = i, Tanka = 100, Genkin = 100 * i, CalcKingakuZeinuki = 100 * i,
-                }).ToList()));
-            }
+            Assert.True(FormatExample.Program.AddInvoices(engine, factory, condition, ExampleSlips("C", "得意先", lineCounts)));
             return engine;
         }
 
@@ -256,7 +232,7 @@ namespace TORMETO.Kon.Client.Format.Tests
             Assert.Equal("請求書", Assert.Single(ClientProxy.FileStore.Load<ClientProxy.PrintNameRecord>("H5100SMBR")).Name);
         }
 
-        /// <summary>The payment statement caller's part: the document's lists, then one AddEntityListFF a supplier.</summary>
+        /// <summary>The payment statement caller's part, the example program's own: the document's lists, then one AddEntityListFF a supplier.</summary>
         private static OutputEngine PrintPaymentStatements(BESysInfo sysInfo, IWin32Window owner, OutputType outputType, params int[] lineCounts)
         {
             var condition = new BES5100Condition { SysInfo = sysInfo, MeisaisyoYoshikiType = YoshikiType.Seikyusho, PageStartNo = 1, BlockCount = 1 };
@@ -266,30 +242,7 @@ namespace TORMETO.Kon.Client.Format.Tests
             engine.DocumentHeader.OutputType = outputType;
             engine.DesignLayout = factory.CreateOutputDesignLayout(false);
             engine.Document = factory.CreateOutputDocument();
-            var document = (SR200.OutputDocumentShiharai)engine.Document;
-            document.Global = new List<BES5100Condition> { condition };
-            document.ShiharaisakiList = new List<BES5100Header>();
-            document.NonOutputShiharaisakiList = new List<BES5100Header>();
-            document.BeS5100PrintProp = new BES5100PrintProp();
-            document.MeisaisyoYoshiMei = "支払明細書";
-            document.CallerId = Caller;
-            document.OutputMethod = OutputMethodType.Preview;
-            document.PrintSettings = engine.PrintSettings;
-            document.FixRowCount = engine.DesignLayout.Page.FixRowCount;
-            document.ShireMeisaiRow = 1;
-            for (int n = 0; n < lineCounts.Length; n++)
-            {
-                string code = "S" + (n + 1);
-                var header = new BES5100Header();
-                header.S5100ShiharaisakiInfo.ShiresakiCode = code;
-                document.ShiharaisakiList.Add(header);
-                Assert.True(factory.AddEntityListFF(engine, Enumerable.Range(1, lineCounts[n]).Select(i => new BES5100
-                {
-                    Id = n + 1, DenpyoNo = n + 1, DataKubun = BES5100.DataKubunType.MeisaiGyo, DenpyoSyubetsu = BES5100.DenpyoSyubetsuType.Shire,
-                    ShiharaisakiCode = code, ShiresakiCode = code, ShiresakiMei1 = "仕入先" + (n + 1), NyukasakiCode = "",
-                    SyohinMei = "商品" + i, Suryo = i, Tanka = 100, Genkin = 100 * i, CalcKingakuZeinuki = 100 * i,
-                }).ToList()));
-            }
+            Assert.True(FormatExample.Program.AddPaymentStatements(engine, factory, condition, ExampleSlips("S", "仕入先", lineCounts)));
             return engine;
         }
 

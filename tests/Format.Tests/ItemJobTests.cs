@@ -378,8 +378,7 @@ namespace TORMETO.Kon.Client.Format.Tests
         [InlineData("SR100", (int)SR100.TyumonItemDetail.Zeiritsu)]
         public void CaptionsDialogOkStoresTheTitleRow(string code, int revNo)
         {
-            Type formType = typeof(FormatFormBase).Assembly.GetType("TORMETO.Kon.Client.Format." + code + ".MainForm");
-            using (FormatFormBase form = Open((FormatFormBase)Activator.CreateInstance(formType)))
+            using (FormatFormBase form = Open(NewForm(code)))
             {
                 Controller controller = ControllerOf(form);
                 int detailRow = controller.ModifiedPaperSettings.DetailStartY + 1;
@@ -476,8 +475,7 @@ namespace TORMETO.Kon.Client.Format.Tests
         [InlineData("SR200")]
         public void ItemSettingsDialogClosesWithOk(string code)
         {
-            Type formType = typeof(FormatFormBase).Assembly.GetType("TORMETO.Kon.Client.Format." + code + ".MainForm");
-            using (FormatFormBase form = Open((FormatFormBase)Activator.CreateInstance(formType)))
+            using (FormatFormBase form = Open(NewForm(code)))
             {
                 PlaceField(form, 0, 200, 100);
                 FormatItemBase item = ControllerOf(form).SelectedItem;

@@ -132,7 +132,7 @@ namespace TORMETO.Kon.Client.Format.Tests
         /// <summary>A new layout of the form (number 1, 66 rows, five detail rows from row 20), made as the designer makes it.</summary>
         private static FormatFormBase CreateLayout(string code)
         {
-            FormatFormBase form = Start((FormatFormBase)Activator.CreateInstance(typeof(FormatFormBase).Assembly.GetType("TORMETO.Kon.Client.Format." + code + ".MainForm")));
+            FormatFormBase form = Start(NewForm(code));
             Application.DoEvents();
 
             Controller controller = ControllerOf(form);

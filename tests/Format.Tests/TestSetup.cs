@@ -98,6 +98,12 @@ namespace TORMETO.Kon.Client.Format.Tests
             return Start(new T());
         }
 
+        /// <summary>The designer of a form by its code (HR100 …), made as Program.cs makes it, not yet shown.</summary>
+        protected static FormatFormBase NewForm(string code)
+        {
+            return (FormatFormBase)Activator.CreateInstance(typeof(FormatFormBase).Assembly.GetType("TORMETO.Kon.Client.Format." + code + ".MainForm"));
+        }
+
         /// <summary>Shows a designer made by the caller as Program.cs does; it is closed when the test ends.</summary>
         protected static TForm Start<TForm>(TForm form) where TForm : FormatFormBase
         {
