@@ -5,7 +5,7 @@ using TORMETO.Kon.ClTools;
 namespace TORMETO.Kon.Client.Format
 {
 	/// <summary>
-	/// 伝票形式に固定した書式設定（納品書・受注伝票・注文書）の共通クラス
+	/// 伝票形式に固定した書式設定（納品書・注文書）の共通クラス
 	/// </summary>
 	/// <remarks>
 	/// 多面式の単位は、印刷のレイアウトが読むとおり 0 を行（インチ設計）として保存します。

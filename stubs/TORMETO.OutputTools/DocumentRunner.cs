@@ -96,7 +96,8 @@ namespace TORMETO.OutputTools
             try
             {
                 this.Document.CallBeginDocument(this.m_Context);
-                bool more = true;
+                // A document with no records makes no page, so no page hook runs.
+                bool more = this.m_Records.Count > 0;
                 while (more)
                 {
                     this.BeginPage();

@@ -300,6 +300,21 @@ namespace TORMETO.Kon.Client.Format.Tests
             Assert.Equal(new[] { "商品1", "商品2", "商品3", "600", "東西商事" }, Texts(engine, 0));
         }
 
+        /// <summary>A data file with no slips makes no page: no page hook reads a record that is not there.</summary>
+        [Fact]
+        public void NoSlipsMakeNoPage()
+        {
+            var form = new HR100.MainForm();
+            BESysInfo sysInfo = SaveLayout(form, new HR100.PageSettingsNouhin(), (c, rev) => new HR100.FormatItemTextNouhin(c, rev), 1, 3, new[] { 101, 30, 10 });
+            var factory = new HR100.DesignLayoutFactoryNouhin(Caller, 1, sysInfo, form);
+            Assert.Empty(Print(factory, form, e => factory.SetPrintEntity(e, new List<BEInputSYKPrint>())).Pages);
+
+            OutputEngine invoices = PrintInvoices(SaveLayout(new HR200.MainForm(), new HR200.PageSettingsSeikyu(), (c, rev) => new HR200.FormatItemTextSeikyu(c, rev), 1, 3,
+                new[] { 225, 30, 10 }), form, OutputType.Preview);
+            invoices.FinalizeDocument();
+            Assert.Empty(invoices.Pages);
+        }
+
         /// <summary>Runs the document as a calling program does, into preview pages.</summary>
         private static OutputEngine NewEngine()
         {
