@@ -313,6 +313,8 @@ namespace TORMETO.Kon.Client.Format
         {
             SplitButtonColor.DropDown = new ToolStripDropDownColorSelect(
                 ColorSelected, m_Controller.ClientInfo);
+            // The drop-down is the form's own, so it goes with the form while the display is still open.
+            this.Disposed += (sender, e) => SplitButtonColor.DropDown.Dispose();
 
             SplitButtonColor.ButtonClick += SplitButtonColor_ButtonClick;
             SplitButtonColor.DropDownOpening += SplitButtonColor_DropDownOpening;

@@ -449,19 +449,22 @@ namespace TORMETO.Kon.Client.Format.Tests
             }
         }
 
-        /// <summary>色設定's drop-down: 自動 and その他の色 as wide as their text, the swatches eight to a line.</summary>
+        /// <summary>色設定's drop-down: 自動 and その他の色 as wide as their text, the swatches eight to a line; it goes with the form.</summary>
         [Fact]
         public void ColourDropDownShowsEveryChoice()
         {
+            ToolStripDropDown dropDown;
             using (FormatFormBase form = Open(new HR100.MainForm()))
             {
-                ToolStripDropDown dropDown = Field<ToolStripSplitButton>(form, "SplitButtonColor").DropDown;
+                dropDown = Field<ToolStripSplitButton>(form, "SplitButtonColor").DropDown;
                 Control[] rows = dropDown.Items.Cast<ToolStripControlHost>().Select(host => host.Control).ToArray();
                 Assert.Equal(new[] { 1, 8, 8, 8, 8, 8, 1 }, rows.Select(row => row.Controls.Count));
                 Assert.All(rows, row => Assert.Single(row.Controls.Cast<Control>().Select(button => button.Top).Distinct()));
                 Assert.All(new[] { rows[0], rows[6] }.Select(row => row.Controls[0]),
                     button => Assert.True(button.Width > TextRenderer.MeasureText(button.Text, button.Font).Width));
             }
+            // Left to the finalizer, it would be torn down after the display is closed and end the program with a crash.
+            Assert.True(dropDown.IsDisposed);
         }
 
         /// <summary>項目設定 (F9) on a field of each form, closed with OK.</summary>
