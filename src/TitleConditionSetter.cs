@@ -203,6 +203,7 @@ namespace TORMETO.Kon.Client.Format
             // 
             // LabeledNumericUpDownLocationX
             // 
+            this.LabeledNumericUpDownLocationX.MaxTextLength = 10;
             this.LabeledNumericUpDownLocationX.Minimum = 0m;
             this.LabeledNumericUpDownLocationX.Name = "LabeledNumericUpDownLocationX";
             this.LabeledNumericUpDownLocationX.Size = new Size(140, 20);

@@ -158,13 +158,13 @@ namespace TORMETO.Controls
         }
 
         /// <summary>
-        /// 見出しと入力ボックスの幅がどちらも決まれば、全体の幅をその和にします（後から Size を設定すればそちらが優先します）。
+        /// 入力ボックスの幅が決まれば、全体の幅を見出しと入力ボックスの和にします（見出しの幅 0 は見出しなし。後から Size を設定すればそちらが優先します）。
         /// </summary>
         private void FitWidth()
         {
-            if (this.m_MaxLabelLength > 0 && this.m_NumericUpDown.MaxTextLength > 0)
+            if (this.m_NumericUpDown.MaxTextLength > 0)
             {
-                this.Width = ControlSizeUnit.ToWidth(this, this.m_MaxLabelLength) + ControlSizeUnit.ToWidth(this.m_NumericUpDown, this.m_NumericUpDown.MaxTextLength);
+                this.Width = this.m_Label.Width + ControlSizeUnit.ToWidth(this.m_NumericUpDown, this.m_NumericUpDown.MaxTextLength);
             }
         }
 

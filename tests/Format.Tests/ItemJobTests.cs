@@ -402,7 +402,7 @@ namespace TORMETO.Kon.Client.Format.Tests
             }
         }
 
-        /// <summary>見出しの設定 (HR300 金額 › 小計行): the check box, title and 位置 of the row all show.</summary>
+        /// <summary>見出しの設定 (HR300 金額 › 小計行): the check box, title and 位置 of the row all show, 位置 with room for its largest value.</summary>
         [Fact]
         public void CaptionsDialogShowsEveryFieldOfItsRow()
         {
@@ -413,12 +413,17 @@ namespace TORMETO.Kon.Client.Format.Tests
                 PlaceField(form, (int)HR300.MitsumoriItemDetail.Price, 200,
                     (controller.GetPixelsLocationY(detailRow) + controller.GetPixelsLocationY(detailRow + 1)) / 2);
                 bool[] shown = null;
+                bool roomy = false;
                 When<TormetoDialog>(d =>
                 {
                     When<ConditionDialogTitle>(t =>
                     {
-                        Control row = Field<System.Collections.Generic.List<TitleConditionSetter>>(t, "m_TitleConditionSetterList")[0].Controls[0];
+                        TitleConditionSetter setter = Field<System.Collections.Generic.List<TitleConditionSetter>>(t, "m_TitleConditionSetterList")[0];
+                        Control row = setter.Controls[0];
                         shown = row.Controls.Cast<Control>().Where(c => c.Visible).Select(ShowsWhole).ToArray();
+                        var location = Field<TORMETO.Controls.TormetoLabeledNumericUpDown>(setter, "LabeledNumericUpDownLocationX");
+                        Control box = Field<Control>(location, "m_NumericUpDown");
+                        roomy = box.Width - SystemInformation.VerticalScrollBarWidth >= TextRenderer.MeasureText(location.Maximum.ToString(), box.Font).Width;
                         t.DialogResult = DialogResult.Cancel;
                     });
                     Field<Button>(d, "ButtonSubTotal").PerformClick();
@@ -426,6 +431,7 @@ namespace TORMETO.Kon.Client.Format.Tests
                 });
                 ItemOperate.ShowConditionDialog(controller.SelectedItem);
                 Assert.Equal(new[] { true, true, true }, shown);
+                Assert.True(roomy);
             }
         }
 

@@ -213,6 +213,8 @@ namespace TORMETO.Kon.Client.Format.Tests
                     Field<TormetoLabeledComboBox>(dialog, "LabeledComboBoxDesignUnit").SelectedIndex = 1;
                     Leave(dialog);
                     Field<TormetoLabeledComboBox>(dialog, "LabeledComboBoxPaperHeight").SelectedIndex = 1; // A4（縦）
+                    // The height box, without its caption, sits beside the preset on its row.
+                    Assert.Equal(Field<Control>(dialog, "LabeledComboBoxPaperHeight").Top, Field<Control>(dialog, "LabeledNumericUpDownPaperHeight").Top);
                     SetNumber(dialog, "LabeledNumericUpDownDetailHeight", 100);
                     TypeNumber(dialog, "LabeledNumericUpDownDetailStartY", "50.5");
                     Field<TormetoMultiRadioButton>(dialog, "MultiRadioButtonTotalRow").SelectedIndex = 1;
