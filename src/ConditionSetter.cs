@@ -252,7 +252,7 @@ namespace TORMETO.Kon.Client.Format
                         // An index at or beyond the item count selects the first item instead.
                         if (ComboBoxValue.Items.Count <= value)
                         {
-                            this.ComboBoxValue.SelectedIndex = 0;
+                            this.ComboBoxValue.SelectedIndex = ComboBoxValue.Items.Count > 0 ? 0 : -1;
                         }
                         else
                         {
