@@ -54,7 +54,7 @@ namespace TORMETO.Kon.Client.Format {
 							} else {
 								value = -50;
 							}
-							value *= (int)this.LabeledNumericUpDownIntervalWidth.Value;
+							value *= (int)Math.Abs(this.LabeledNumericUpDownIntervalWidth.Value);
 							break;
 						case CopySetting.CopyInterval.Value:
 							//値で入力
@@ -88,7 +88,7 @@ namespace TORMETO.Kon.Client.Format {
 					switch (m_CopySetting.Interval) {
 						case CopySetting.CopyInterval.Column:
 							//カラムに合わせる
-							this.LabeledNumericUpDownIntervalWidth.Value = Math.Max((decimal)value / 50, 1);
+							this.LabeledNumericUpDownIntervalWidth.Value = value < 0 ? (decimal)value / 50 : Math.Max((decimal)value / 50, 1);
 							break;
 						case CopySetting.CopyInterval.Value:
 							//値で入力
