@@ -1088,8 +1088,11 @@ namespace TORMETO.Kon.Client.Format.HR200
             }
 
             // 出力データの行数を取得して、ページ数
-            string targetCode = outputTarget.First().SeikyusakiCode;
-            outputDocument.SeikyusakiList.Find(s => s.H5100SeikyusakiInfo.TokuisakiCode == targetCode).PageTotal = CalcPageTotal(outputTarget);
+            if (outputTarget.Count > 0)
+            {
+                string targetCode = outputTarget.First().SeikyusakiCode;
+                outputDocument.SeikyusakiList.Find(s => s.H5100SeikyusakiInfo.TokuisakiCode == targetCode).PageTotal = CalcPageTotal(outputTarget);
+            }
 
             // 請求書の印刷
             return engine.ExecuteCurrentDocument().Status == BusinessStatus.Ok;
@@ -1153,7 +1156,7 @@ namespace TORMETO.Kon.Client.Format.HR200
                     if (target.SyohinMei == KomokuEdit.ZeiUchiwakeCaption)
                     {
                         // 前処理罫線を印刷する
-                        if (target.HasLine && (pageCounter.CurrentRow + 1) % pageRowCount != 1 && pageRowCount > 1)
+                        if (target.HasLine && pageRowCount > 1 && (pageCounter.CurrentRow + 1) % pageRowCount != 1)
                         {
                             pageCounter.AddRowCount(1);
                         }
@@ -1161,7 +1164,7 @@ namespace TORMETO.Kon.Client.Format.HR200
                         //「税別印字」行の出力は次のルールで出力する。
                         //現在行＋1が現在ページの最終行ならば、現在行の次の行に「税別印字」行を出力。そのとき、現在行は３段明細の2行目となる。
                         //それ以外は、現在行を使用（何も印刷されていない行に「税別印字」行を出力。そのとき、現在行は３段明細の1行目となる。）
-                        if ((pageCounter.CurrentRow + 1) % pageRowCount == 0 && pageRowCount > 1)
+                        if (pageRowCount > 1 && (pageCounter.CurrentRow + 1) % pageRowCount == 0)
                         {
                             pageCounter.AddRowCount(1);
                         }

@@ -315,6 +315,17 @@ namespace TORMETO.Kon.Client.Format.Tests
             Assert.Empty(invoices.Pages);
         }
 
+        /// <summary>An invoice layout with header fields only has no row for the slips' lines: the run makes no page and ends.</summary>
+        [Fact]
+        public void AnInvoiceLayoutWithoutDetailFieldsMakesNoPage()
+        {
+            var form = new HR200.MainForm();
+            BESysInfo sysInfo = SaveLayout(form, new HR200.PageSettingsSeikyu(), (c, rev) => new HR200.FormatItemTextSeikyu(c, rev), 1, 3, new[] { 13, 10, 4 });
+            OutputEngine invoices = PrintInvoices(sysInfo, form, OutputType.Preview, 2);
+            invoices.FinalizeDocument();
+            Assert.Empty(invoices.Pages);
+        }
+
         /// <summary>Runs the document as a calling program does, into preview pages.</summary>
         private static OutputEngine NewEngine()
         {
