@@ -550,6 +550,7 @@ namespace TORMETO.Kon.Client.Format.HR200 {
             // A new list per document, so customers held back from a previous document's partial
             // block are not carried over.
             m_UpdateSeikyusakiList = new List<BEH5100Header>();
+            m_Updateds = new List<BEH5100Header>();
 
             // Allows the update for waiting data to run once again in this document.
             m_IsNonOutputUpdate = false;
@@ -1979,7 +1980,7 @@ namespace TORMETO.Kon.Client.Format.HR200 {
         }
 
         /// <summary>
-        /// Records customers as printed in blocks of condition.BlockCount. A customer is added
+        /// Records customers as printed in blocks of condition.BlockCount. A customer not yet sent is added
         /// once, matched by customer code, and a full block is sent at once. The rest is sent only
         /// on the last customer or when force is true.
         /// </summary>
@@ -1989,7 +1990,7 @@ namespace TORMETO.Kon.Client.Format.HR200 {
             var count = condition.BlockCount; //ブロック数
 
             // 更新対象の請求先は未設定
-            if (!m_UpdateSeikyusakiList.Exists(target => target.H5100SeikyusakiInfo.TokuisakiCode
+            if (!m_Updateds.Contains(this.SeikyusakiList[entity.SeikyusakiIndex]) && !m_UpdateSeikyusakiList.Exists(target => target.H5100SeikyusakiInfo.TokuisakiCode
                 == this.SeikyusakiList[entity.SeikyusakiIndex].H5100SeikyusakiInfo.TokuisakiCode)) {
                     m_UpdateSeikyusakiList.Add(this.SeikyusakiList[entity.SeikyusakiIndex]);
             }
@@ -2014,7 +2015,7 @@ namespace TORMETO.Kon.Client.Format.HR200 {
                     if (this.SeikyusakiList.Count - 1 > entity.SeikyusakiIndex)
                     {
                         int index = entity.SeikyusakiIndex + 1;
-                        m_UpdateSeikyusakiList.AddRange(this.SeikyusakiList.Skip(index).Take(this.SeikyusakiList.Count - index));
+                        m_UpdateSeikyusakiList.AddRange(this.SeikyusakiList.Skip(index).Take(this.SeikyusakiList.Count - index).Except(m_Updateds));
                     }
 
                     updateSeikyusaki = new List<BEH5100Header>();
@@ -2023,11 +2024,12 @@ namespace TORMETO.Kon.Client.Format.HR200 {
                     // entries, three calls are made, with 3, 3 and 1 entries.
                     for (var i = 0; i < m_UpdateSeikyusakiList.Count; i += count) {
                         updateSeikyusaki.Clear();
-                        // The entries are not removed from m_UpdateSeikyusakiList after this loop.
+                        // The entries are removed from m_UpdateSeikyusakiList after this loop.
                         updateSeikyusaki.AddRange(this.m_UpdateSeikyusakiList.Skip(i).Take(count));
                         CPH5100Factory.Create().UpdateSeikyuInfo(this.CallerId, condition, updateSeikyusaki, this.BeH5100PrintProp, true);
                         m_Updateds.AddRange(updateSeikyusaki);
                     }
+                    m_UpdateSeikyusakiList.Clear();
                 }
             }
             // csIncludeEnd
