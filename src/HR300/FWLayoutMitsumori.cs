@@ -452,7 +452,7 @@ namespace TORMETO.Kon.Client.Format.HR300
                 var taxTotalRay = GetCaptionRay("TaxTotal", placeIndex);
                 // When the tax display method is Kahu, the tax-total caption row is printed as a
                 // tax-rate row instead.
-                string zeiritsu = taxTotalRay.HyojiHoho == SyohizeiHyojiHoho.Kahu ? "Zeiritsu" : "TaxTotal";
+                string zeiritsu = taxTotalRay != null && taxTotalRay.HyojiHoho == SyohizeiHyojiHoho.Kahu ? "Zeiritsu" : "TaxTotal";
                 retList.Add(CreateCaptionItem(item, zeiritsu, taxTotalRay));
                 retList.Add(CreateCaptionItem(item, "TaxInTotal1", GetCaptionRay("TaxInTotal1", placeIndex)));
                 retList.Add(CreateCaptionItem(item, "TaxInTotal2", GetCaptionRay("TaxInTotal2", placeIndex)));
@@ -604,7 +604,7 @@ namespace TORMETO.Kon.Client.Format.HR300
                     var taxTotalRay = GetCaptionRay("TaxTotal", index);
                     // With the Kahu display method the tax row is printed as a tax-rate row,
                     // matching the caption chosen in GetCaptionItems.
-                    if (taxTotalRay.HyojiHoho == SyohizeiHyojiHoho.Kahu)
+                    if (taxTotalRay != null && taxTotalRay.HyojiHoho == SyohizeiHyojiHoho.Kahu)
                     {
                         retList.Add(CreateTotalItem(item, taxTotalRay, "Zeiritsu"));
                     }
