@@ -203,7 +203,7 @@ namespace TORMETO.Kon.Client.Format.HR400
                 PrintCondition3 = this.PrintCondition3,
                 PrintCondition4 = this.PrintCondition4,
                 PrintDecimal = this.PrintDecimal,
-                PrintPage = this.PrintPage,
+                PrintPage = new System.Collections.Generic.List<bool>(this.PrintPage),
                 PrintZero = this.PrintZero,
                 StartPointX = this.StartPointX,
                 StartPointY = this.StartPointY,
