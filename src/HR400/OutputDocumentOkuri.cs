@@ -44,7 +44,7 @@ namespace TORMETO.Kon.Client.Format.HR400
       {
         case MasterType.Item:
         case MasterType.TaxItem:
-          if (itemName == "ModelNumber" || itemName == "Color" || (itemName == "Size" || itemName == "Amount") || (itemName == "TaniKubun1Amount" || itemName == "Unit") || (itemName == "TaniKubun1Unit" || itemName == "TaniKubun" || (itemName == "TaniComment" || itemName == "LotNo")) || (itemName == "LotYukoKigen" || itemName == "ModelNumberBody" || (itemName == "ColorBody" || itemName == "SizeBody") || (itemName == "AmountBody" || itemName == "TaniKubun1AmountBody" || (itemName == "UnitBody" || itemName == "TaniKubun1UnitBody"))) || (itemName == "TaniKubunBody" || itemName == "TaniCommentBody" || itemName == "LotNoBody" || itemName == "LotYukoKigenBody"))
+          if (itemName == "ModelNumber" || itemName == "Color" || (itemName == "Size" || itemName == "Amount") || (itemName == "TaniKubun1Amount" || itemName == "Unit") || (itemName == "TaniKubun1Unit" || itemName == "TaniKubun" || (itemName == "TaniComment" || itemName == "LotNo")) || (itemName == "LotYukoKigen" || itemName == "ModelNumberBody" || (itemName == "ColorBody" || itemName == "SizeBody") || (itemName.StartsWith("AmountBody") || itemName.StartsWith("TaniKubun1AmountBody") || (itemName.StartsWith("UnitBody") || itemName.StartsWith("TaniKubun1UnitBody")))) || (itemName == "TaniKubunBody" || itemName == "TaniCommentBody" || itemName == "LotNoBody" || itemName == "LotYukoKigenBody"))
             return false;
           break;
         case MasterType.Detail:

@@ -124,12 +124,14 @@ namespace TORMETO.Kon.Client.Format.Tests
             var factory = new HR400.DesignLayoutFactoryOkuri(Caller, 1, sysInfo, form);
             // The slips as the example program (the caller's part) makes them.
             List<BEInvoice> slips = ExampleSlips("C", "得意先", 4, 1).Select(FormatExample.Program.ToShippingSlip).ToList();
+            // An item master's line prints no quantity.
+            slips[1].AllDetailList[0].MasterKubun = MasterType.Item;
             OutputEngine engine = Print(factory, form, e => factory.SetPrintEntity(e, slips, 2));
 
             // Each slip is one page printed twice; rows past the layout's detail count are left off, the total counts them.
             Assert.Equal(4, engine.Pages.Count);
             Assert.Equal(new[] { "商品1", "1", "商品2", "2", "商品3", "3", "10", "得意先1" }, Texts(engine, 1));
-            Assert.Equal(new[] { "商品1", "1", "1", "得意先2" }, Texts(engine, 3));
+            Assert.Equal(new[] { "商品1", "1", "得意先2" }, Texts(engine, 3));
         }
 
         [Fact]
