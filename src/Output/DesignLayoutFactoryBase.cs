@@ -42,8 +42,11 @@ namespace TORMETO.Kon.Client.Format.Output
             // The layout rows must be loaded first, because GetImages reads the image ids from
             // them. ReflectSysInfo then runs on the loaded rows.
             BERAYCollection = GetFormatEntities();
-            BEIMAGECollection = GetImages();
-            DataController.ReflectSysInfo(BERAYCollection, SysInfo, ModuleType);
+            if (BERAYCollection != null)
+            {
+                BEIMAGECollection = GetImages();
+                DataController.ReflectSysInfo(BERAYCollection, SysInfo, ModuleType);
+            }
         }
         #endregion
 
@@ -69,7 +72,7 @@ namespace TORMETO.Kon.Client.Format.Output
 
             // One detail record already exists, so the loop adds detailCnt - 1 more. A count of 1
             // or less still leaves exactly one record.
-            int detailCnt = GetDetailCount(detailRay);
+            int detailCnt = detailRay != null ? GetDetailCount(detailRay) : 1;
             for (int i = 1; i < detailCnt; i++)
             {
                 print.Records.Add(new TestPrintentityDetail());
