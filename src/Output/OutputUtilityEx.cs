@@ -595,15 +595,20 @@ namespace TORMETO.Kon.Client.Format.Output
 
         private static float ToSafeFloat(string valueStr)
         {
-            // Keeps the first 7 digits, not counting the decimal point. For example, "123.456789"
+            // Keeps the first 7 digits, not counting the decimal point, but never cuts the integer
+            // part or an exponent. For example, "123.456789"
             // becomes "123.4567". The digits after that are cut off, not rounded.
             const int DIGIT = 7; //最大7桁までの保証
 
             StringBuilder returnValue = new StringBuilder();
             int convertedFigure = 0;
+            if (valueStr.IndexOfAny(new[] { 'E', 'e' }) >= 0)
+            {
+                return float.Parse(valueStr);
+            }
             foreach (char c in valueStr)
             {
-                if (convertedFigure >= DIGIT)//7桁変換したら抜ける
+                if (convertedFigure >= DIGIT && returnValue.ToString().Contains("."))//7桁変換したら抜ける
                 {
                     break;
                 }
