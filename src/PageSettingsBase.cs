@@ -652,12 +652,12 @@ namespace TORMETO.Kon.Client.Format
         {
             get
             {
-                // A millimetre layout is enabled by its height. Any other unit is enabled by its
+                // A millimetre layout is enabled by its height and row count. Any other unit is enabled by its
                 // row count, so a positive DetailHeight alone does not enable a pitch-based
                 // layout.
                 if (this.DesignUnit == Unit.Milli)
                 {
-                    return this.DetailHeight > 0;
+                    return this.DetailHeight > 0 && this.DetailCount > 0;
                 }
 
                 return (this.DetailCount > 0);
