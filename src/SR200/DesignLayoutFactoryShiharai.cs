@@ -1278,13 +1278,15 @@ namespace TORMETO.Kon.Client.Format.SR200
             }
 
             /* 現在見ている仕入先コードを検索 */
-            var targetCode = outputTarget.First().ShiharaisakiCode;
-            // Records the page count for the payee of this batch, taken from the first record.
-            // This assumes outputTarget is not empty and that ShiharaisakiList already has an
-            // entry whose ShiresakiCode matches. If either does not hold, First() or the Find
-            // result throws.
-            outputDocument.ShiharaisakiList.Find((s) => s.S5100ShiharaisakiInfo.ShiresakiCode == targetCode).PageTotal =
-                CalcPageTotal(outputTarget);
+            if (outputTarget.Count > 0)
+            {
+                var targetCode = outputTarget.First().ShiharaisakiCode;
+                // Records the page count for the payee of this batch, taken from the first record.
+                // This assumes ShiharaisakiList already has an entry whose ShiresakiCode matches.
+                // If it does not, the Find result throws.
+                outputDocument.ShiharaisakiList.Find((s) => s.S5100ShiharaisakiInfo.ShiresakiCode == targetCode).PageTotal =
+                    CalcPageTotal(outputTarget);
+            }
 
             // Runs the output engine for the records added so far. It returns true only when the
             // status is Normal.
