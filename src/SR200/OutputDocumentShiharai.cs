@@ -613,6 +613,7 @@ namespace TORMETO.Kon.Client.Format.SR200
             m_SubPage = 0;
             // 取り上げ時の前回入力値
             m_UpdateShiharaisakiList = new List<BES5100Header>();
+            m_Updateds = new List<BES5100Header>();
             // フィールド初期化
             m_IsNonOutputUpdate = false;
         }
@@ -2111,7 +2112,7 @@ namespace TORMETO.Kon.Client.Format.SR200
             // sent on the last payee or when force is set.
             int blockCount = condition.BlockCount;
             // 更新対象リストに最新の支払先情報を入れる
-            if (!m_UpdateShiharaisakiList.Exists(delegate(BES5100Header target)
+            if (!m_Updateds.Contains(ShiharaisakiList[entity.ShiharaisakiIndex]) && !m_UpdateShiharaisakiList.Exists(delegate(BES5100Header target)
                 { return target.S5100ShiharaisakiInfo.ShiresakiCode == ShiharaisakiList[entity.ShiharaisakiIndex].S5100ShiharaisakiInfo.ShiresakiCode; }))
             {
                 m_UpdateShiharaisakiList.Add(ShiharaisakiList[entity.ShiharaisakiIndex]);
@@ -2131,9 +2132,9 @@ namespace TORMETO.Kon.Client.Format.SR200
                 if (entity.ShiharaisakiIndex < ShiharaisakiList.Count - 1)
                 {
                     int index = entity.ShiharaisakiIndex + 1;
-                    // Skip(index).Take(Count - index) takes every remaining payee. These are added
-                    // without the duplicate check used above.
-                    m_UpdateShiharaisakiList.AddRange(ShiharaisakiList.Skip(index).Take(ShiharaisakiList.Count - index));
+                    // Skip(index).Take(Count - index) takes every remaining payee. Payees that were
+                    // already sent are left out.
+                    m_UpdateShiharaisakiList.AddRange(ShiharaisakiList.Skip(index).Take(ShiharaisakiList.Count - index).Except(m_Updateds));
                 }
 
                 // ブロック件数単位に分割して更新
@@ -2149,6 +2150,7 @@ namespace TORMETO.Kon.Client.Format.SR200
                     CPS5100Factory.Create().UpdateShiharaiInfo(CallerId, condition, list, BeS5100PrintProp, true);
                     m_Updateds.AddRange(list);
                 }
+                m_UpdateShiharaisakiList.Clear();
             }
         }
         /// <summary>
