@@ -102,9 +102,9 @@ namespace TORMETO.Kon.Barcode
             {
                 g2.PageUnit = GraphicsUnit.Pixel;
                 g2.Clear(Color.White);
-                // The barcode is shifted right by preMargin but still given the full bitmap width,
-                // so a nonzero margin can push the right edge past the image.
-                DrawBarcode(code, new RectangleF(preMargin, 0, bmp.Width, bmp.Height), type, g2, condition);
+                // The barcode is shifted right by preMargin and given the remaining bitmap width,
+                // so its right edge stays inside the image.
+                DrawBarcode(code, new RectangleF(preMargin, 0, bmp.Width - preMargin, bmp.Height), type, g2, condition);
 
             }
 
