@@ -331,10 +331,10 @@ namespace TORMETO.Kon.Barcode
                     context.Item.Value = entity.SyohinKubun5;
                     break;
                 case C2B00OutputItem.SyohinMei_Top:
-                    // ray_intg33 on the layout switches this slot between the first and second
-                    // product name; DivideText uses the same flag to choose which name it splits
-                    // into SyohinMei_Top and SyohinMei_Bottom.
-                    context.Item.Value = (ray.ray_intg33 == 0) ? entity.SyohinMei_Top : entity.SyohinMei2_Top;
+                    // DivideText uses ray_intg33 on the layout to choose between the first and
+                    // second product name, and splits that name into SyohinMei_Top and
+                    // SyohinMei_Bottom.
+                    context.Item.Value = entity.SyohinMei_Top;
                     break;
                 case C2B00OutputItem.SyohinMei_Bottom:
                     context.Item.Value = entity.SyohinMei_Bottom;
