@@ -440,7 +440,7 @@ namespace TORMETO.Kon.Client.Format
 				PenColor = PenColor,
 				PenStyle = PenStyle,
 				PenWidth = PenWidth,
-				PrintPage = PrintPage,
+				PrintPage = new System.Collections.Generic.List<bool>(PrintPage),
 				StartPointX = StartPointX,
 				StartPointY = StartPointY
 			};

@@ -106,7 +106,7 @@ namespace TORMETO.Kon.Client.Format
             FormatItemImage fmtItem = new FormatItemImage(this.Controller);
             fmtItem.EndPointX = this.EndPointX;
             fmtItem.EndPointY = this.EndPointY;
-            fmtItem.PrintPage = this.PrintPage;
+            fmtItem.PrintPage = new System.Collections.Generic.List<bool>(this.PrintPage);
             fmtItem.StartPointX = this.StartPointX;
             fmtItem.StartPointY = this.StartPointY;
             fmtItem.ImageId = this.ImageId;

@@ -367,6 +367,12 @@ namespace TORMETO.Kon.Client.Format.Tests
                 Assert.Equal(3, offsets.Length);
                 Assert.True(offsets[0] > 0);
                 Assert.Equal(new[] { offsets[0], offsets[0] * 2, offsets[0] * 3 }, offsets);
+
+                // The print pages that one copy's dialog stores are that copy's alone.
+                bool[] printPages = line.PrintPage.ToArray();
+                When<ConditionDialogSlash>(PressOk);
+                Assert.Equal(DialogResult.OK, ItemOperate.ShowConditionDialog(controller.ItemsCollection.Last()));
+                Assert.Equal(printPages, line.PrintPage);
                 Assert.Equal(4, SaveAndReload(form).ItemsCollection.Count);
             }
         }
