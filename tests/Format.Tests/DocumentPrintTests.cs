@@ -13,7 +13,7 @@ namespace TORMETO.Kon.Client.Format.Tests
 {
     /// <summary>
     /// Printing slips from business data with a saved layout, through the public factories that the other
-    /// programs call (issue 14).
+    /// programs call.
     /// </summary>
     public class DocumentPrintTests : DataFolderTest
     {

@@ -10,7 +10,7 @@ using Xunit;
 namespace TORMETO.Kon.Client.Format.Tests
 {
     /// <summary>
-    /// Placing and editing items on an open layout (issue 10), through the designer's own handlers:
+    /// Placing and editing items on an open layout, through the designer's own handlers:
     /// the picker's button, the paper's mouse events, the controller's commands and the dialogs' OK.
     /// </summary>
     public class ItemJobTests : DataFolderTest

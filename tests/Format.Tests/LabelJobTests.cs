@@ -14,8 +14,7 @@ using ZXing;
 namespace TORMETO.Kon.Client.Format.Tests
 {
     /// <summary>
-    /// The barcode label designer (C1B00): label settings, placing the barcode, its settings and the test print
-    /// (issue 13).
+    /// The barcode label designer (C1B00): label settings, placing the barcode, its settings and the test print.
     /// </summary>
     public class LabelJobTests : DataFolderTest
     {

@@ -13,7 +13,7 @@ namespace TORMETO.Kon.Client.Format.Tests
 {
     /// <summary>
     /// Opening, creating, saving, closing, deleting, copying and reverting layouts in the designer, through the
-    /// menu commands and dialogs as the program joins them (issue 9).
+    /// menu commands and dialogs as the program joins them.
     /// </summary>
     public class LayoutJobTests : DataFolderTest
     {

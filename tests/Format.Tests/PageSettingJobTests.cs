@@ -16,7 +16,7 @@ namespace TORMETO.Kon.Client.Format.Tests
 {
     /// <summary>
     /// フォームの設定 (F8) with 多面式 (F7), 背景 (F8) and 印刷設定 (F11) inside it, through the menu and the
-    /// dialogs' OK paths as the program joins them (issue 11).
+    /// dialogs' OK paths as the program joins them.
     /// </summary>
     public class PageSettingJobTests : DataFolderTest
     {

@@ -11,7 +11,7 @@ using Xunit;
 namespace TORMETO.Kon.Client.Format.Tests
 {
     /// <summary>
-    /// フォームのエクスポート・インポート (issue 15): the dialog's read/write functions and the importers,
+    /// フォームのエクスポート・インポート: the dialog's read/write functions and the importers,
     /// joined as DataTransferDialog joins them, over layouts saved the way the designer saves them.
     /// </summary>
     public class TransferJobTests : DataFolderTest
