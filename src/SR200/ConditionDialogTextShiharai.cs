@@ -1637,21 +1637,21 @@ namespace TORMETO.Kon.Client.Format.SR200
         private void ChangeAllDenpyoSyohizei()
         {
             // 伝票単位消費税の場合
-            const int dsedg = 242;
+            const int denpyoSyohizeiRevNo = (int)ShiharaiItemDetail.DenpyouShouhizei;
             // Nothing is propagated unless the edited item has this RevNo.
-            if (!ItemTools.ConatainsAnyItem(this.ModifiedItem.RevNo, dsedg))
+            if (!ItemTools.ConatainsAnyItem(this.ModifiedItem.RevNo, denpyoSyohizeiRevNo))
             {
                 return;
             }
 
             // ｸﾞﾙｰﾌﾟは管理していないので手動で変更する
-            var sdp = this.m_SelectedItemText.Controller.ItemsCollection.Where(ray => ray.Flid == 2 && ItemTools.ConatainsAnyItem(ray.RevNo, dsedg));
-            foreach (var ray in sdp)
+            var denpyoSyohizeiItems = this.m_SelectedItemText.Controller.ItemsCollection.Where(ray => ray.Flid == 2 && ItemTools.ConatainsAnyItem(ray.RevNo, denpyoSyohizeiRevNo));
+            foreach (var ray in denpyoSyohizeiItems)
             {
                 // Assumes every matching item is a FormatItemTextShiharai. Any other type gives
                 // null here, and the next line throws.
-                var sh = ray as FormatItemTextShiharai;
-                sh.SyohizeiHyojiHoho = this.ModifiedItem.SyohizeiHyojiHoho;
+                var shiharaiItem = ray as FormatItemTextShiharai;
+                shiharaiItem.SyohizeiHyojiHoho = this.ModifiedItem.SyohizeiHyojiHoho;
             }
         }
 

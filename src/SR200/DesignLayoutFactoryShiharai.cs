@@ -705,7 +705,7 @@ namespace TORMETO.Kon.Client.Format.SR200
                                     //帳票マスタに登録していない場合は、追加しない
                                     if (rowTypesExists("SlipTax"))
                                     {
-                                        var edaDenpyoSyohizei = 242;
+                                        var edaDenpyoSyohizei = (int)ShiharaiItemDetail.DenpyouShouhizei;
 
                                         // Looks for an earlier slip-tax row with the same Id. If
                                         // one is found, this tax row is either merged into it or,

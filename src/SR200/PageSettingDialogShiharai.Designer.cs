@@ -227,7 +227,7 @@ namespace TORMETO.Kon.Client.Format.SR200
                 // 納品書のときに消費税区分の項目があれば
                 if (m_ModifiedPageSettings.PageStyle == Style.Denpyou)
                 {
-                    int flidNo = 242;
+                    int denpyoSyohizeiRevNo = (int)ShiharaiItemDetail.DenpyouShouhizei;
 
                     List<FormatItemTextBase> zeiKubun
                                 = TextItems.FindAll(item => !(item as FormatItemTextShiharai).GetEnabled(Style.Denpyou));
@@ -243,7 +243,7 @@ namespace TORMETO.Kon.Client.Format.SR200
                         }
                     }
 
-                    foreach (FormatItemTextBase item in TextItems.Where(item2 => item2.Flid == 2).Where(item => item.RevNo == flidNo || item.RevNo == flidNo + 400 || item.RevNo == flidNo + 700 || item.RevNo == flidNo + 1000))
+                    foreach (FormatItemTextBase item in TextItems.Where(item2 => item2.Flid == 2).Where(item => item.RevNo == denpyoSyohizeiRevNo || item.RevNo == denpyoSyohizeiRevNo + 400 || item.RevNo == denpyoSyohizeiRevNo + 700 || item.RevNo == denpyoSyohizeiRevNo + 1000))
                     {
                         (item as FormatItemTextShiharai).SyohizeiHyojiHoho = Kon.BusinessEntity.SyohizeiHyojiHoho.Gokei;
                     }

@@ -181,7 +181,7 @@ namespace TORMETO.Kon.Client.Format.SR200
         }
         private void EditDenpyoSyohizei(int revNo, FormatItemTextShiharai textShiharai)
         {
-            var denpyoSyohizeiRevNo = 242;
+            var denpyoSyohizeiRevNo = (int)ShiharaiItemDetail.DenpyouShouhizei;
             // The same item appears under rev 242 and under 242 offset by 400, 700 and 1000 (642,
             // 942, 1242). Every other rev returns here and keeps the constructor's default.
             if (revNo != denpyoSyohizeiRevNo && revNo != denpyoSyohizeiRevNo + 400 &&
