@@ -1659,16 +1659,16 @@ namespace TORMETO.Kon.Client.Format.HR200
         private void ChangeAllDenpyoSyohizei()
         {
             // foreach用
-            SeikyuItemDetail _title = SeikyuItemDetail.Total1;
+            SeikyuItemDetail total1 = SeikyuItemDetail.Total1;
 
             // Nothing is propagated unless the edited item itself contains the Total1 revision.
-            if (!ItemTools.ConatainsAnyItem(this.ModifiedItem.RevNo, (int)_title))
+            if (!ItemTools.ConatainsAnyItem(this.ModifiedItem.RevNo, (int)total1))
             {
                 return;
             }
             foreach (FormatItemBase ray in this.m_SelectedItemText.Controller.ItemsCollection
                 .Where(item => item.Flid == 2
-                    && ItemTools.ConatainsAnyItem(item.RevNo, (int)_title)))
+                    && ItemTools.ConatainsAnyItem(item.RevNo, (int)total1)))
             {
                 (ray as FormatItemTextSeikyu).SyohizeiHyojiHoho = this.ModifiedItem.SyohizeiHyojiHoho;
             }
