@@ -230,10 +230,10 @@ namespace TORMETO.Kon.Client.Format.HR100
                     // Each breakdown line is 36 half-width X characters no matter what
                     // DisplayDigits is. A count of 3 gives three lines, each ending with a
                     // newline.
-                    string hhh = new string('X', 36);
+                    string placeholderLine = new string('X', 36);
                     for (int i = 0; i < count; i++)
                     {
-                        sb.AppendLine(hhh);
+                        sb.AppendLine(placeholderLine);
                     }
 
                     item.Value = sb.ToString();
